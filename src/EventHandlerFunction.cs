@@ -1,0 +1,4 @@
+/// <summary>
+/// Contains the Event Handler Delegate used throughout the games event system
+/// </summary>
+public delegate void EventHandlerFunction();

@@ -1,0 +1,23 @@
+using Command;
+using IoC;
+
+/// <summary>
+/// Shows the mission max-combo total, but completion tests totalAmountOfMaxCombos.
+/// </summary>
+public class MaxComboCommand : ICommand, IMissionCommand {
+	
+	[Inject]
+	public ComboModel model { private get; set; }
+	
+	public int amount {	private get; set;	}
+	public int goal { private get; set; }
+	
+	public void Execute () {
+		var totalAmount = model.totalAmountOfMaxCombosInMission;
+		Messenger.Broadcast<int,int>("MISSION_GOAL_DATA", goal, totalAmount);
+		
+		if(model.totalAmountOfMaxCombos >= amount) {
+			Messenger.Broadcast<int>("MISSION_GOAL_COMPLETE", goal);
+		}
+	}
+}
