@@ -44,7 +44,7 @@ public class ActorChest : ActorBase
 			{
 				this.displayCoin = true;
 			}
-			AudioType message = this.displayCoin ? AudioType.ChestCoin : AudioType.ChestSplat;
+			AudioType message = this.displayCoin ? AudioType.TreasureChestOpenPositive : AudioType.TreasureChestOpenNegative;
 			Messenger.Broadcast<AudioType>("PLAY_AUDIO", message);
 			Vector3 val = new Vector3(90f, 0f, 0f);
 			// tween is one TweenParms per chest, so each hit adds to the same object.

@@ -71,7 +71,7 @@ public class AmazonInAppPurchaseAndroid : IoC.IInitialize, IExternalStorePurchas
 		form.AddField("token", receipt.token);
 		form.AddField("sku", receipt.sku);
 		form.AddField("userId", userId);
-		WWW www = new WWW(VERIFY_RECEIPT_URL, form);
+		WWW www = new WWW(Backend.Shared.Network.ServerAddress.Receipts(VERIFY_RECEIPT_URL), form);
 		Coroutiner.StartCoroutine(WaitForRequest(www, receipt.sku));
 	}
 	IEnumerator WaitForRequest(WWW www, string productId){

@@ -16,7 +16,7 @@ public class AreaSkipRemoveAllActorsCommand : ICommand
 		GameObject area = ((Transform)generateAreaModel.currentArea).gameObject;
 		EffectType type = EffectType.AreaSkipEffect;
 		
-		if(powerUpModel.clearArea == ClearArea.ActorWithScore)
+		if(powerUpModel.clearArea == PowerUpInUse.InUse)
 		{
 			type = EffectType.ClearAreaEffect;
 			

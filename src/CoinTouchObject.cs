@@ -1,5 +1,4 @@
 using UnityEngine;
-using AudioManager;
 
 /// <summary>
 /// Pooled coin that flies along an arc to an end point once collected, then asks to be destroyed.

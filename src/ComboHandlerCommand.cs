@@ -1,7 +1,6 @@
 using UnityEngine;
 using IoC;
 using Command;
-using AudioManager;
 using System.Collections;
 
 /// <summary>

@@ -2,7 +2,6 @@ using IoC;
 using Command;
 using UnityEngine;
 using Models;
-using Utils;
 using System;
 using System.Collections;
 

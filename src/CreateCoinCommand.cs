@@ -1,7 +1,6 @@
 using UnityEngine;
 using IoC;
 using Command;
-using AudioManager;
 
 /// <summary>
 /// Takes a coin from the pool, places it in the current area and registers it with the coins model.

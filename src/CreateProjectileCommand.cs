@@ -3,8 +3,6 @@ using Command;
 using Models;
 using UnityEngine;
 using Services;
-using Utils;
-using Animation;
 
 /// <summary>
 /// Queues a projectile of the model's current type aimed at actorTargeted; nothing is spawned here,

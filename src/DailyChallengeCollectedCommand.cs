@@ -1,7 +1,6 @@
 using UnityEngine;
 using Command;
 using IoC;
-using AudioManager;
 
 /// <summary>
 /// Counts a map piece and, when all are in, starts the daily challenge.

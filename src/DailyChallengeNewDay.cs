@@ -1,7 +1,6 @@
 using UnityEngine;
 using Command;
 using IoC;
-using AudioManager;
 
 /// <summary>
 /// Starts a new daily challenge day, growing the streak only if exactly one day passed and the

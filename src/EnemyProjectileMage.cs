@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using DRARITO;
 
 public class EnemyProjectileMage : EnemyProjectile
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DRARITO;
 
 public class EnemyStaticDoubleHit : EnemyBase
 {

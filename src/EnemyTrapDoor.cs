@@ -300,7 +300,7 @@ public class EnemyTrapDoor : EnemyProjectile
         rotateDoors = true;
         rotateDoorsFromFull = true;
         doorFullOpen = visible;
-        var audioType = visible ? AudioType.TimberOpen : AudioType.TimberClose;
+        var audioType = visible ? AudioType.TrapdoorOpen : AudioType.TrapdoorClose;
         Messenger.Broadcast<AudioType>("PLAY_AUDIO", audioType);
         if (siegeArea && visible)
         {

@@ -112,7 +112,7 @@ public class EnemyWithShield : EnemyBase
 			{
                 base.Touched(hitPoint);
 			} 
-			else if (powerUpModel.destoryBombsAndShields == PowerUpState.active) // Power up on then destory shield 
+			else if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse) // Power up on then destory shield 
 			{
                 touched = true;
 

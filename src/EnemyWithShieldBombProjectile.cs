@@ -69,7 +69,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
 		SetFlameEffect(false);
 		
 		// Ine the effect starts off frozen
-		if (powerUpModel.destoryBombsAndShields == PowerUpState.active)
+		if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
 		{
 			// When the power up is already active the shield starts with the ice look instead of
 			// fire.
@@ -177,7 +177,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
 			{
 				base.Touched(hitPoint);
 			} 
-			else if (powerUpModel.destoryBombsAndShields == PowerUpState.active) // Power up on then destory shield 
+			else if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse) // Power up on then destory shield 
 			{
                 Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.RockHammerHit);
             	Messenger.Broadcast<PlayerAnimation>("PLAYER_ANIMATION", PlayerAnimation.GameSlash);
@@ -202,7 +202,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
 		{
 			// Before a touch, a hit only counts while the enemy is showing or the power up is
 			// active; otherwise it is ignored.
-			if (enemy.renderer.enabled || powerUpModel.destoryBombsAndShields == PowerUpState.active)
+			if (enemy.renderer.enabled || powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse)
 			{
                 Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.MonkeyHit);
 				base.ProjectileHit();
@@ -292,7 +292,7 @@ public class EnemyWithShieldBombProjectile : EnemyProjectile
 		{
             // Plays the rock hit effect only when the power up breaks a shield, not when a
             // vulnerable enemy dies.
-            if (powerUpModel.destoryBombsAndShields == PowerUpState.active && !visible)
+            if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse && !visible)
 			{
 				PlayEffect(EffectType.RockHitEffect, transform.position);
             }

@@ -110,7 +110,7 @@ public class EnemyWithShieldProjectile : EnemyProjectile
 			{
 				base.Touched(hitPoint);
 			} 
-			else if (powerUpModel.destoryBombsAndShields == PowerUpState.active) // Power up on then destory shield 
+			else if (powerUpModel.destoryBombsAndShields == PowerUpInUse.InUse) // Power up on then destory shield 
 			{
                 Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.RockHammerHit);
                 Messenger.Broadcast<PlayerAnimation>("PLAYER_ANIMATION", PlayerAnimation.GameSlash);

@@ -78,11 +78,11 @@ public class ExternalItemPurchasedCommand : Command.ICommand
 	}
 	
 	/// <summary>
-	/// Double_Coins is the only non-consumable given an effect here.
+	/// DoubleCoins is the only non-consumable given an effect here.
 	/// </summary>
 	private void NonConsumable( ExternalStoreItemID externalStoreItemID )
 	{
-		if( externalStoreItemID == ExternalStoreItemID.Double_Coins )
+		if( externalStoreItemID == ExternalStoreItemID.DoubleCoins )
 		{
 			coinModel.DoubleCoins();
 		}

@@ -3,7 +3,6 @@ using Command;
 using Models;
 using UnityEngine;
 using Services;
-using Utils;
 
 /// <summary>
 /// Execute only arms firing; Update, called each frame, then throws queued projectiles one at a

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System;
 using Prime31;
+using Extensions;
 using System.Collections.Generic;
 
 /// <summary>

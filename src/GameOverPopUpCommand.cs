@@ -2,9 +2,7 @@ using IoC;
 using Command;
 using Models;
 using UnityEngine;
-using Utils;
 using System.Collections;
-using Logic;
 
 public class GameOverPopUpCommand : ICommand
 {

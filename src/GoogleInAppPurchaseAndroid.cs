@@ -119,7 +119,7 @@ public class GoogleInAppPurchaseAndroid : IInitialize, IExternalStorePurchase
 		WWWForm form = new WWWForm();
 		form.AddField("responseData", purchaseData);
 		form.AddField("signature", signature);
-		WWW confirmReceipt = new WWW(VERIFY_RECEIPT_URL, form);
+		WWW confirmReceipt = new WWW(Backend.Shared.Network.ServerAddress.Receipts(VERIFY_RECEIPT_URL), form);
 		Coroutiner.StartCoroutine(WaitForRequest(confirmReceipt, purchaseData, signature));
 	}
 

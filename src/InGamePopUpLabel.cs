@@ -2,7 +2,6 @@ using UnityEngine;
 using IoC;
 using Command;
 using Models;
-using Utils;
 
 /// <summary>
 /// Wraps an NGUI label used for floating score, combo and countdown text.

@@ -3,7 +3,6 @@ using IoC;
 using Command;
 using System.Collections;
 using System.Collections.Generic;
-using AudioManager;
 
 /// <summary>
 /// Intro sequence: wait, zoom in, hold, zoom back to the stored position, then resume the game.

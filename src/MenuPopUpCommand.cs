@@ -2,7 +2,6 @@ using IoC;
 using Command;
 using Models;
 using UnityEngine;
-using Utils;
 using System.Collections;
 
 

@@ -73,9 +73,9 @@ public class PauseManager : IoC.IInitialize
 		// restart time.
 		if( model.state == GameState.Paused || model.state == GameState.Running )
 		{
-			// When slowDown is false the scale comes from slowDownTime, and when it is true it is
-			// 1.0.
-			if( powerUpModel.slowDown == false )
+			// While the slow-down power-up is in use the scale comes from slowDownTime, otherwise
+			// it is 1.0.
+			if( powerUpModel.slowDown == PowerUpInUse.InUse )
 			{
 				Time.timeScale = powerUpModel.slowDownTime;
 			}

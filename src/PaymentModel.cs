@@ -142,7 +142,7 @@ public class PaymentModel
 				return 500000;
 		}
 		
-		// -1 for IDs that are not currency packs, such as VipPass.
+		// -1 for IDs that are not currency packs, such as DoubleCoins.
 		return -1;
 	}
 	
@@ -150,7 +150,7 @@ public class PaymentModel
 	{
 		switch(id)
 		{
-			case ExternalStoreItemID.VipPass:
+			case ExternalStoreItemID.DoubleCoins:
 				return true;
 		}
 		return false;

@@ -80,7 +80,7 @@ public class PlayAudioCommand : ICommand {
 		// After the swap audioType is no longer MonkeyHit, so the recursive PlayAudio call comes
 		// back here and stops after one extra sound. The command's audioType stays changed
 		// afterwards.
-		if(audioType == AudioType.MonkeyHit && powerUpModel.multiplier == Multiplier.x1)
+		if(audioType == AudioType.MonkeyHit && powerUpModel.multiplier == PowerUpInUse.NotInUse)
 		{
 			audioType = AudioType.MultiplierPowerUpHit;
 			PlayAudio();

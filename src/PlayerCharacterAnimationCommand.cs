@@ -231,7 +231,7 @@ public class PlayerCharacterAnimationCommand : Command.ICommand {
 	private void PlaySlashAudio () {
 		AudioType type = AudioType.CutlassSwipe;
 		//if cutlass
-		if ( powerUpModel.cutlass == PowerUpCutlass.Cutlass ) {
+		if ( powerUpModel.cutlass == PowerUpInUse.InUse ) {
 			type = AudioType.CutlassPowerUp;
 		}
 
@@ -259,7 +259,7 @@ public class PlayerCharacterAnimationCommand : Command.ICommand {
 	private void FinishedMovement () {
 		// With the cutlass power-up a move ends in a slash; otherwise the hero goes back to
 		// shooting.
-		if ( powerUpModel.cutlass == PowerUpCutlass.Cutlass ) {
+		if ( powerUpModel.cutlass == PowerUpInUse.InUse ) {
 			GameSlash ();
 		} else {
 			GameShoot ();

@@ -1,7 +1,6 @@
 using UnityEngine;
 using IoC;
 using System.Collections;
-using P31;
 
 /// <summary>
 /// In-game single-use power-up bar. Area skip and score bonus are offered only at the start of a

@@ -2,7 +2,6 @@ using IoC;
 using Command;
 using UnityEngine;
 using Models;
-using Utils;
 
 public class ScoreOverActorCommand : ICommand
 {
@@ -88,7 +87,7 @@ public class ScoreOverActorCommand : ICommand
         {
 			popUpTextColor = PopUpTextColor.Red;
 		}
-        else if(powerUpModel.multiplier == PowerUpMutliply.TimesOne)
+        else if(powerUpModel.multiplier == PowerUpInUse.NotInUse)
         {
 			popUpTextColor = PopUpTextColor.Green;
 		}

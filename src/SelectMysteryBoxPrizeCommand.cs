@@ -1,6 +1,5 @@
 using UnityEngine;
 using IoC;
-using Valtedor.Util;
 
 /// <summary>
 /// Uses up one mystery box and draws a regular, premium or grand prize from cumulative odds.

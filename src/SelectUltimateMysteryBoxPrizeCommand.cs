@@ -1,6 +1,5 @@
 using UnityEngine;
 using IoC;
-using Valtedor.Util;
 
 /// <summary>
 /// Picks an ultimate box prize by walking the cumulative odds in a fixed order, then opens the

@@ -1,8 +1,6 @@
 using IoC;
 using Models;
 using Command;
-using Logic;
-using Utils;
 
 public class SetUpPlayerCutlassCommand : ICommand
 {

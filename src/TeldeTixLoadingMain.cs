@@ -1,5 +1,4 @@
 using UnityEngine;
-using calteRo;
 
 /// <summary>
 /// Context root for the loading scene; builds a small container with analytics, ads, storage and

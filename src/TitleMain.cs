@@ -1,5 +1,4 @@
 using UnityEngine;
-using calteRo;
 using Backend;
 using Command;
 using Backend.Shared.Network;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using IoC;
 using Command;
-using AudioManager;
 
 /// <summary>
 /// Moves the camera in towards the player for a warp, then signals the ground templates to swap

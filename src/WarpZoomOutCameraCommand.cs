@@ -1,7 +1,6 @@
 using UnityEngine;
 using IoC;
 using Command;
-using AudioManager;
 
 /// <summary>
 /// Returns the camera to its stored position after a warp and then ends the warp area.

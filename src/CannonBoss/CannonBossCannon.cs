@@ -91,9 +91,9 @@ namespace CannonBoss
 
         private void StateChange()
         {
-            // Map and the second and third phases reset the attack-boss cannon first, so it starts
-            // fresh the next time it is used.
-            if ((this.cannonBossModel.state == CannonBossState.Map) || ((this.cannonBossModel.state == CannonBossState.SecondPhase) || (this.cannonBossModel.state == CannonBossState.ThirdPhase)))
+            // Each of the three phases resets the attack-boss cannon first, so it starts fresh the
+            // next time it is used.
+            if ((this.cannonBossModel.state == CannonBossState.FirstPhase) || ((this.cannonBossModel.state == CannonBossState.SecondPhase) || (this.cannonBossModel.state == CannonBossState.ThirdPhase)))
             {
                 this.attackBossState.ResetCannon();
             }

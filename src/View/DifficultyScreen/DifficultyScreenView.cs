@@ -1,4 +1,3 @@
-using Controller;
 using IoC;
 using UnityEngine;
 
@@ -48,7 +47,7 @@ namespace View.DifficultyScreen {
             // The banner is shown for 2.4 seconds with the difficulty sound; those values travel
             // in PopUpData to whoever handles DISPLAY_POP_UP.
             popUpData.length = 2.4f;
-            popUpData.audioType = Data.Audio.AudioType.DifficultyBanner;
+            popUpData.audioType = AudioType.DifficultyBanner;
             Messenger.Broadcast<PopUpData>("DISPLAY_POP_UP", popUpData);
         }
     }

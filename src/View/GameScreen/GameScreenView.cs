@@ -1,7 +1,6 @@
 using System.Collections;
 using System;
 using UnityEngine;
-using P31;
 
 namespace View.GameScreen
 {
@@ -159,9 +158,9 @@ namespace View.GameScreen
 			multiplierLabel.text = multiplier;
 			// Gold text with a brown outline while a multiplier power-up is active, green with a
 			// dark green outline otherwise.
-			multiplierLabel.color = (powerUpModel.multiplier == PowerUpMultiplier.Normal) ? normalColor : powerUpColor;
+			multiplierLabel.color = (powerUpModel.multiplier == PowerUpInUse.NotInUse) ? normalColor : powerUpColor;
 			multiplierLabel.effectStyle = UILabel.Effect.Outline;
-			multiplierLabel.effectColor = (powerUpModel.multiplier == PowerUpMultiplier.Normal) ? outlineNormal : outlinePowerUp;
+			multiplierLabel.effectColor = (powerUpModel.multiplier == PowerUpInUse.NotInUse) ? outlineNormal : outlinePowerUp;
 
 			// Pulsing only happens in the Normal state; each pulse re-checks that state, so the
 			// loop stops once a power-up multiplier is active.
@@ -211,7 +210,7 @@ namespace View.GameScreen
 
 		private void ScaleMultiplier()
 		{
-			if (powerUpModel.multiplier == PowerUpMultiplier.Normal)
+			if (powerUpModel.multiplier == PowerUpInUse.NotInUse)
 			{
 				float scaleTo = 1.5f;
 				Vector3 originalScale = multiplier.transform.localScale;
@@ -254,7 +253,7 @@ namespace View.GameScreen
 		{
 			// Pausing is ignored when the game is already paused or over, so the events are never
 			// broadcast twice.
-			if (gameStateModel.state != GameState.Paused && gameStateModel.state != GameState.GameOver)
+			if (gameStateModel.state != GameState.Paused && gameStateModel.state != GameState.Finished)
 			{
 				Messenger.Broadcast("PAUSE_GAME");
 				Messenger.Broadcast("GAMESCREEN_PAUSE");

@@ -22,7 +22,7 @@ namespace View.MenuScreen
 			// Set before registering, so the presentation can use the popup root.
 			presentation.holder = holder;
 			
-			presentation.RegisterPropertyUpdate<int>(presentation.countPropertyChanged, UpdateCount);
+			presentation.RegisterPropertyUpdate(presentation.countPropertyChanged, UpdateCount);
 		}
 
 		private void UpdateCount() {

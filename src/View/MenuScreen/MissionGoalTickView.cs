@@ -1,12 +1,6 @@
 using System.Collections;
 
-using CielaSpike;
-
 using IoC;
-
-using Model;
-
-using SharedCode.Managers;
 
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using P31;
 
 namespace View.GameScreen.GameOverScreen
 {

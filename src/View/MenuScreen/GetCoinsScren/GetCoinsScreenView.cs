@@ -1,10 +1,6 @@
-using SharedCode.Managers;
 using UnityEngine;
-using SharedCode.EncryptedData;
 using IoC;
 using Services;
-using Services.Analytics;
-using Model;
 
 namespace View.MenuScreen.GetCoinsScren
 {

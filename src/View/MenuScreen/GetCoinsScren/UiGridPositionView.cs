@@ -1,7 +1,6 @@
 using IoC;
 using UnityEngine;
 using System.Collections;
-using Model;
 
 namespace View.MenuScreen.GetCoinsScren
 {

@@ -1,0 +1,9 @@
+namespace Backend
+{
+    public interface IBackend
+    {
+        void RegisterDevice(Shared.Model.PushNotificationDeviceDetails deviceDetails);
+
+        void WeeklyChallengeGetRemainingTime();
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The event passed to DataEventHandlerFunction delegates.
+/// </summary>
+public class CEvent
+{
+}

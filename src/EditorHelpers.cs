@@ -1,0 +1,4 @@
+public static class EditorHelpers
+{
+	public const float Zero = 0f;
+}

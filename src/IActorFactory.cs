@@ -1,0 +1,4 @@
+public interface IActorFactory
+{
+	IActor Create(ActorData actorData);
+}

@@ -1,0 +1,6 @@
+public interface IBannerAd
+{
+	void StartAdBanner();
+
+	void StopAdBanner();
+}

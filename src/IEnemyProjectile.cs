@@ -1,0 +1,6 @@
+public interface IEnemyProjectile
+{
+	void EnemyProjectileDestroyed(bool clearAll = false);
+
+	bool CanBeDestroyed();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public interface IEnemyProjectilesFactory
+{
+	GameObject Create(EnemyProjectileType enemyProjectileType, Vector3 enemyPosition);
+}

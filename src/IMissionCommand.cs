@@ -1,0 +1,8 @@
+public interface IMissionCommand
+{
+	int amount { set; }
+
+	int goal { set; }
+
+	void Execute();
+}

@@ -1,0 +1,4 @@
+public interface IPlayerProjectileFactory
+{
+	void Create(PlayerProjectile playerProjectile);
+}

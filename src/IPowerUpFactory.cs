@@ -1,0 +1,4 @@
+public interface IPowerUpFactory
+{
+	IActor Create(InGamePowerUpType type);
+}

@@ -1,0 +1,4 @@
+public interface IPushNotification
+{
+	void SetDailyChallengeNotification();
+}

@@ -1,0 +1,6 @@
+public interface IWatchVideoAdvert
+{
+	bool IsVideoAvailable();
+
+	void PlayVideo();
+}

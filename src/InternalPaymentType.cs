@@ -1,0 +1,7 @@
+public enum InternalPaymentType {
+    SoftCurrency,
+    PremiumCurrency,
+    PremiumCurrencyUpSell,
+    UnlockToken,
+    Other
+}

@@ -1,0 +1,5 @@
+public enum MenuSceneToLoad {
+    TitleScene,
+    GameScene,
+    MenuScene
+}

@@ -1,0 +1,84 @@
+/// <summary>
+/// Messenger event names heard by the controllers (audio, achievements, share, tutorial, pop-ups, ...).
+/// Each value is the name the other side of the event uses.
+/// </summary>
+public static class MessageStrings
+{
+	public const string ACTOR_TYPE_DESTROYED = "ACTOR_TYPE_DESTROYED";
+	public const string APPLICATION_PAUSE_RESUME = "APPLICATION_PAUSE_RESUME";
+	public const string AWARD_ACHIEVEMENT = "AWARD_ACHIEVEMENT";
+	public const string AWARD_MYSTERY_BOX_PRIZE = "AWARD_MYSTERY_BOX_PRIZE";
+	public const string AWARD_ULTIMATE_MYSTERY_BOX_PRIZE = "AWARD_ULTIMATE_MYSTERY_BOX_PRIZE";
+	public const string CHECK_LEVEL_UP_REWARD = "CHECK_LEVEL_UP_REWARD";
+	public const string CHECK_MYSTERY_BOX = "CHECK_MYSTERY_BOX";
+	public const string COINS_UPDATE = "COINS_UPDATE";
+	public const string DAILY_CHALLEGE_ALL_PIECES_COLLECTED = "DAILY_CHALLEGE_ALL_PIECES_COLLECTED";
+	public const string DAILY_CHALLENGE_CHECK_TIME_REMAINING = "DAILY_CHALLENGE_CHECK_TIME_REMAINING";
+	public const string DAILY_CHALLENGE_COLLECTED = "DAILY_CHALLENGE_COLLECTED";
+	public const string DAILY_CHALLENGE_COMPLETE = "DAILY_CHALLENGE_COMPLETE";
+	public const string DAILY_CHALLENGE_NEW_DAY = "DAILY_CHALLENGE_NEW_DAY";
+	public const string DAILY_CHALLENGE_PIECE_MOVED = "DAILY_CHALLENGE_PIECE_MOVED";
+	public const string DISPLAY_POP_UP = "DISPLAY_POP_UP";
+	public const string DRAW_NEW_AREA = "DRAW_NEW_AREA";
+	public const string EMAIL_FRIENDS = "EMAIL_FRIENDS";
+	public const string END_AREA_MOVEMENT = "END_AREA_MOVEMENT";
+	public const string END_GAME = "END_GAME";
+	public const string FACEBOOK_LIKE_GAME = "FACEBOOK_LIKE_GAME";
+	public const string FACEBOOK_LIKE_TELDETIX = "FACEBOOK_LIKE_TELDETIX";
+	public const string FACEBOOK_SHARE_GAME = "FACEBOOK_SHARE_GAME";
+	public const string FADE_IN_GAME_MUSIC = "FADE_IN_GAME_MUSIC";
+	public const string FEEDBACK = "FEEDBACK";
+	public const string FIND_PLAYER_WITH_NEXT_HIGHEST_SCORE = "FIND_PLAYER_WITH_NEXT_HIGHEST_SCORE";
+	public const string FINGER_POINTER_SWIPE = "FINGER_POINTER_SWIPE";
+	public const string FINGER_POINTER_TAP = "FINGER_POINTER_TAP";
+	public const string FREE_RUBY_POP_UP = "FREE_RUBY_POP_UP";
+	public const string GAME_OVER_POP_UP = "GAME_OVER_POP_UP";
+	public const string GAME_OVER_SCREEN = "GAME_OVER_SCREEN";
+	public const string GENERATE_GROUND_TEMPLATES = "GENERATE_GROUND_TEMPLATES";
+	public const string GENERATE_NEW_AREA = "GENERATE_NEW_AREA";
+	public const string GENERATE_UPDATED_GROUND_TEMPLATES = "GENERATE_UPDATED_GROUND_TEMPLATES";
+	public const string HELP_SUPPORT = "HELP_SUPPORT";
+	public const string HIDE_FINGER_POINTER = "HIDE_FINGER_POINTER";
+	public const string INVITE_FRIENDS = "INVITE_FRIENDS";
+	public const string LEADERBOARD_LOADED = "LEADERBOARD_LOADED";
+	public const string MENU_POP_UP = "MENU_POP_UP";
+	public const string MENU_SCREEN = "MENU_SCREEN";
+	public const string MUTE_MUSIC = "MUTE_MUSIC";
+	public const string MUTE_SOUND_EFFECTS = "MUTE_SOUND_EFFECTS";
+	public const string PAUSE_GAME = "PAUSE_GAME";
+	public const string PAUSE_GAME_MUSIC = "PAUSE_GAME_MUSIC";
+	public const string PAUSE_MENU_MUSIC = "PAUSE_MENU_MUSIC";
+	public const string PLAY_AUDIO = "PLAY_AUDIO";
+	public const string PLAY_COIN_RUSH_MUSIC = "PLAY_COIN_RUSH_MUSIC";
+	public const string PLAY_GAME_MUSIC = "PLAY_GAME_MUSIC";
+	public const string PLAY_MENU_MUSIC = "PLAY_MENU_MUSIC";
+	public const string PLAY_STOPPABLE_AUDIO = "PLAY_STOPPABLE_AUDIO";
+	public const string PLAY_TUTORIAL = "PLAY_TUTORIAL";
+	public const string PLAY_WITH_FRIENDS_SUCCESS = "PLAY_WITH_FRIENDS_SUCCESS";
+	public const string POP_UP_ADDED_TO_QUEUE = "POP_UP_ADDED_TO_QUEUE";
+	public const string POST_SCORE_TO_TWITTER = "POST_SCORE_TO_TWITTER";
+	public const string POWER_UP_CUTLAS = "POWER_UP_CUTLAS";
+	public const string POWER_UP_MYSTERY_BOX = "POWER_UP_MYSTERY_BOX";
+	public const string POWER_UP_SINGLE_USE_AREA_SKIP = "POWER_UP_SINGLE_USE_AREA_SKIP";
+	public const string POWER_UP_SINGLE_USE_PURCHASED = "POWER_UP_SINGLE_USE_PURCHASED";
+	public const string POWER_UP_SINGLE_USE_SCORE_BONUS = "POWER_UP_SINGLE_USE_SCORE_BONUS";
+	public const string POWER_UP_UPGRADE_UPDATED = "POWER_UP_UPGRADE_UPDATED";
+	public const string RATE_APP = "RATE_APP";
+	public const string RATE_APP_IMMEDIATELY = "RATE_APP_IMMEDIATELY";
+	public const string RESUME_GAME = "RESUME_GAME";
+	public const string SCORE_UPDATE = "SCORE_UPDATE";
+	public const string SCREENS_SET = "SCREENS_SET";
+	public const string SET_CURRENT_SCREEN = "SET_CURRENT_SCREEN";
+	public const string SHOW_ACHIEVEMENTS = "SHOW_ACHIEVEMENTS";
+	public const string SHOW_ACHIEVEMENT_LEADERBOARD = "SHOW_ACHIEVEMENT_LEADERBOARD";
+	public const string SIEGE_AREA_COMPLETE = "SIEGE_AREA_COMPLETE";
+	public const string START_COUNTDOWN = "START_COUNTDOWN";
+	public const string STOP_AUDIO = "STOP_AUDIO";
+	public const string STOP_COIN_RUSH_MUSIC = "STOP_COIN_RUSH_MUSIC";
+	public const string STOP_MENU_MUSIC = "STOP_MENU_MUSIC";
+	public const string TUTORIAL_COMPLETED = "TUTORIAL_COMPLETED";
+	public const string TUTORIAL_STEP_COMPLETE = "TUTORIAL_STEP_COMPLETE";
+	public const string TWITTER_FOLLOW = "TWITTER_FOLLOW";
+	public const string TWITTER_TWEET = "TWITTER_TWEET";
+	public const string VISIT_WEBSITE = "VISIT_WEBSITE";
+}

@@ -1,0 +1,4 @@
+public enum MissionReward {
+    Coins250,
+    Ruby1
+}

@@ -1,0 +1,6 @@
+public class MissionSetComplete
+{
+	public int missionSetPosition;
+	public MissionReward reward;
+	public int rewardValue;
+}

@@ -1,0 +1,5 @@
+public enum MysteryBoxGrandPrizeType {
+    Coins15000,
+    Coins100000,
+    Ruby
+}

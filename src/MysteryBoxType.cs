@@ -1,0 +1,5 @@
+public enum MysteryBoxType {
+    regular,
+    premium,
+    grandPrize
+}

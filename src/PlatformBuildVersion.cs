@@ -1,0 +1,4 @@
+public enum PlatformBuildVersion {
+    Google,
+    Amazon
+}

@@ -1,0 +1,11 @@
+public enum PlayerAnimation {
+    MenuIdle,
+    CharacterSelect,
+    NoAnimation,
+    GameShoot,
+    GameRun,
+    GameStart,
+    GameSlash,
+    GameMagic,
+    FinishedRun
+}

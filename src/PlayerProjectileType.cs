@@ -1,0 +1,5 @@
+public enum PlayerProjectileType {
+    Cork,
+    Bomb,
+    OneHit
+}

@@ -1,0 +1,6 @@
+public enum PopUpTextColor {
+    Yellow,
+    White,
+    Red,
+    Green
+}

@@ -1,0 +1,6 @@
+public enum PopUpTextType {
+    Score,
+    Combo,
+    CountDown,
+    Tutorial
+}

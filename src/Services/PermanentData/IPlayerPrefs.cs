@@ -1,0 +1,7 @@
+namespace Services.PermanentData
+{
+	public interface IPlayerPrefs
+	{
+		void Load();
+	}
+}

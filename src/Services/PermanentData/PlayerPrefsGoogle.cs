@@ -1,0 +1,6 @@
+namespace Services.PermanentData
+{
+	public class PlayerPrefsGoogle : SharedPlayerPrefs
+	{
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class TouchedObject
+{
+	public GameObject objectHit;
+	public Vector3 point;
+}

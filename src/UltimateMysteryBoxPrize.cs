@@ -1,0 +1,23 @@
+public enum UltimateMysteryBoxPrize {
+    CharacterTokenBamboo_3,
+    CharacterTokenCutlass_3,
+    Cutlasses_5,
+    Cutlasses_10,
+    Cutlasses_15,
+    Coins_2500,
+    Coins_5000,
+    Coins_7500,
+    Coins_10000,
+    ScoreBonus_3,
+    AreaSkip_3,
+    Treasure_1,
+    Treasure_2,
+    Treasure_3,
+    Treasure_4,
+    Treasure_5,
+    Treasure_6,
+    Treasure_7,
+    Treasure_8,
+    Ruby_3,
+    Coins_250000
+}

@@ -1,0 +1,10 @@
+public enum UltimateMysteryBoxTreasure {
+    Coffee,
+    SurfBoard,
+    BowlingPin,
+    Burger,
+    GoldenPoo,
+    CupCake,
+    TeddyBear,
+    SunGlasses
+}

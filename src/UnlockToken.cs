@@ -1,0 +1,5 @@
+public enum UnlockToken {
+    None,
+    BambooToken,
+    CutlassToken
+}

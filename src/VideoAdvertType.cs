@@ -1,0 +1,5 @@
+public enum VideoAdvertType {
+    FREE_COINS,
+    FREE_RUBY,
+    FREE_CONTINUE
+}

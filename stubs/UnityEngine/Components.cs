@@ -1,0 +1,387 @@
+// Stand-in for UnityEngine (the engine is the host, not rebuilt here): audio, particles, renderers, materials, textures,
+// animation (state only), camera, colliders and ray casts.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class AudioClip : Object
+	{
+		public float length;
+	}
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public bool mute;
+		public bool loop;
+		public float volume = 1f;
+		public float pitch = 1f;
+		public bool isPlaying { get; private set; }
+
+		public void Play() { isPlaying = true; }
+		public void Pause() { isPlaying = false; }
+		public void Stop() { isPlaying = false; }
+	}
+
+	public enum ParticleSystemSimulationSpace
+	{
+		Local,
+		World
+	}
+
+	public class ParticleSystem : Component
+	{
+		public ParticleSystemSimulationSpace simulationSpace;
+		public float startLifetime = 5f;
+		public bool isPlaying { get; private set; }
+		public int particleCount { get; private set; }
+
+		public void Play() { Play(true); }
+		public void Play(bool withChildren) { isPlaying = true; }
+		public void Stop() { isPlaying = false; }
+		public void Clear() { particleCount = 0; }
+	}
+
+	public class Shader : Object
+	{
+		public static Shader Find(string name)
+		{
+			Shader shader = new Shader();
+			shader.name = name;
+			return shader;
+		}
+	}
+
+	public class Texture : Object
+	{
+		public virtual int width { get; set; }
+		public virtual int height { get; set; }
+	}
+
+	public class Texture2D : Texture
+	{
+		internal Texture2D()
+		{
+		}
+
+		public Texture2D(int width, int height)
+		{
+			this.width = width;
+			this.height = height;
+		}
+	}
+
+	public class Material : Object
+	{
+		public Shader shader;
+		public Texture mainTexture;
+		public Color color = Color.white;
+
+		internal Material()
+		{
+		}
+
+		public Material(Shader shader)
+		{
+			this.shader = shader;
+			name = ReferenceEquals(shader, null) ? "" : shader.name;
+		}
+
+		public Material(Material source)
+		{
+			shader = source.shader;
+			mainTexture = source.mainTexture;
+			color = source.color;
+			name = source.name;
+		}
+	}
+
+	public class Renderer : Component
+	{
+		Material instance;
+
+		public bool enabled = true;
+		public Material sharedMaterial;
+
+		// Reading gives this renderer its own copy of the shared material, as the engine does.
+		public Material material
+		{
+			get
+			{
+				if (ReferenceEquals(instance, null))
+				{
+					instance = ReferenceEquals(sharedMaterial, null) ? new Material((Shader)null) : new Material(sharedMaterial);
+				}
+				return instance;
+			}
+			set
+			{
+				instance = value;
+				sharedMaterial = value;
+			}
+		}
+	}
+
+	public class LineRenderer : Renderer
+	{
+		public Vector3[] positions = new Vector3[0];
+		public Color startColor = Color.white;
+		public Color endColor = Color.white;
+		public float startWidth = 1f;
+		public float endWidth = 1f;
+
+		public void SetVertexCount(int count)
+		{
+			Array.Resize(ref positions, count);
+		}
+
+		public void SetPosition(int index, Vector3 position)
+		{
+			positions[index] = position;
+		}
+
+		public void SetColors(Color start, Color end)
+		{
+			startColor = start;
+			endColor = end;
+		}
+
+		public void SetWidth(float start, float end)
+		{
+			startWidth = start;
+			endWidth = end;
+		}
+	}
+
+	public enum WrapMode
+	{
+		Once = 1,
+		Loop = 2,
+		PingPong = 4,
+		Default = 0,
+		ClampForever = 8,
+		Clamp = 1
+	}
+
+	public class AnimationClip : Object
+	{
+		public float length = 1f;
+		public WrapMode wrapMode;
+	}
+
+	public class AnimationState
+	{
+		public string name;
+		public AnimationClip clip;
+		public WrapMode wrapMode;
+		public bool enabled;
+		public float time;
+		public float speed = 1f;
+		public float weight;
+
+		public float length { get { return clip.length; } }
+	}
+
+	// No animation assets exist here: a state is made for any name asked for, with a one-second clip.
+	public class Animation : Behaviour, IEnumerable
+	{
+		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+		public AnimationClip clip = new AnimationClip();
+		public WrapMode wrapMode;
+		public bool playAutomatically = true;
+		public string playing { get; private set; }
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				AnimationState state;
+				if (!states.TryGetValue(name, out state))
+				{
+					state = new AnimationState();
+					state.name = name;
+					state.clip = new AnimationClip();
+					state.clip.name = name;
+					states[name] = state;
+				}
+				return state;
+			}
+		}
+
+		public bool isPlaying { get { return playing != null; } }
+
+		public bool IsPlaying(string name)
+		{
+			return playing == name;
+		}
+
+		public bool Play()
+		{
+			return Play(clip.name);
+		}
+
+		public bool Play(string animation)
+		{
+			AnimationState state = this[animation];
+			state.enabled = true;
+			state.weight = 1f;
+			playing = animation;
+			return true;
+		}
+
+		public void CrossFade(string animation)
+		{
+			Play(animation);
+		}
+
+		public void Stop()
+		{
+			playing = null;
+			foreach (AnimationState state in states.Values)
+			{
+				state.enabled = false;
+				state.time = 0f;
+			}
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return new List<AnimationState>(states.Values).GetEnumerator();
+		}
+	}
+
+	// A plain camera: one world unit is Screen.height / (2 * orthographicSize) pixels, the screen centre is the camera's x/y,
+	// and rays go along +z from the camera's z.
+	public class Camera : Behaviour
+	{
+		public float orthographicSize = 480f;
+		public bool orthographic = true;
+
+		public static Camera main
+		{
+			get
+			{
+				foreach (GameObject go in EngineHost.sceneObjects)
+				{
+					if (go.activeInHierarchy)
+					{
+						Camera camera = go.GetComponent<Camera>();
+						if (!ReferenceEquals(camera, null) && camera.enabled)
+						{
+							return camera;
+						}
+					}
+				}
+				return null;
+			}
+		}
+
+		float pixelsPerUnit { get { return Screen.height / (2f * orthographicSize); } }
+
+		public Vector3 WorldToScreenPoint(Vector3 position)
+		{
+			Vector3 eye = transform.position;
+			return new Vector3(Screen.width / 2f + (position.x - eye.x) * pixelsPerUnit, Screen.height / 2f + (position.y - eye.y) * pixelsPerUnit, position.z - eye.z);
+		}
+
+		public Vector3 ScreenToWorldPoint(Vector3 position)
+		{
+			Vector3 eye = transform.position;
+			return new Vector3(eye.x + (position.x - Screen.width / 2f) / pixelsPerUnit, eye.y + (position.y - Screen.height / 2f) / pixelsPerUnit, eye.z + position.z);
+		}
+
+		public Ray ScreenPointToRay(Vector3 position)
+		{
+			return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0f)), Vector3.forward);
+		}
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public bool isTrigger;
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center;
+		public Vector3 size = Vector3.one;
+	}
+
+	public struct RaycastHit
+	{
+		public Vector3 point { get; internal set; }
+		public float distance { get; internal set; }
+		public Collider collider { get; internal set; }
+		public Transform transform { get { return ReferenceEquals(collider, null) ? null : collider.transform; } }
+	}
+
+	public static class Physics
+	{
+		// The nearest enabled BoxCollider of an active scene object on the ray (boxes are axis-aligned).
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo)
+		{
+			hitInfo = new RaycastHit();
+			bool found = false;
+			float nearest = float.MaxValue;
+			foreach (GameObject go in EngineHost.sceneObjects)
+			{
+				if (!go.activeInHierarchy)
+				{
+					continue;
+				}
+				foreach (BoxCollider box in go.GetComponents<BoxCollider>())
+				{
+					float distance;
+					if (box.enabled && Hit(ray, box, out distance) && distance < nearest)
+					{
+						nearest = distance;
+						found = true;
+						hitInfo.point = ray.GetPoint(distance);
+						hitInfo.distance = distance;
+						hitInfo.collider = box;
+					}
+				}
+			}
+			return found;
+		}
+
+		static bool Hit(Ray ray, BoxCollider box, out float distance)
+		{
+			Transform t = box.transform;
+			Vector3 centre = t.position + Vector3.Scale(box.center, t.lossyScale);
+			Vector3 half = Vector3.Scale(box.size, t.lossyScale) * 0.5f;
+			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z };
+			float[] d = { ray.direction.x, ray.direction.y, ray.direction.z };
+			float[] min = { centre.x - Math.Abs(half.x), centre.y - Math.Abs(half.y), centre.z - Math.Abs(half.z) };
+			float[] max = { centre.x + Math.Abs(half.x), centre.y + Math.Abs(half.y), centre.z + Math.Abs(half.z) };
+			float near = 0f;
+			float far = float.MaxValue;
+			distance = 0f;
+			for (int i = 0; i < 3; i++)
+			{
+				if (Math.Abs(d[i]) < 1e-8f)
+				{
+					if (o[i] < min[i] || o[i] > max[i])
+					{
+						return false;
+					}
+					continue;
+				}
+				float t1 = (min[i] - o[i]) / d[i];
+				float t2 = (max[i] - o[i]) / d[i];
+				near = Math.Max(near, Math.Min(t1, t2));
+				far = Math.Min(far, Math.Max(t1, t2));
+				if (near > far)
+				{
+					return false;
+				}
+			}
+			distance = near;
+			return true;
+		}
+	}
+}
