@@ -107,6 +107,16 @@ namespace UnityEngine
 	{
 		public static int width { get { return EngineHost.screenWidth; } }
 		public static int height { get { return EngineHost.screenHeight; } }
+		public static ScreenOrientation orientation { get; set; }
+	}
+
+	public enum ScreenOrientation
+	{
+		Unknown,
+		Portrait,
+		PortraitUpsideDown,
+		LandscapeLeft,
+		LandscapeRight
 	}
 
 	public enum KeyCode
