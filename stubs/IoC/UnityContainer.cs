@@ -57,7 +57,7 @@ namespace IoC
 		}
 
 		// The current scene's container (MonoInjection injects from it): the most recently created one.
-		internal static UnityContainer current;
+		public static UnityContainer current { get; internal set; }
 
 		private readonly Dictionary<Type, Single> bindings = new Dictionary<Type, Single>();
 

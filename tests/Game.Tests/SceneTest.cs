@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in, Messenger and the SDK stand-ins are static: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Starts each test from a fresh engine, a fresh saved-data file and stand-ins in their default
+	/// state; scenes are made the way the host makes them.
+	/// </summary>
+	public abstract class SceneTest : IDisposable
+	{
+		protected const float Frame = 1f / 30f;
+
+		readonly string prefsFile = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N") + ".json");
+
+		protected SceneTest()
+		{
+			PlayerPrefs.UseFile(prefsFile);
+			Messenger.Cleanup();
+			EngineHost.Reset();
+			EngineHost.onLoadLevel = Host.Scenes.Build;
+			Prime31.GoogleIAB.payForTests = false;
+			Prime31.GoogleIAB.consumedProducts.Clear();
+			AmazonIAP.payForTests = false;
+			ChartboostAndroid.interstitialAvailableForTests = false;
+			EtceteraAndroid.alert = null;
+			EtceteraAndroid.scheduledNotifications.Clear();
+			FlurryManager.loggedEvents.Clear();
+		}
+
+		public virtual void Dispose()
+		{
+			EngineHost.Reset();
+			Messenger.Cleanup();
+			PlayerPrefs.UseFile(null);
+			File.Delete(prefsFile);
+		}
+
+		/// <summary>Makes the scene as the host does and runs its first frame (the Starts).</summary>
+		protected void Load(string scene)
+		{
+			Host.Scenes.Build(scene);
+			Step();
+		}
+
+		protected static void Step(int frames = 1, float deltaTime = Frame)
+		{
+			for (int i = 0; i < frames; i++)
+			{
+				EngineHost.Step(deltaTime);
+			}
+		}
+
+		/// <summary>Runs frames for the given game time.</summary>
+		protected static void Wait(float seconds)
+		{
+			Step((int)Math.Ceiling(seconds / Frame) + 1);
+		}
+
+		/// <summary>What the current scene's root bound, as its classes get it injected.</summary>
+		protected static T Get<T>()
+		{
+			return IoC.UnityContainer.current.Build<T>();
+		}
+
+		/// <summary>A tap on a button, delivered the way NGUI delivers a touch.</summary>
+		protected static void Tap(GameObject button)
+		{
+			UICamera.Click(button);
+			Step();
+		}
+
+		protected static void NoErrors()
+		{
+			Assert.True(EngineHost.errors.Count == 0, string.Join("\n", EngineHost.errors));
+		}
+	}
+}
