@@ -22,6 +22,8 @@ namespace Host
 		public static void Start()
 		{
 			EngineHost.Reset();
+			// The game's audio prefabs (Resources/Prefabs/Audio/...) each carry an AudioSource.
+			EngineHost.PutResourceFolder("Prefabs/Audio/", typeof(AudioSource));
 			EngineHost.onLoadLevel = Build;
 			Build(Splash);
 		}
@@ -55,6 +57,8 @@ namespace Host
 					Make<GameLoadingScreenView>("GameLoadingScreen", view => view.sceneToLoad = SceneToLoad.GameScene);
 					break;
 				case "GameScene":
+					// The camera is there before the context wakes: the root's camera commands read Camera.main when built.
+					new GameObject("Main Camera", typeof(Camera));
 					Make<GameContext>("GameContext", null);
 					MakeScreens();
 					break;

@@ -19,6 +19,7 @@ namespace UnityEngine
 		static readonly List<GameObject> scene = new List<GameObject>();
 		static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
 		static readonly Dictionary<string, Object> placeholders = new Dictionary<string, Object>();
+		static readonly Dictionary<string, Type> folderComponents = new Dictionary<string, Type>();
 		static readonly List<Object> pendingDestroy = new List<Object>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
@@ -87,6 +88,12 @@ namespace UnityEngine
 			resources[path] = asset;
 		}
 
+		// Every asset under the folder (a path prefix) carries the component, as the project's prefabs there do.
+		public static void PutResourceFolder(string folder, Type component)
+		{
+			folderComponents[folder] = component;
+		}
+
 		static void LeaveScene(GameObject go)
 		{
 			go.inScene = false;
@@ -111,6 +118,7 @@ namespace UnityEngine
 			scene.Clear();
 			resources.Clear();
 			placeholders.Clear();
+			folderComponents.Clear();
 			pendingDestroy.Clear();
 			coroutines.Clear();
 			errors.Clear();
@@ -678,6 +686,14 @@ namespace UnityEngine
 				{
 					asset = (Object)Activator.CreateInstance(type, true);
 					asset.name = name;
+				}
+				GameObject placeholder = asset is Component ? ((Component)asset).go : asset as GameObject;
+				foreach (KeyValuePair<string, Type> folder in folderComponents)
+				{
+					if (!ReferenceEquals(placeholder, null) && path.StartsWith(folder.Key, StringComparison.Ordinal) && ReferenceEquals(placeholder.GetComponent(folder.Value), null))
+					{
+						placeholder.AddComponent(folder.Value);
+					}
 				}
 			}
 			finally

@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -21,7 +25,7 @@ namespace Game.Tests
 		protected SceneTest()
 		{
 			PlayerPrefs.UseFile(prefsFile);
-			Messenger.Cleanup();
+			FreshProcess();
 			EngineHost.Reset();
 			EngineHost.onLoadLevel = Host.Scenes.Build;
 			Prime31.GoogleIAB.payForTests = false;
@@ -31,6 +35,30 @@ namespace Game.Tests
 			EtceteraAndroid.alert = null;
 			EtceteraAndroid.scheduledNotifications.Clear();
 			FlurryManager.loggedEvents.Clear();
+		}
+
+		static Dictionary<FieldInfo, object> firstValues;
+
+		/// <summary>
+		/// Each test is a fresh start of the app: the game's static fields (scene model, music source,
+		/// pool, messenger, ...) are set back to what they held before the first test ran; an empty
+		/// collection is made anew.
+		/// </summary>
+		static void FreshProcess()
+		{
+			if (firstValues == null)
+			{
+				firstValues = typeof(Main).Assembly.GetTypes()
+					.Where(t => !t.IsGenericTypeDefinition)
+					.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					.Where(f => !f.IsLiteral && !f.IsInitOnly)
+					.ToDictionary(f => f, f => f.GetValue(null));
+			}
+			foreach (KeyValuePair<FieldInfo, object> first in firstValues)
+			{
+				ICollection collection = first.Value as ICollection;
+				first.Key.SetValue(null, collection != null && collection.Count == 0 ? Activator.CreateInstance(collection.GetType()) : first.Value);
+			}
 		}
 
 		public virtual void Dispose()
