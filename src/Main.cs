@@ -354,6 +354,11 @@ public class Main : IContextRoot
 
 		{
 			/* Controllers */
+			// The characters and cutlasses are set up first: ScoreController reads the character's boost when built.
+			container.Build<PlayerCharactersController>();
+			container.Build<PlayerCutlassController>();
+			container.Build<PlayerController>();
+
 			container.Build<ActorController>();
 			container.Build<AreaController>();
 			container.Build<CameraController>();
@@ -376,10 +381,6 @@ public class Main : IContextRoot
 			container.Build<InternalPaymentController>();
 			container.Build<ExternalPaymentController>();
 			container.Build<NotEnoughCurrencyController>();
-
-			container.Build<PlayerCharactersController>();
-			container.Build<PlayerCutlassController>();
-			container.Build<PlayerController>();
 
 			container.Build<LeaderboardController>();
 			container.Build<AchievementsController>();

@@ -57,6 +57,7 @@ namespace Host
 					Make<GameLoadingScreenView>("GameLoadingScreen", view => view.sceneToLoad = SceneToLoad.GameScene);
 					break;
 				case "GameScene":
+					GameAssets.Put();
 					// The camera is there before the context wakes: the root's camera commands read Camera.main when built.
 					new GameObject("Main Camera", typeof(Camera));
 					Make<GameContext>("GameContext", null);

@@ -1,4 +1,5 @@
 // Stand-in for Prime31's Google Play In-App Billing plugin (GoogleIAB, GoogleIABManager): billing answers unpaid unless a test sets payForTests.
+// A paid product is owned until consumed, and the inventory reports what is owned.
 using System;
 using System.Collections.Generic;
 
@@ -46,12 +47,13 @@ namespace Prime31
 		// Set by a test to have the next purchases paid; off, every purchase fails.
 		public static bool payForTests;
 		public static readonly List<string> consumedProducts = new List<string>();
+		public static readonly List<GooglePurchase> ownedPurchases = new List<GooglePurchase>();
 
 		public static void init(string publicKey)
 		{
 		}
 
-		// Answers with the ids asked for and nothing made up: no purchases, no prices or titles.
+		// Answers with the ids asked for and the products owned; nothing made up: no prices or titles.
 		public static void queryInventory(string[] skus)
 		{
 			var skuInfos = new List<GoogleSkuInfo>();
@@ -59,7 +61,7 @@ namespace Prime31
 			{
 				skuInfos.Add(new GoogleSkuInfo { productId = sku });
 			}
-			GoogleIABManager.RaiseInventory(new List<GooglePurchase>(), skuInfos);
+			GoogleIABManager.RaiseInventory(new List<GooglePurchase>(ownedPurchases), skuInfos);
 		}
 
 		public static void purchaseProduct(string sku)
@@ -75,12 +77,14 @@ namespace Prime31
 				{ "purchaseTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() },
 				{ "purchaseState", 0 }
 			});
+			ownedPurchases.Add(new GooglePurchase { productId = sku, originalJson = purchaseData, signature = "stand-in-signature" });
 			GoogleIABManager.RaisePurchaseAwaitingVerification(purchaseData, "stand-in-signature");
 		}
 
 		public static void consumeProduct(string sku)
 		{
 			consumedProducts.Add(sku);
+			ownedPurchases.RemoveAll(p => p.productId == sku);
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the game's own backend: keeps the devices registered for push notifications and tells the time left
-// in the weekly challenge (the current week ends on Monday 00:00 UTC).
+// in the weekly challenge (the current week ends on Monday 00:00 UTC) with the week's start as its timestamp.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -52,7 +52,8 @@ namespace Servers
 					return form["json"];
 				case "weeklychallenge/getremainingtime":
 					DateTimeOffset now = DateTimeOffset.UtcNow;
-					return JsonConvert.SerializeObject(new { milSecondsRemaining = MillisecondsToEndOfWeek(now), timestamp = now.ToUnixTimeMilliseconds().ToString() });
+					DateTime weekStart = now.UtcDateTime.Date.AddDays(-(((int)now.UtcDateTime.DayOfWeek + 6) % 7));
+					return JsonConvert.SerializeObject(new { milSecondsRemaining = MillisecondsToEndOfWeek(now), timestamp = new DateTimeOffset(weekStart, TimeSpan.Zero).ToUnixTimeMilliseconds().ToString() });
 				default:
 					return null;
 			}

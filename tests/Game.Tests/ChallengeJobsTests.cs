@@ -120,7 +120,7 @@ namespace Game.Tests
 			Assert.Equal(2, PlayerPrefs.GetInt("CONSECUTIVE_DAILY_CHALLENGES_COMPLETE"));
 			EtceteraAndroid.Notification reminder = Assert.Single(EtceteraAndroid.scheduledNotifications);
 			Assert.InRange(reminder.secondsFromNow, 22 * Hour + 29 * 60, 22 * Hour + 30 * 60);
-			Assert.Equal(reminder.id, PlayerPrefs.GetInt("DailyChallengeNotificationId", reminder.id));
+			Assert.Equal(reminder.id, PlayerPrefs.GetInt("DailyChallengeNotificationId"));
 
 			Assert.Same(screens.dailyChallengeScreen, screens.currentScreen);
 			Assert.Matches(@"^22 : (29|30) : \d\d$", Label(view.timeLeftText));
@@ -214,22 +214,25 @@ namespace Game.Tests
 		// ---------------------------------------------------------------- 16 Weekly challenge
 
 		[Fact]
-		public void WeeklyChallenge_RemainingTimeFromServerAndLastTokenCompletesTheWeek()
+		public void WeeklyChallenge_RemainingTimeFromServerAndTheLastTokenCompletesTheWeek()
 		{
-			using (Backend())
+			using (Backend(true))
 			{
-				Saved("WEEKLY_CHALLENGE_TOKENS_COLLECTED", 59);
 				Saved("PlayerPremiumCurrency", 10);
 				Load("MenuScene");
 				WeeklyChallengeModel model = Get<WeeklyChallengeModel>();
 				WaitFor(model.GotDataFromBackend);
-				string weekStamp = PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP");
-				Saved("WEEKLY_CHALLENGE_TOKENS_COLLECTED", 59);
 				long expected = Servers.GameBackendServer.MillisecondsToEndOfWeek(DateTimeOffset.UtcNow);
 				Assert.InRange(model.milSecondsRemaining, expected - 5000, expected + 1000);
+				DateTime today = DateTime.UtcNow.Date;
+				string weekStart = new DateTimeOffset(today.AddDays(-(((int)today.DayOfWeek + 6) % 7)), TimeSpan.Zero).ToUnixTimeMilliseconds().ToString();
+				Assert.Equal(weekStart, PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
 
-				// What the run's token pickup sends.
-				Messenger.Broadcast("WEEKLY_CHALLENGE_TOKEN_COLLECTED");
+				// What the run's token pickups send.
+				for (int token = 0; token < model.MAX_TOKENS; token++)
+				{
+					Messenger.Broadcast("WEEKLY_CHALLENGE_TOKEN_COLLECTED");
+				}
 				Get<MenuScreenPresentation>().WeeklyChallengeScreen();
 				Step();
 
@@ -245,7 +248,7 @@ namespace Game.Tests
 				// Later in the same week the server's answer keeps the week's tokens.
 				Load("MenuScene");
 				WaitFor(Get<WeeklyChallengeModel>().GotDataFromBackend);
-				Assert.Equal(weekStamp, PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
+				Assert.Equal(weekStart, PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
 				Assert.Equal(60, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
 				NoErrors();
 			}
@@ -256,34 +259,34 @@ namespace Game.Tests
 		[InlineData(86400000, false)]
 		public void WeeklyChallenge_NewWeekResetsTheTokens(long msAfterStored, bool newWeek)
 		{
-			Saved("WEEKLY_CHALLENGE_TIME_STAMP", "1000000000000");
-			Saved("WEEKLY_CHALLENGE_TOKENS_COLLECTED", 30);
-			Load("MenuScene");
+			using (Backend(false))
+			{
+				Saved("WEEKLY_CHALLENGE_TIME_STAMP", "1000000000000");
+				Saved("WEEKLY_CHALLENGE_TOKENS_COLLECTED", 30);
+				Load("MenuScene");
 
-			string serverStamp = (1000000000000 + msAfterStored).ToString();
-			Messenger.Broadcast<WeeklyChallengeTimeRemaining>("WEEKLY_CHALLENGE_UPDATE_WEEKLY_CHALLEGE_TIMESTAMP", new WeeklyChallengeTimeRemaining(3 * Day * 1000L, serverStamp));
+				// The server's answer, as the backend command hands it on.
+				string serverStamp = (1000000000000 + msAfterStored).ToString();
+				Messenger.Broadcast<WeeklyChallengeTimeRemaining>("WEEKLY_CHALLENGE_UPDATE_WEEKLY_CHALLEGE_TIMESTAMP", new WeeklyChallengeTimeRemaining(3 * Day * 1000L, serverStamp));
 
-			Assert.Equal(newWeek ? 0 : 30, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
-			Assert.Equal(newWeek ? serverStamp : "1000000000000", PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
-			NoErrors();
+				Assert.Equal(newWeek ? 0 : 30, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
+				Assert.Equal(newWeek ? serverStamp : "1000000000000", PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
+				NoErrors();
+			}
 		}
 
 		[Fact]
 		public void WeeklyChallenge_NoServerShowsNoConnection()
 		{
-			string old = Environment.GetEnvironmentVariable("GAME_BACKEND_URL");
-			Environment.SetEnvironmentVariable("GAME_BACKEND_URL", "http://127.0.0.1:" + FreePort() + "/");
-			try
+			using (Backend(false))
 			{
 				Load("MenuScene");
 				Wait(1f);
+				Thread.Sleep(200);
+				Step();
 				Assert.False(Get<WeeklyChallengeModel>().GotDataFromBackend());
 				Assert.Equal("noConnectionTitle", Get<WeeklyChallengeScreenPresentation>().GetReadableTimeRemaining());
 				NoErrors();
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("GAME_BACKEND_URL", old);
 			}
 		}
 
@@ -386,7 +389,8 @@ namespace Game.Tests
 			Saved("MissionGoalComplete1", 1);
 			MissionGoals first = Set(Goal(MissionTypes.ClearAreas, 5), Goal(MissionTypes.Score, 5000), Goal(MissionTypes.SpendCoins, 9000), reward);
 			GoalSkipPanelView panel = MenuWithMissions(2, first, Set(Goal(MissionTypes.ClearAreas, 9), Goal(MissionTypes.Score, 9000), Goal(MissionTypes.SpendCoins, 9000), MissionReward.Coins250));
-			LevelUpScreenView levelUp = View<LevelUpScreenView>(Get<ScreenModel>().levelUpScreen.transform.parent == null ? new GameObject("LevelUp") : null, null);
+			GameObject levelUpScreen = Get<ScreenModel>().levelUpScreen;
+			LevelUpScreenView levelUp = View<LevelUpScreenView>(null, v => v.levelUpHolder = levelUpScreen);
 			bool gameOver = false;
 			Messenger.AddListener("GAME_OVER_SCREEN", () => gameOver = true);
 			Step();
@@ -397,7 +401,7 @@ namespace Game.Tests
 			Assert.Equal(coins, PlayerPrefs.GetInt("PlayerCoinsValue"));
 			Assert.Equal(rubies, PlayerPrefs.GetInt("PlayerPremiumCurrency"));
 			Assert.Equal(1, PlayerPrefs.GetInt("MissionSetPosition"));
-			Assert.True(levelUp.levelUpHolder.activeSelf);
+			Assert.True(levelUpScreen.activeSelf);
 			Assert.Equal("x2", Label(levelUp.multiplierText));
 			bool coinReward = reward == MissionReward.Coins250;
 			Assert.Equal(coinReward, levelUp.coins.activeSelf);
@@ -406,7 +410,7 @@ namespace Game.Tests
 			Assert.False(gameOver);
 
 			Wait(4f);   // the level-up pop-up closes, then the game-over screen follows
-			Assert.False(levelUp.levelUpHolder.activeSelf);
+			Assert.False(levelUpScreen.activeSelf);
 			Assert.True(gameOver);
 			NoErrors();
 		}
@@ -514,12 +518,18 @@ namespace Game.Tests
 			return panel;
 		}
 
-		IDisposable Backend()
+		/// <summary>
+		/// GAME_BACKEND_URL pointed at a free loopback port, with the backend stand-in listening there or nothing.
+		/// </summary>
+		static IDisposable Backend(bool running)
 		{
 			string old = Environment.GetEnvironmentVariable("GAME_BACKEND_URL");
 			string url = "http://127.0.0.1:" + FreePort() + "/";
 			Servers.GameBackendServer server = new Servers.GameBackendServer(url);
-			server.Start();
+			if (running)
+			{
+				server.Start();
+			}
 			Environment.SetEnvironmentVariable("GAME_BACKEND_URL", url);
 			return new Restore(() =>
 			{

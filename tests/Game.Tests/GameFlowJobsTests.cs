@@ -1,0 +1,295 @@
+using System.Reflection;
+using UnityEngine;
+using View.BuyPowerUpScreen;
+using View.ContinueScreen;
+using View.GameScreen;
+using View.GameScreen.GameOverScreen;
+using View.HighScoreScreen;
+using View.IntroScreen;
+using View.PauseScreen;
+using View.PowerupPromptScreen;
+using View.QuitScreen;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>Jobs before and after the run (issue 18): power-up prompt, tutorial, pause, continue, game over, quit.</summary>
+	public class GameFlowJobsTests : SceneTest
+	{
+		PowerupPromptScreenView prompt;
+		BuyPowerUpScreenView buy;
+		GameScreenView hud;
+		PowerUpSingleUseView powerUpBar;
+		PauseScreenView pause;
+		QuitScreenView quit;
+		ContinueScreenView continueView;
+		GameOverScreenView gameOver;
+		DoubleCoinsScreenView doubleCoins;
+		HighScoreScreenView highScore;
+
+		public GameFlowJobsTests()
+		{
+			// The video stand-in keeps its switch and handlers between scenes: start each test with no video.
+			AdColony.videoAvailableForTests = false;
+			AdColony.OnVideoFinished = null;
+		}
+
+		static ScreenModel Screens { get { return Get<ScreenModel>(); } }
+
+		/// <summary>
+		/// The game scene as the host makes it, with the views its screens hold, as the scene file would; the tutorial
+		/// counts as done unless the test plays it.
+		/// </summary>
+		void LoadGame(bool tutorialDone = true)
+		{
+			if (tutorialDone)
+			{
+				PlayerPrefs.SetInt("PLAY_TUTORIAL", 1);
+			}
+			Host.Scenes.Build("GameScene");
+			ScreenMediator screens = EngineHost.Find("ScreenMediator").GetComponent<ScreenMediator>();
+			prompt = View<PowerupPromptScreenView>(screens.powerUpPromptScreen);
+			buy = View<BuyPowerUpScreenView>(screens.buyPowerUpScreen);
+			hud = View<GameScreenView>(screens.gameScreen);
+			powerUpBar = View<PowerUpSingleUseView>(Child(screens.gameScreen, "PowerUpSingleUse", true));
+			powerUpBar.grid.AddComponent<UIGrid>();
+			pause = View<PauseScreenView>(screens.pauseScreen);
+			quit = View<QuitScreenView>(screens.quitScreen);
+			continueView = View<ContinueScreenView>(screens.contineScreen);
+			gameOver = View<GameOverScreenView>(screens.gameOverScreen);
+			doubleCoins = View<DoubleCoinsScreenView>(screens.doubleCoinsScreen);
+			highScore = View<HighScoreScreenView>(Child(screens.popUpPanel, "HighScoreScreen", true));
+			highScore.highScoreHolder.SetActive(false);
+			Step();
+		}
+
+		// Play on the prompt, then the intro area and its countdown-free zoom until the run is under way.
+		void StartRun()
+		{
+			Tap(prompt.playButton);
+			Wait(3);
+			Assert.Equal(GameState.Running, Get<GameStateModel>().state);
+		}
+
+		static GameObject Child(GameObject parent, string name, bool active)
+		{
+			GameObject child = new GameObject(name, typeof(UILabel));
+			child.transform.parent = parent.transform;
+			child.SetActive(active);
+			return child;
+		}
+
+		// A view with every object field set to a child of its own (labels carry a UILabel), as its scene object holds them.
+		static T View<T>(GameObject holder) where T : MonoBehaviour
+		{
+			bool active = holder.activeSelf;
+			holder.SetActive(false);
+			T view = holder.AddComponent<T>();
+			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				if (field.FieldType == typeof(GameObject))
+				{
+					field.SetValue(view, Child(holder, field.Name, true));
+				}
+			}
+			holder.SetActive(active);
+			return view;
+		}
+
+		// What the saved-data file holds, read back as the next start of the game would read it.
+		static int Saved(string key)
+		{
+			PlayerPrefs.UseFile(PlayerPrefs.filePath);
+			return PlayerPrefs.GetInt(key);
+		}
+
+		static void Hit()
+		{
+			// What EnemyProjectileHitPlayerCommand sends when a projectile reaches the player.
+			Messenger.Broadcast<GameOverReason>("GAME_OVER_HIT", GameOverReason.Projectile);
+			Step();
+		}
+
+		[Fact]
+		public void PowerUpPrompt_BuyingAnAreaSkipPaysCoinsAndTheRunStartsWithIt()
+		{
+			LoadGame();
+			Get<IPermanentDataService>().playerCoins = 2500;
+			Assert.Same(Screens.powerUpPromptScreen, Screens.currentScreen);
+
+			Tap(prompt.skipAreaButton);
+			Assert.Same(Screens.buyPowerUpScreen, Screens.currentScreen);
+			Tap(buy.buyButton);
+			Tap(buy.backButton);
+
+			Assert.Same(Screens.powerUpPromptScreen, Screens.currentScreen);
+			Assert.Equal(500, Get<CoinsModel>().playerCoins);
+			Assert.Equal("1", prompt.skipAreaAmountText.GetComponent<UILabel>().text);
+			StartRun();
+			Assert.Same(Screens.gameScreen, Screens.currentScreen);
+			Assert.True(powerUpBar.areaSkipHolder.activeSelf);
+			Tap(powerUpBar.areaSkipButton);
+			Assert.Equal(0, Get<PowerUpSingleUseModel>().GetSingleUseAmount(PowerUpSingleUse.AreaSkip));
+			NoErrors();
+		}
+
+		[Fact]
+		public void Tutorial_FirstRunPlaysTheStepsAndCompletingItIsSaved()
+		{
+			LoadGame(tutorialDone: false);
+			StartRun();
+			TutorialModel tutorial = Get<TutorialModel>();
+			Assert.True(tutorial.pointer != null && tutorial.pointer.activeSelf);
+
+			int steps = Get<IGenerateAreaModel>().tutorialAreas.Count;
+			for (int i = 0; i < steps; i++)
+			{
+				// What each step command sends once the player has done what it asks.
+				Messenger.Broadcast("TUTORIAL_STEP_COMPLETE");
+				Wait(3);
+			}
+
+			Assert.False(tutorial.playTutorial);
+			EngineHost.SendApplicationPause(true);
+			Assert.Equal(1, Saved("PLAY_TUTORIAL"));
+			NoErrors();
+		}
+
+		[Fact]
+		public void Tutorial_ReplayFromTheMenuPlaysTheIntroAndSkipGoesBackToTheMenu()
+		{
+			PlayerPrefs.SetInt("PLAY_TUTORIAL", 1);
+			Load("MenuScene");
+
+			// The menu's replay button is not in src; PLAY_TUTORIAL is what it sends.
+			Messenger.Broadcast("PLAY_TUTORIAL");
+			Step(2);
+			Assert.Equal("IntroScene", Host.Scenes.currentScene);
+			Assert.Equal(0, Saved("PLAY_TUTORIAL"));
+			Assert.Equal(1f, Time.timeScale);
+
+			Tap(EngineHost.Find("IntroScreen").GetComponent<IntroScreenView>().skipButton);
+			Step(2);
+			Assert.Equal("MenuScene", Host.Scenes.currentScene);
+			NoErrors();
+		}
+
+		[Fact]
+		public void Pause_StopsTimeResumesAfterTheCountdownAndTheAppGoingAwayPausesAndSaves()
+		{
+			LoadGame();
+			StartRun();
+
+			Tap(hud.pauseButton);
+			Assert.Same(Screens.pauseScreen, Screens.currentScreen);
+			Assert.Equal(0f, Time.timeScale);
+
+			Tap(pause.resumeButton);
+			Assert.Same(Screens.gameScreen, Screens.currentScreen);
+			Assert.Equal(0f, Time.timeScale);
+			Wait(3);
+			Assert.Equal(1f, Time.timeScale);
+
+			Messenger.Broadcast<int>("INCREASE_COIN_AMOUNT", 40);
+			EngineHost.SendApplicationPause(true);
+			EngineHost.SendApplicationPause(false);
+			Step();
+			Assert.Same(Screens.pauseScreen, Screens.currentScreen);
+			Assert.Equal(0f, Time.timeScale);
+			Assert.Equal(40, Saved("PlayerCoinsValue"));
+			NoErrors();
+		}
+
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void Continue_PayingARubyOrWatchingAVideoContinuesTheRun(bool video)
+		{
+			LoadGame();
+			Get<PremiumCurrencyModel>().IncreasePlayerPremiumCurrency(3);
+			AdColony.videoAvailableForTests = video;
+			StartRun();
+
+			Hit();
+			Assert.Same(Screens.contineScreen, Screens.currentScreen);
+			Assert.Equal(0f, Time.timeScale);
+			Wait(0.5f);
+			Tap(video ? continueView.videoAdvertButton : continueView.continueButton);
+
+			Assert.Same(Screens.gameScreen, Screens.currentScreen);
+			Assert.Equal(video ? 3 : 2, Get<PremiumCurrencyModel>().playerPremiumCurrency);
+			Wait(3);
+			Assert.Equal(1f, Time.timeScale);
+			Assert.Equal(GameState.Running, Get<GameStateModel>().state);
+			NoErrors();
+		}
+
+		[Fact]
+		public void Continue_WithTooFewRubiesOffersRubiesAndTheRunStaysStopped()
+		{
+			LoadGame();
+			StartRun();
+
+			Hit();
+			Tap(continueView.continueButton);
+
+			Assert.Same(Screens.notEnoughRubiesScreen, Screens.currentScreen);
+			Assert.False(Screens.contineScreen.activeSelf);
+			Assert.Equal(0, Get<PremiumCurrencyModel>().playerPremiumCurrency);
+			Assert.False(Get<PaymentModel>().paymentInProgress);
+			Assert.Equal(0f, Time.timeScale);
+			NoErrors();
+		}
+
+		[Fact]
+		public void GameOver_DecliningTheContinueShowsTheResultsAndPlayGoesToTheMenuWithCoinsAndBestScoreSaved()
+		{
+			LoadGame();
+			StartRun();
+			Messenger.Broadcast<AddScore>("ADD_SCORE", new AddScore { amount = 120, addScore = true });
+			Messenger.Broadcast<int>("INCREASE_COIN_AMOUNT", 25);
+			Step();
+			Assert.True(highScore.highScoreHolder.activeSelf);
+
+			Hit();
+			Wait(8);
+			Assert.Same(Screens.gameOverScreen, Screens.currentScreen);
+			Assert.Equal(GameState.Finished, Get<GameStateModel>().state);
+			Wait(3);
+			Assert.Equal("120", gameOver.score.GetComponent<UILabel>().text);
+			Assert.Equal("120", gameOver.bestScore.GetComponent<UILabel>().text);
+			Assert.Equal("25", gameOver.coinsInSession.GetComponent<UILabel>().text);
+
+			Tap(gameOver.doubleCoinsButton);
+			Assert.Same(Screens.doubleCoinsScreen, Screens.currentScreen);
+			Tap(doubleCoins.backButton);
+			Assert.Same(Screens.gameOverScreen, Screens.currentScreen);
+
+			Tap(gameOver.playButton);
+			Step(2);
+			Assert.Equal("MenuLoadingScene", Host.Scenes.currentScene);
+			Wait(1);
+			Assert.Equal("MenuScene", Host.Scenes.currentScene);
+			Assert.Equal(25, Saved("PlayerCoinsValue"));
+			Assert.Equal(120, Saved("BEST_SCORE"));
+			NoErrors();
+		}
+
+		[Fact]
+		public void Quit_FromThePauseScreenLeavesTheRunForTheMenuLoadingScene()
+		{
+			LoadGame();
+			StartRun();
+
+			Tap(hud.pauseButton);
+			Tap(pause.menuButton);
+			Assert.Same(Screens.quitScreen, Screens.currentScreen);
+			Tap(quit.quitButton);
+			Step();
+
+			Assert.Equal("MenuLoadingScene", Host.Scenes.currentScene);
+			Assert.Equal(1f, Time.timeScale);
+			NoErrors();
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class SceneFlowTests : SceneTest
+	{
+		[Fact]
+		public void StartGoesFromTheSplashThroughTheTitleToTheMenu()
+		{
+			Host.Scenes.Start();
+			Wait(3f);
+			Assert.Equal("TitleScene", Host.Scenes.currentScene);
+			Step();
+			Assert.True(Get<ScreenModel>().titleScreen.activeSelf);
+
+			Tap(EngineHost.Find("playButton"));
+			Step();
+
+			Assert.Equal("MenuScene", Host.Scenes.currentScene);
+			Assert.NotNull(Get<MenuScreenPresentation>());
+			NoErrors();
+		}
+	}
+}
