@@ -5,9 +5,14 @@ using UnityEngine;
 /// </summary>
 public class ActorSmashableBarrel : ActorBase
 {
+	protected virtual AudioType smashAudio
+	{
+		get { return AudioType.BarrelSmash; }
+	}
+
 	public override void ProjectileHit()
 	{
-		Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.BarrelSmash);
+		Messenger.Broadcast<AudioType>("PLAY_AUDIO", smashAudio);
 		this.AddScore();
 		base.ProjectileHit();
 	}

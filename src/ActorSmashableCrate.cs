@@ -1,25 +1,10 @@
-using UnityEngine;
-
 /// <summary>
-/// Crate that scores and breaks when hit.
+/// Crate that scores and breaks when hit, as the barrel does, with its own sound.
 /// </summary>
-public class ActorSmashableCrate : ActorBase
+public class ActorSmashableCrate : ActorSmashableBarrel
 {
-	public override void ProjectileHit()
+	protected override AudioType smashAudio
 	{
-		Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.CrateSmash);
-		this.AddScore();
-		base.ProjectileHit();
-	}
-
-	public override void DestroyActor()
-	{
-		// The destroy check keeps the effect from playing twice.
-		if (!this.destroy)
-		{
-			Vector3 position = new Vector3(base.transform.position.x, base.transform.position.y + 0.1f, base.transform.position.z);
-			this.PlayEffect(EffectType.BarrelHit, position);
-			base.DestroyActor();
-		}
+		get { return AudioType.CrateSmash; }
 	}
 }

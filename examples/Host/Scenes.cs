@@ -22,8 +22,6 @@ namespace Host
 		public static void Start()
 		{
 			EngineHost.Reset();
-			// The game's audio prefabs (Resources/Prefabs/Audio/...) each carry an AudioSource.
-			EngineHost.PutResourceFolder("Prefabs/Audio/", typeof(AudioSource));
 			EngineHost.onLoadLevel = Build;
 			Build(Splash);
 		}
@@ -32,6 +30,8 @@ namespace Host
 		{
 			currentScene = sceneName;
 			Console.WriteLine("scene: " + sceneName);
+			// The game's audio prefabs (Resources/Prefabs/Audio/...) each carry an AudioSource.
+			EngineHost.PutResourceFolder("Prefabs/Audio/", typeof(AudioSource));
 			switch (sceneName)
 			{
 				case Splash:

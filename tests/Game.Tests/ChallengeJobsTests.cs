@@ -401,7 +401,7 @@ namespace Game.Tests
 			Assert.Equal(coins, PlayerPrefs.GetInt("PlayerCoinsValue"));
 			Assert.Equal(rubies, PlayerPrefs.GetInt("PlayerPremiumCurrency"));
 			Assert.Equal(1, PlayerPrefs.GetInt("MissionSetPosition"));
-			Assert.True(levelUpScreen.activeSelf);
+			Assert.True(levelUpScreen.activeSelf, string.Join("\n", EngineHost.errors));
 			Assert.Equal("x2", Label(levelUp.multiplierText));
 			bool coinReward = reward == MissionReward.Coins250;
 			Assert.Equal(coinReward, levelUp.coins.activeSelf);
