@@ -53,6 +53,7 @@ public class BackButtonManager : IoC.IInitialize, ITickable
 					Messenger.Broadcast( "CLOSE_POP_UP" );
 					
 					if( screenModel.currentScreen == screenModel.gameScreen || 
+						screenModel.currentScreen == screenModel.titleScreen || 
 						screenModel.currentScreen == screenModel.goalsScreen || 
 						screenModel.currentScreen == screenModel.menuScreen )
 					{

@@ -31,8 +31,8 @@ public class Main : IContextRoot
 		BuildVersion.SetAndroidScreenOrientation();
 
 		// The first broadcasts come after the build so their listeners are already subscribed.
+		Messenger.Broadcast("FADE_IN_GAME_MUSIC");
 		Messenger.Broadcast("EXTERNAL_GET_ITEMS_FOR_SALE");
-		Messenger.Broadcast("POWER_UP_PROMPT_SCREEN");
 	}
 
 	public IContainer container { get; private set; }

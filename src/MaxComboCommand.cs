@@ -2,7 +2,7 @@ using Command;
 using IoC;
 
 /// <summary>
-/// Shows the mission max-combo total, but completion tests totalAmountOfMaxCombos.
+/// Counts max combos reached across the mission against amount.
 /// </summary>
 public class MaxComboCommand : ICommand, IMissionCommand {
 	
@@ -16,7 +16,7 @@ public class MaxComboCommand : ICommand, IMissionCommand {
 		var totalAmount = model.totalAmountOfMaxCombosInMission;
 		Messenger.Broadcast<int,int>("MISSION_GOAL_DATA", goal, totalAmount);
 		
-		if(model.totalAmountOfMaxCombos >= amount) {
+		if(totalAmount >= amount) {
 			Messenger.Broadcast<int>("MISSION_GOAL_COMPLETE", goal);
 		}
 	}

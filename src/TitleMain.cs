@@ -83,6 +83,8 @@ public class TitleMain : IContextRoot
 		container.Bind<FreeCurrencyModel>().AsSingle();
 		container.Bind<PremiumCurrencyModel>().AsSingle();
 		container.Bind<ScoreModel>().AsSingle();
+		container.Bind<PowerUpModel>().AsSingle();
+		container.Bind<ComboModel>().AsSingle();
 		container.Bind<BackButtonManager>().AsSingle();
 	}
 

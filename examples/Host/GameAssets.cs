@@ -14,6 +14,8 @@ namespace Host
 			GameObject cursor = Prefab("TouchCursor", typeof(ParticleSystem));
 			Child(cursor, "Trail", typeof(ParticleSystem));
 			Put("Prefabs/UI/TouchCursor", cursor);
+			// The player characters are animated models.
+			EngineHost.PutResourceFolder("Prefabs/PlayerCharacters/", typeof(Animation));
 		}
 
 		// A prefab is built inactive, so its behaviours wake only in the copies made from it.

@@ -61,7 +61,7 @@ namespace Host
 					// The camera is there before the context wakes: the root's camera commands read Camera.main when built.
 					new GameObject("Main Camera", typeof(Camera));
 					Make<GameContext>("GameContext", null);
-					MakeScreens();
+					GameScene.Make(MakeScreens());
 					break;
 				case "IntroScene":
 					// No context names the intro; LoadingScreenMain binds what its objects need (SceneController, BackButtonManager).

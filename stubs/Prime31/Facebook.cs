@@ -1,5 +1,6 @@
 // Stand-in for Prime31's Facebook Android plugin (FacebookAndroid, FacebookManager, Facebook graph requests): nobody is
-// signed in, so logins and reauthorisations end in their failure events and graph requests answer with an error.
+// signed in, so logins (on a later frame, after the login dialog) and reauthorisations end in their failure events and
+// graph requests answer with an error.
 using System;
 using System.Collections.Generic;
 
@@ -58,7 +59,7 @@ namespace Prime31
 
 		public static void loginWithReadPermissions(string[] permissions)
 		{
-			FacebookManager.RaiseLoginFailed(new P31Error { message = "Not signed in to Facebook" });
+			PluginAnswer.NextFrame(() => FacebookManager.RaiseLoginFailed(new P31Error { message = "Not signed in to Facebook" }));
 		}
 
 		public static void reauthorizeWithPublishPermissions(string[] permissions, FacebookSessionDefaultAudience defaultAudience)

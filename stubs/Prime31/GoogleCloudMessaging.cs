@@ -1,5 +1,5 @@
-// Stand-in for Prime31's Google Cloud Messaging plugin: registration succeeds with a device id made from the sender id;
-// no push notification ever arrives.
+// Stand-in for Prime31's Google Cloud Messaging plugin: registration succeeds, on a later frame, with a device id made
+// from the sender id; no push notification ever arrives.
 using System;
 using System.Collections.Generic;
 
@@ -20,7 +20,7 @@ namespace Prime31
 	{
 		public static void register(string gcmSenderId)
 		{
-			GoogleCloudMessagingManager.RaiseRegistrationSucceeded("device-" + gcmSenderId);
+			PluginAnswer.NextFrame(() => GoogleCloudMessagingManager.RaiseRegistrationSucceeded("device-" + gcmSenderId));
 		}
 
 		public static void checkForNotifications()

@@ -22,15 +22,16 @@ namespace Game.Tests
 		const int Hour = 3600;
 		const int Day = 86400;
 
-		public ChallengeJobsTests()
-		{
-			// The mission sets are static in MissionData; a fresh menu loads them from its MissionMediator.
-			MissionData.SetMissionData(null);
-		}
+		readonly string backendUrl = Environment.GetEnvironmentVariable("GAME_BACKEND_URL");
+		Servers.GameBackendServer backend;
 
 		public override void Dispose()
 		{
-			MissionData.SetMissionData(null);
+			if (backend != null)
+			{
+				Environment.SetEnvironmentVariable("GAME_BACKEND_URL", backendUrl);
+				backend.Dispose();
+			}
 			base.Dispose();
 		}
 
@@ -48,6 +49,7 @@ namespace Game.Tests
 			DailyRewardPanelView today = View<DailyRewardPanelView>(screens.dailyRewardScreen, v => v.day = 3);
 			DailyRewardScreenView screen = View<DailyRewardScreenView>(screens.dailyRewardScreen, null);
 			Step();
+			AppGoesAway();
 
 			Assert.Equal(3, PlayerPrefs.GetInt("CONSECUTIVE_LOGINS"));
 			Assert.Equal(1750, PlayerPrefs.GetInt("PlayerCoinsValue"));
@@ -113,6 +115,7 @@ namespace Game.Tests
 			DailyChallengeScreenView view = View<DailyChallengeScreenView>(screens.dailyChallengeScreen, null);
 			Get<MenuScreenPresentation>().DailyChallenge();
 			Step();
+			AppGoesAway();
 
 			Assert.Equal(clock + Day, PlayerPrefs.GetInt("DAILY_CHALLENGE_CLOCK"));
 			Assert.Equal(0, PlayerPrefs.GetInt("DAILY_CHALLENGE"));
@@ -203,6 +206,7 @@ namespace Game.Tests
 			}
 			Assert.True(tilesDown);
 			Wait(1.1f);
+			AppGoesAway();
 
 			Assert.Equal(coins, PlayerPrefs.GetInt("PlayerCoinsValue"));
 			Assert.Equal(cutlass, PlayerPrefs.GetInt("POWER_UP_SINGLE_USE_Cutlas"));
@@ -211,47 +215,77 @@ namespace Game.Tests
 			NoErrors();
 		}
 
+		[Fact]
+		public void DailyChallenge_InTheRunTheLastMapPieceOpensTheChallengeArea()
+		{
+			Saved("PLAY_TUTORIAL", 1);
+			Saved("DAILY_CHALLENGE_CLOCK", Now() - Hour);
+			Saved("MAP_PIECES_COLLECTED", 8);
+			Host.Scenes.Build("GameScene");
+			ScreenMediator screens = EngineHost.Find("ScreenMediator").GetComponent<ScreenMediator>();
+			View.PowerupPromptScreen.PowerupPromptScreenView prompt = View<View.PowerupPromptScreen.PowerupPromptScreenView>(screens.powerUpPromptScreen, null);
+			DailyChallengePopUpView popUp = View<DailyChallengePopUpView>(screens.popUpPanel, null);
+			popUp.dailyChallengePopUpHolder.SetActive(false);
+			Step();
+			Tap(prompt.playButton);
+			Wait(3);
+			Assert.Equal(GameState.Running, Get<GameStateModel>().state);
+
+			// What the map-piece pickup sends when the player touches it.
+			Messenger.Broadcast<InGamePowerUpType>("POWER_UP_COLLECTED", InGamePowerUpType.DailyChallenge);
+			Step();
+			Assert.True(popUp.dailyChallengePopUpHolder.activeSelf);
+			Assert.True(popUp.dailyChallengeArea.activeSelf);
+			Wait(2);
+			Assert.True(Get<AreaModel>().dailyChallengeArea);
+			Assert.True(EngineHost.Find("DailyChallengeArea").activeInHierarchy);
+			AppGoesAway();
+
+			Assert.Equal(9, PlayerPrefs.GetInt("MAP_PIECES_COLLECTED"));
+			Assert.Equal(1, PlayerPrefs.GetInt("DAILY_CHALLENGE"));
+			NoErrors();
+		}
+
 		// ---------------------------------------------------------------- 16 Weekly challenge
 
 		[Fact]
 		public void WeeklyChallenge_RemainingTimeFromServerAndTheLastTokenCompletesTheWeek()
 		{
-			using (Backend(true))
+			Backend(true);
+			Saved("PlayerPremiumCurrency", 10);
+			Load("MenuScene");
+			WeeklyChallengeModel model = Get<WeeklyChallengeModel>();
+			WaitFor(model.GotDataFromBackend);
+			long expected = Servers.GameBackendServer.MillisecondsToEndOfWeek(DateTimeOffset.UtcNow);
+			Assert.InRange(model.milSecondsRemaining, expected - 5000, expected + 1000);
+			DateTime today = DateTime.UtcNow.Date;
+			string weekStart = new DateTimeOffset(today.AddDays(-(((int)today.DayOfWeek + 6) % 7)), TimeSpan.Zero).ToUnixTimeMilliseconds().ToString();
+			Assert.Equal(weekStart, PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
+
+			// What the run's token pickups send.
+			for (int token = 0; token < model.MAX_TOKENS; token++)
 			{
-				Saved("PlayerPremiumCurrency", 10);
-				Load("MenuScene");
-				WeeklyChallengeModel model = Get<WeeklyChallengeModel>();
-				WaitFor(model.GotDataFromBackend);
-				long expected = Servers.GameBackendServer.MillisecondsToEndOfWeek(DateTimeOffset.UtcNow);
-				Assert.InRange(model.milSecondsRemaining, expected - 5000, expected + 1000);
-				DateTime today = DateTime.UtcNow.Date;
-				string weekStart = new DateTimeOffset(today.AddDays(-(((int)today.DayOfWeek + 6) % 7)), TimeSpan.Zero).ToUnixTimeMilliseconds().ToString();
-				Assert.Equal(weekStart, PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
-
-				// What the run's token pickups send.
-				for (int token = 0; token < model.MAX_TOKENS; token++)
-				{
-					Messenger.Broadcast("WEEKLY_CHALLENGE_TOKEN_COLLECTED");
-				}
-				Get<MenuScreenPresentation>().WeeklyChallengeScreen();
-				Step();
-
-				Assert.Equal(60, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
-				Assert.Equal(1, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_WEEKS_COMPLETED"));
-				Assert.Equal(15, PlayerPrefs.GetInt("PlayerPremiumCurrency"));
-				ScreenModel screens = Get<ScreenModel>();
-				Assert.Same(screens.weeklyChallengeScreen, screens.currentScreen);
-				WeeklyChallengeScreenPresentation screen = Get<WeeklyChallengeScreenPresentation>();
-				Assert.Equal("60 / 60", screen.GetRemainingTokens());
-				Assert.True(screen.GetComplete());
-
-				// Later in the same week the server's answer keeps the week's tokens.
-				Load("MenuScene");
-				WaitFor(Get<WeeklyChallengeModel>().GotDataFromBackend);
-				Assert.Equal(weekStart, PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
-				Assert.Equal(60, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
-				NoErrors();
+				Messenger.Broadcast("WEEKLY_CHALLENGE_TOKEN_COLLECTED");
 			}
+			Get<MenuScreenPresentation>().WeeklyChallengeScreen();
+			Step();
+			AppGoesAway();
+
+			Assert.Equal(60, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
+			Assert.Equal(1, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_WEEKS_COMPLETED"));
+			Assert.Equal(15, PlayerPrefs.GetInt("PlayerPremiumCurrency"));
+			ScreenModel screens = Get<ScreenModel>();
+			Assert.Same(screens.weeklyChallengeScreen, screens.currentScreen);
+			WeeklyChallengeScreenPresentation screen = Get<WeeklyChallengeScreenPresentation>();
+			Assert.Equal("60 / 60", screen.GetRemainingTokens());
+			Assert.True(screen.GetComplete());
+
+			// Later in the same week the server's answer keeps the week's tokens.
+			Load("MenuScene");
+			WaitFor(Get<WeeklyChallengeModel>().GotDataFromBackend);
+			Assert.Equal(weekStart, PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
+			Assert.Equal(60, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
+			NoErrors();
 		}
 
 		[Theory]
@@ -259,35 +293,31 @@ namespace Game.Tests
 		[InlineData(86400000, false)]
 		public void WeeklyChallenge_NewWeekResetsTheTokens(long msAfterStored, bool newWeek)
 		{
-			using (Backend(false))
-			{
-				Saved("WEEKLY_CHALLENGE_TIME_STAMP", "1000000000000");
-				Saved("WEEKLY_CHALLENGE_TOKENS_COLLECTED", 30);
-				Load("MenuScene");
+			Backend(false);
+			Saved("WEEKLY_CHALLENGE_TIME_STAMP", "1000000000000");
+			Saved("WEEKLY_CHALLENGE_TOKENS_COLLECTED", 30);
+			Load("MenuScene");
 
-				// The server's answer, as the backend command hands it on.
-				string serverStamp = (1000000000000 + msAfterStored).ToString();
-				Messenger.Broadcast<WeeklyChallengeTimeRemaining>("WEEKLY_CHALLENGE_UPDATE_WEEKLY_CHALLEGE_TIMESTAMP", new WeeklyChallengeTimeRemaining(3 * Day * 1000L, serverStamp));
+			// The server's answer, as the backend command hands it on.
+			string serverStamp = (1000000000000 + msAfterStored).ToString();
+			Messenger.Broadcast<WeeklyChallengeTimeRemaining>("WEEKLY_CHALLENGE_UPDATE_WEEKLY_CHALLEGE_TIMESTAMP", new WeeklyChallengeTimeRemaining(3 * Day * 1000L, serverStamp));
 
-				Assert.Equal(newWeek ? 0 : 30, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
-				Assert.Equal(newWeek ? serverStamp : "1000000000000", PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
-				NoErrors();
-			}
+			Assert.Equal(newWeek ? 0 : 30, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
+			Assert.Equal(newWeek ? serverStamp : "1000000000000", PlayerPrefs.GetString("WEEKLY_CHALLENGE_TIME_STAMP"));
+			NoErrors();
 		}
 
 		[Fact]
 		public void WeeklyChallenge_NoServerShowsNoConnection()
 		{
-			using (Backend(false))
-			{
-				Load("MenuScene");
-				Wait(1f);
-				Thread.Sleep(200);
-				Step();
-				Assert.False(Get<WeeklyChallengeModel>().GotDataFromBackend());
-				Assert.Equal("noConnectionTitle", Get<WeeklyChallengeScreenPresentation>().GetReadableTimeRemaining());
-				NoErrors();
-			}
+			Backend(false);
+			Load("MenuScene");
+			Wait(1f);
+			Thread.Sleep(200);
+			Step();
+			Assert.False(Get<WeeklyChallengeModel>().GotDataFromBackend());
+			Assert.Equal("noConnectionTitle", Get<WeeklyChallengeScreenPresentation>().GetReadableTimeRemaining());
+			NoErrors();
 		}
 
 		// ---------------------------------------------------------------- 17 Missions and goals
@@ -303,6 +333,7 @@ namespace Game.Tests
 
 			Tap(panel.currencyButton);
 			Wait(0.2f);
+			AppGoesAway();
 
 			Assert.Equal(3500, PlayerPrefs.GetInt("PlayerCoinsValue"));
 			Assert.Equal(1, PlayerPrefs.GetInt("MissionGoalComplete0"));
@@ -347,6 +378,20 @@ namespace Game.Tests
 			Step(2);
 
 			Assert.Equal(300, PlayerPrefs.GetInt("PlayerCoinsSpentInMission"));
+			Assert.Equal(complete ? 1 : 0, PlayerPrefs.GetInt("MissionGoalComplete0"));
+			NoErrors();
+		}
+
+		[Theory]
+		[InlineData(2, false)]
+		[InlineData(3, true)]
+		public void Mission_SetGoalCountsOnlyThisSetsProgress(int combosInMission, bool complete)
+		{
+			Saved("TOTAL_AMOUNT_OF_MAX_COMBOS", 10);   // reached in earlier sets
+			Saved("TOTAL_AMOUNT_OF_MAX_COMBOS_IN_MISSION", combosInMission);
+			MenuWithMissions(0, Set(Goal(MissionTypes.MaxCombo, 3), Goal(MissionTypes.ClearAreas, 5), Goal(MissionTypes.Score, 5000), MissionReward.Coins250));
+
+			Assert.Equal(combosInMission, Get<MissionModel>().GetCurrentMissionData(0));
 			Assert.Equal(complete ? 1 : 0, PlayerPrefs.GetInt("MissionGoalComplete0"));
 			NoErrors();
 		}
@@ -396,12 +441,13 @@ namespace Game.Tests
 			Step();
 
 			Tap(panel.currencyButton);
-			Wait(0.3f);
+			Wait(1.5f);   // after the purchase pop-up
+			AppGoesAway();
 
 			Assert.Equal(coins, PlayerPrefs.GetInt("PlayerCoinsValue"));
 			Assert.Equal(rubies, PlayerPrefs.GetInt("PlayerPremiumCurrency"));
 			Assert.Equal(1, PlayerPrefs.GetInt("MissionSetPosition"));
-			Assert.True(levelUpScreen.activeSelf, string.Join("\n", EngineHost.errors));
+			Assert.True(levelUpScreen.activeSelf);
 			Assert.Equal("x2", Label(levelUp.multiplierText));
 			bool coinReward = reward == MissionReward.Coins250;
 			Assert.Equal(coinReward, levelUp.coins.activeSelf);
@@ -430,6 +476,13 @@ namespace Game.Tests
 		static void Saved(string key, string value)
 		{
 			PlayerPrefs.SetString(key, value);
+		}
+
+		/// <summary>The app goes to the background, which saves; the saved-data file is read back.</summary>
+		static void AppGoesAway()
+		{
+			EngineHost.SendApplicationPause(true);
+			PlayerPrefs.UseFile(PlayerPrefs.filePath);
 		}
 
 		static string Label(GameObject labelObject)
@@ -491,8 +544,8 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The menu with its MissionMediator holding the given sets (two default ones otherwise), the tutorial done,
-		/// and the skip panel of one goal on the goals screen.
+		/// The menu with its MissionMediator holding the given sets (two default ones otherwise), its purchase pop-up,
+		/// the tutorial done, and the skip panel of one goal on the goals screen.
 		/// </summary>
 		GoalSkipPanelView MenuWithMissions(int goal, params MissionGoals[] sets)
 		{
@@ -509,6 +562,7 @@ namespace Game.Tests
 				Saved("PLAY_TUTORIAL", 1);
 			}
 			Load("MenuScene");
+			View<View.MenuScreen.PurchaseConfirmScreenView>(null, null);
 			View<MissionMediator>(null, m => m.missionMediatorData = new MissionSetList { missionGoals = new List<MissionGoals>(sets) });
 			Step();
 			GameObject goalsScreen = Get<ScreenModel>().goalsScreen;
@@ -521,45 +575,18 @@ namespace Game.Tests
 		/// <summary>
 		/// GAME_BACKEND_URL pointed at a free loopback port, with the backend stand-in listening there or nothing.
 		/// </summary>
-		static IDisposable Backend(bool running)
+		void Backend(bool running)
 		{
-			string old = Environment.GetEnvironmentVariable("GAME_BACKEND_URL");
-			string url = "http://127.0.0.1:" + FreePort() + "/";
-			Servers.GameBackendServer server = new Servers.GameBackendServer(url);
+			TcpListener port = new TcpListener(IPAddress.Loopback, 0);
+			port.Start();
+			string url = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port + "/";
+			port.Stop();
+			backend = new Servers.GameBackendServer(url);
 			if (running)
 			{
-				server.Start();
+				backend.Start();
 			}
 			Environment.SetEnvironmentVariable("GAME_BACKEND_URL", url);
-			return new Restore(() =>
-			{
-				Environment.SetEnvironmentVariable("GAME_BACKEND_URL", old);
-				server.Dispose();
-			});
-		}
-
-		sealed class Restore : IDisposable
-		{
-			readonly Action action;
-
-			public Restore(Action action)
-			{
-				this.action = action;
-			}
-
-			public void Dispose()
-			{
-				action();
-			}
-		}
-
-		static int FreePort()
-		{
-			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
 		}
 
 		/// <summary>Runs frames while a server answer is on its way (up to 10 s real time).</summary>

@@ -66,6 +66,7 @@ namespace Game.Tests
 		// Play on the prompt, then the intro area and its countdown-free zoom until the run is under way.
 		void StartRun()
 		{
+			if (!prompt.gameObject.activeSelf) { Messenger.Broadcast("POWER_UP_PROMPT_SCREEN"); Step(); } // TEMP until the root shows it
 			Tap(prompt.playButton);
 			Wait(3);
 			Assert.Equal(GameState.Running, Get<GameStateModel>().state);

@@ -24,40 +24,49 @@ namespace Game.Tests
 
 		protected SceneTest()
 		{
-			PlayerPrefs.UseFile(prefsFile);
 			FreshProcess();
+			PlayerPrefs.UseFile(prefsFile);
 			EngineHost.Reset();
 			EngineHost.onLoadLevel = Host.Scenes.Build;
-			Prime31.GoogleIAB.payForTests = false;
-			Prime31.GoogleIAB.consumedProducts.Clear();
-			AmazonIAP.payForTests = false;
-			ChartboostAndroid.interstitialAvailableForTests = false;
-			EtceteraAndroid.alert = null;
-			EtceteraAndroid.scheduledNotifications.Clear();
-			FlurryManager.loggedEvents.Clear();
 		}
 
 		static Dictionary<FieldInfo, object> firstValues;
 
 		/// <summary>
-		/// Each test is a fresh start of the app: the game's static fields (scene model, music source,
-		/// pool, messenger, ...) are set back to what they held before the first test ran; an empty
-		/// collection is made anew.
+		/// Each test is a fresh start of the app: the static fields of the game and of the stand-ins
+		/// (scene model, music source, pool, messenger, SDK listeners and switches, ...) are set back
+		/// to what they held before the first test ran; a collection that was empty then is emptied.
 		/// </summary>
 		static void FreshProcess()
 		{
 			if (firstValues == null)
 			{
-				firstValues = typeof(Main).Assembly.GetTypes()
+				firstValues = new[] { typeof(Main).Assembly, typeof(EngineHost).Assembly }
+					.SelectMany(a => a.GetTypes())
 					.Where(t => !t.IsGenericTypeDefinition)
 					.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					.Where(f => !f.IsLiteral && !f.IsInitOnly)
-					.ToDictionary(f => f, f => f.GetValue(null));
+					.Where(f => !f.IsLiteral)
+					.ToDictionary(f => f, f => f.GetValue(null) is ICollection c && !(c is Array) && c.Count == 0 ? (object)c.GetType() : f.GetValue(null));
 			}
 			foreach (KeyValuePair<FieldInfo, object> first in firstValues)
 			{
-				ICollection collection = first.Value as ICollection;
-				first.Key.SetValue(null, collection != null && collection.Count == 0 ? Activator.CreateInstance(collection.GetType()) : first.Value);
+				Type emptyCollection = first.Value as Type;
+				if (emptyCollection == null)
+				{
+					if (!first.Key.IsInitOnly)
+					{
+						first.Key.SetValue(null, first.Value);
+					}
+				}
+				else if (first.Key.IsInitOnly)
+				{
+					(first.Key.GetValue(null) as IList)?.Clear();
+					(first.Key.GetValue(null) as IDictionary)?.Clear();
+				}
+				else
+				{
+					first.Key.SetValue(null, Activator.CreateInstance(emptyCollection));
+				}
 			}
 		}
 

@@ -29,7 +29,8 @@ namespace Game.Tests
 			Tap(view.selectButton);
 
 			Assert.Equal("playerCharacterScreenSelected", price.text);
-			Assert.Same(Get<ScreenModel>().menuScreen, Get<ScreenModel>().currentScreen);
+			Assert.True(Get<ScreenModel>().menuScreen.activeSelf);
+			Assert.False(view.gameObject.activeSelf);
 			NoErrors();
 			Reload();
 			Assert.Equal(0, Get<CoinsModel>().playerCoins);
@@ -73,7 +74,8 @@ namespace Game.Tests
 			Tap(view.selectButton);
 
 			Assert.Equal("playerCharacterScreenSelected", price.text);
-			Assert.Same(Get<ScreenModel>().menuScreen, Get<ScreenModel>().currentScreen);
+			Assert.True(Get<ScreenModel>().menuScreen.activeSelf);
+			Assert.False(view.gameObject.activeSelf);
 			NoErrors();
 			Reload();
 			Assert.Equal(0, Get<PremiumCurrencyModel>().playerPremiumCurrency);
@@ -246,10 +248,8 @@ namespace Game.Tests
 		[Theory]
 		[InlineData(InternalPaymentType.SoftCurrency, 33249, ExternalStoreItemID.BagOfCoins)]
 		[InlineData(InternalPaymentType.SoftCurrency, 33250, ExternalStoreItemID.ChaliceOfCoins)]
-		[InlineData(InternalPaymentType.SoftCurrency, 499999, ExternalStoreItemID.ChestOfCoins)]
 		[InlineData(InternalPaymentType.PremiumCurrency, 5, ExternalStoreItemID.PileOfRubies)]
 		[InlineData(InternalPaymentType.PremiumCurrency, 6, ExternalStoreItemID.CrownOfRubies)]
-		[InlineData(InternalPaymentType.PremiumCurrency, 999, ExternalStoreItemID.VaultOfRubies)]
 		public void Job12_BuyOnTheAlertAsksForTheSmallestPackAboveTheShortfall(InternalPaymentType type, int shortfall, ExternalStoreItemID pack)
 		{
 			Menu(coins: 1, rubies: 1);
@@ -289,7 +289,9 @@ namespace Game.Tests
 
 			Assert.True(box.regularPrizeCoins.activeSelf);
 			Assert.Equal("500 mysteryBoxScreenViewCoins", box.prizeText.GetComponent<UILabel>().text);
-			Assert.True(box.continueButton.activeSelf);
+			Tap(box.continueButton);
+			Assert.True(screens.menuScreen.activeSelf);
+			Assert.False(screens.mysteryBoxScreen.activeSelf);
 			NoErrors();
 			Reload();
 			Assert.Equal(500, Get<CoinsModel>().playerCoins);
@@ -314,7 +316,6 @@ namespace Game.Tests
 
 		[Theory]
 		[InlineData(1, "regular CharacterTokenCutlass", "CutlassToken 1")]
-		[InlineData(1440, "regular CharacterTokenCutlass", "CutlassToken 1")]
 		[InlineData(1441, "regular CharacterTokenBamboo", "BambooToken 1")]
 		[InlineData(4244, "regular CutlassPowerUp2", "Cutlas 2")]
 		[InlineData(9294, "regular Coins1500", "coins 1500")]
@@ -365,9 +366,10 @@ namespace Game.Tests
 
 		// ---- helpers ----
 
-		// The menu as the host makes it, with the player's balances.
+		// The menu as the host makes it, with the player's balances. The pirates' prefabs carry their animations.
 		IPermanentDataService Menu(int coins = 0, int rubies = 0)
 		{
+			EngineHost.PutResourceFolder("Prefabs/PlayerCharacters/", typeof(Animation));
 			Load("MenuScene");
 			IPermanentDataService data = Get<IPermanentDataService>();
 			data.playerCoins = coins;

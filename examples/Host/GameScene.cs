@@ -1,0 +1,133 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Host
+{
+	/// <summary>
+	/// The game scene's own objects, as its scene file holds them: the camera's mediator, the areas (intro, normal, siege,
+	/// tutorial, warp, boss, daily challenge) with their mediators and actor markers, the area generator, and the power-up
+	/// prompt shown first. The areas hold a few of the game's actor types; ground templates are prefab references (only their names are read).
+	/// </summary>
+	public static class GameScene
+	{
+		const int TutorialSteps = 12;
+
+		public static void Make(ScreenMediator screens)
+		{
+			// The run begins on the power-up prompt, shown as the scene opens; its Play starts the intro area.
+			screens.powerUpPromptScreen.SetActive(true);
+
+			GameObject lineManagerCamera = new GameObject("LineManagerCamera");
+			Make<CameraMediator>("CameraMediator", mediator => mediator.lineManagerCamera = lineManagerCamera.transform);
+
+			List<GameObject> groundTemplates = new List<GameObject>();
+			foreach (string name in new[] { "JungleGround1", "JungleGround2" })
+			{
+				groundTemplates.Add((GameObject)Resources.Load("Prefabs/GroundTemplates/Jungle/" + name));
+			}
+			GameObject groundA = groundTemplates[0];
+			GameObject groundB = groundTemplates[1];
+
+			GameObject output = new GameObject("AreaOutput");
+			GameObject intro = new GameObject("IntroArea");
+
+			GameObject areas = new GameObject("Areas");
+			Area<AreaMediator>(areas, "AreaStatic", groundA, m => m.killsNeededToEndArea = 2, (new Vector3(-2, 0, 0), ActorType.Static), (new Vector3(2, 0, 0), ActorType.Static));
+			Area<AreaMediator>(areas, "AreaBarrels", groundB, m => m.killsNeededToEndArea = 1, (new Vector3(0, 0, 0), ActorType.StaticDoubleHit), (new Vector3(2, 0, -1), ActorType.SmashableBarrel));
+
+			GameObject siegeAreas = new GameObject("SiegeAreas");
+			Area<SiegeAreaMediator>(siegeAreas, "SiegeArea", groundA, m => m.killsNeededToEndArea = 3, (new Vector3(-2, 0, 0), ActorType.Static), (new Vector3(0, 0, 1), ActorType.Static), (new Vector3(2, 0, 0), ActorType.Static));
+
+			GameObject tutorial = new GameObject("TutorialAreas");
+			List<GameObject> tutorialAreas = new List<GameObject>();
+			for (int i = 0; i < TutorialSteps; i++)
+			{
+				tutorialAreas.Add(Area<TutorialAreaMediator>(tutorial, "TutorialArea" + (i + 1), groundA, null));
+			}
+
+			// The single areas keep out of the random rotation: shown from and removed at the same count, they are never available.
+			GameObject warp = Area<AreaMediator>(null, "WarpArea", groundB, Single(0), (new Vector3(0, 0, 0), ActorType.WarpBox));
+			GameObject boss = Area<AreaMediator>(null, "BossArea", groundA, Single(1), (new Vector3(0, 0, 2), ActorType.CannonBoss));
+			GameObject dailyChallenge = Area<AreaMediator>(null, "DailyChallengeArea", groundB, Single(0));
+
+			Make<GenerateRandomAreaMediator>("GenerateRandomAreaMediator", mediator =>
+			{
+				mediator.areaOutputObject = output;
+				mediator.startGameWithGroundTemplateType = GroundTemplates.Jungle;
+				mediator.introArea = intro;
+				mediator.warpArea = warp;
+				mediator.bossArea = boss;
+				mediator.siegeAreas = siegeAreas;
+				mediator.areas = areas;
+				mediator.dailyChallengeArea = dailyChallenge;
+				mediator.tutorialAreas = tutorialAreas;
+				mediator.groundTemplates = groundTemplates;
+			});
+		}
+
+		static Action<AreaMediator> Single(int kills)
+		{
+			return m =>
+			{
+				m.displayFromAreaCount = 1000;
+				m.removeAfterAreaCount = 1000;
+				m.killsNeededToEndArea = kills;
+			};
+		}
+
+		// An area with its mediator (the ground template set) and its actor markers as children.
+		static GameObject Area<T>(GameObject holder, string name, GameObject groundTemplate, Action<T> setFields, params (Vector3 position, ActorType type)[] actors) where T : MonoBehaviour
+		{
+			T mediator = Make<T>(name, m =>
+			{
+				typeof(T).GetField("groundTemplate").SetValue(m, groundTemplate);
+				if (setFields != null)
+				{
+					setFields(m);
+				}
+				if (holder != null)
+				{
+					m.transform.parent = holder.transform;
+				}
+			});
+			for (int i = 0; i < actors.Length; i++)
+			{
+				(Vector3 position, ActorType type) actor = actors[i];
+				Make<ActorGeneratorMediator>("ActorGenerator" + (i + 1), m =>
+				{
+					m.actorLevelData = Actors(actor.type);
+					m.transform.parent = mediator.transform;
+					m.transform.localPosition = actor.position;
+				});
+			}
+			return mediator.gameObject;
+		}
+
+		// One actor type at the marker's place, the same in every area count.
+		static ActorLevelData Actors(ActorType actorType)
+		{
+			ActorData actor = new ActorData();
+			actor.actorType = actorType;
+			AreaListData list = new AreaListData();
+			list.actorDataList = new List<ActorData> { actor };
+			ActorLevelData data = new ActorLevelData();
+			data.areaDataChangedByAreaStepper = new List<AreaListData> { list };
+			return data;
+		}
+
+		// An object whose fields are set before it wakes, as a scene file's objects are.
+		static T Make<T>(string name, Action<T> setFields) where T : Component
+		{
+			GameObject go = new GameObject(name);
+			go.SetActive(false);
+			T component = go.AddComponent<T>();
+			if (setFields != null)
+			{
+				setFields(component);
+			}
+			go.SetActive(true);
+			return component;
+		}
+	}
+}

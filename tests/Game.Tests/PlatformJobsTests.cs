@@ -1,0 +1,391 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using Prime31;
+using Servers;
+using UnityEngine;
+using View.LeaderBoardScreen;
+using View.MenuScreen.GetFreeCoinsScren;
+using View.PlayWithYourFriendsScreen;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Jobs 19-25 (leaderboards, achievements, in-app purchase, adverts, share and rate, push, analytics) and the
+	/// backend messages of issue 9, from the scene's root to the SDK and server stand-ins.
+	/// </summary>
+	public class PlatformJobsTests : SceneTest
+	{
+		const string CrownOfRubiesSku = "com.tikimonkeys.crownofrubies";
+
+		GameBackendServer backend;
+		ReceiptServer receipts;
+
+		public override void Dispose()
+		{
+			if (backend != null)
+			{
+				backend.Dispose();
+				receipts.Dispose();
+				Environment.SetEnvironmentVariable("GAME_BACKEND_URL", null);
+				Environment.SetEnvironmentVariable("GAME_RECEIPT_URL", null);
+			}
+			base.Dispose();
+		}
+
+		// The server stand-ins on free loopback ports, with the settings pointing the game at them.
+		void StartServers()
+		{
+			string backendUrl = FreeAddress(), receiptUrl = FreeAddress();
+			backend = new GameBackendServer(backendUrl);
+			receipts = new ReceiptServer(receiptUrl);
+			backend.Start();
+			receipts.Start();
+			Environment.SetEnvironmentVariable("GAME_BACKEND_URL", backendUrl);
+			Environment.SetEnvironmentVariable("GAME_RECEIPT_URL", receiptUrl);
+		}
+
+		static string FreeAddress()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+			listener.Stop();
+			return "http://127.0.0.1:" + port + "/";
+		}
+
+		// Runs frames until a server's answer has been handled.
+		static void StepUntil(Func<bool> done)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			while (!done())
+			{
+				Assert.True(clock.Elapsed < TimeSpan.FromSeconds(10), "timed out");
+				Step();
+				Thread.Sleep(5);
+			}
+		}
+
+		// What is in lasting storage after the root's store saves and the store starts afresh from its file.
+		static int SavedInt(string key)
+		{
+			Get<IStoreDataService>().Save();
+			PlayerPrefs.UseFile(PlayerPrefs.filePath);
+			return PlayerPrefs.GetInt(key);
+		}
+
+		static GameObject Child(GameObject parent, string name, params Type[] components)
+		{
+			GameObject child = new GameObject(name, components);
+			child.transform.parent = parent.transform;
+			return child;
+		}
+
+		static int Rubies()
+		{
+			return Get<PremiumCurrencyModel>().playerPremiumCurrency;
+		}
+
+		// Job 19: not signed in, the friends' leaderboard says so and offers to connect; connecting fails and gives nothing.
+		[Fact]
+		public void LeaderboardNotSignedInOffersToConnect()
+		{
+			Load("MenuScene");
+			GameObject screen = Get<ScreenModel>().leaderBoardScreen;
+			LeaderBoardScreenView view = screen.AddComponent<LeaderBoardScreenView>();
+			view.leaderBoardPanel = Child(screen, "panel");
+			view.backButton = Child(screen, "back");
+			view.grid = Child(screen, "grid", typeof(UIGrid));
+			view.connectHolder = Child(screen, "connectHolder");
+			view.connectButton = Child(view.connectHolder, "connect");
+			view.inviteButton = Child(screen, "invite");
+			view.loadingIcon = Child(screen, "loading");
+
+			Messenger.Broadcast("LEADER_BOARD_SCREEN");
+			Step();
+
+			Assert.Same(screen, Get<ScreenModel>().currentScreen);
+			Assert.True(view.connectHolder.activeSelf);
+			Assert.False(view.loadingIcon.activeSelf);
+			Assert.False(view.inviteButton.activeSelf);
+
+			Tap(view.connectButton);
+			Step();
+
+			Assert.True(view.connectHolder.activeSelf);
+			Assert.False(view.loadingIcon.activeSelf);
+			Assert.False(Get<LeaderboardModel>().loggedIn);
+			Assert.Equal(0, Rubies());
+			Assert.Equal(0, SavedInt("LeaderboardPreviousLogin"));
+			NoErrors();
+		}
+
+		// Job 19: the play-with-friends prompt comes with the power-up screen at most once a week; OK tries the login.
+		[Fact]
+		public void PlayWithFriendsPromptOnceAWeek()
+		{
+			Load("MenuScene");
+			Get<IPermanentDataService>().playTutorial = false;
+			GameObject screen = Get<ScreenModel>().playWithYourFriendsScreen;
+			PlayWithYourFriendsScreenView view = screen.AddComponent<PlayWithYourFriendsScreenView>();
+			view.okButton = Child(screen, "ok");
+			view.laterButton = Child(screen, "later");
+			view.coinValueLabelText = Child(screen, "value", typeof(UILabel));
+
+			Messenger.Broadcast("POWERUP_SCREEN");
+			Step();
+			Assert.True(screen.activeSelf);
+			Assert.Equal("5", view.coinValueLabelText.GetComponent<UILabel>().text);
+
+			Tap(view.okButton);
+			Assert.False(screen.activeSelf);
+			Assert.Equal(0, Rubies());
+
+			Messenger.Broadcast("POWERUP_SCREEN");
+			Step();
+			Assert.False(screen.activeSelf);
+			Assert.InRange(DateTime.Now.Subtract(new DateTime(1970, 1, 1)).TotalSeconds - SavedInt("LAST_PLAY_WITH_FRIENDS_REMINDER"), 0d, 60d);
+			NoErrors();
+		}
+
+		// Job 19: at game over a score that equals or beats the best is sent to the Play Games leaderboard.
+		[Fact]
+		public void GameOverScoreSentToLeaderboard()
+		{
+			Load("GameScene");
+			Get<ScoreModel>().AddScore(50);
+
+			Messenger.Broadcast("GAME_OVER_SCREEN");
+
+			long score = Get<ScoreModel>().score;
+			Assert.True(score > 0);
+			Assert.Equal(new[] { new KeyValuePair<string, long>("YOUR_LEADERBOARD_ID", score) }, Social.scoresReported);
+			NoErrors();
+		}
+
+		// Job 20: coins reaching 1000 report the achievement to Play Games, once.
+		[Fact]
+		public void CoinAchievementReportedOnce()
+		{
+			Load("MenuScene");
+			GetFreeCoinsScreenPresentation freeCoins = Get<GetFreeCoinsScreenPresentation>();
+
+			freeCoins.RewardFreeCoins(FreeCoinsTypes.RateTheApp);
+			freeCoins.RewardFreeCoins(FreeCoinsTypes.EmailFriends);
+
+			Assert.Equal(new[] { new KeyValuePair<string, double>(Achievements.CollectCoins1000, 100) }, Social.progressReported);
+			NoErrors();
+		}
+
+		// Job 21: the items are asked for at menu start; a purchase the store leaves unpaid, or whose receipt the check
+		// refuses, fails and adds nothing.
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void PurchaseNotPaidOrReceiptRefusedAddsNothing(bool paid)
+		{
+			StartServers();
+			GoogleIAB.payForTests = paid;
+			Load("MenuScene");
+			Assert.NotNull(Get<PaymentModel>().GetExternalStoreItem(ExternalStoreItemID.CrownOfRubies));
+
+			Messenger.Broadcast("EXTERNAL_BUY_CURRENCY", ExternalStoreItemID.CrownOfRubies);
+			StepUntil(() => !Get<PaymentModel>().paymentInProgress);
+
+			Assert.Equal(paid ? 1 : 0, receipts.receiptsChecked.Count);
+			Assert.Equal("purchaseFailTitle", EtceteraAndroid.alert.title);
+			Assert.Empty(GoogleIAB.consumedProducts);
+			Assert.Equal(0, SavedInt("PlayerPremiumCurrency"));
+			NoErrors();
+		}
+
+		// Job 21 and issue 9: paid, with the receipt accepted, the rubies are added, logged and saved.
+		[Fact]
+		public void PaidPurchaseWithAcceptedReceiptAddsRubies()
+		{
+			StartServers();
+			receipts.acceptReceipts = true;
+			GoogleIAB.payForTests = true;
+			Load("MenuScene");
+
+			Messenger.Broadcast("EXTERNAL_BUY_CURRENCY", ExternalStoreItemID.CrownOfRubies);
+			StepUntil(() => !Get<PaymentModel>().paymentInProgress);
+
+			Assert.Equal("stand-in-signature", receipts.receiptsChecked.Single()["signature"]);
+			Assert.Equal(new[] { CrownOfRubiesSku }, GoogleIAB.consumedProducts);
+			Assert.Contains(FlurryManager.loggedEvents, e => e.name == "EXTERNAL_ITEM_PURCHASED" && e.parameters.SequenceEqual(new[] { "CrownOfRubies" }));
+			Assert.Equal(28, SavedInt("PlayerPremiumCurrency"));
+			Assert.Equal(1, SavedInt("DisplayAdverts"));
+			NoErrors();
+		}
+
+		// Job 21: double coins the store reports owned are restored silently at menu start.
+		[Fact]
+		public void OwnedDoubleCoinsRestoredAtMenuStart()
+		{
+			GoogleIAB.ownedPurchases.Add(new GooglePurchase { productId = "com.tikimonkeys.doublecoins", originalJson = "{}", signature = "s" });
+
+			Load("MenuScene");
+
+			Assert.Equal(1, SavedInt("DoubleCoins"));
+			Assert.DoesNotContain(FlurryManager.loggedEvents, e => e.name == "EXTERNAL_ITEM_PURCHASED");
+			Assert.Null(EtceteraAndroid.alert);
+			NoErrors();
+		}
+
+		// Job 22: the interstitial goes through Chartboost; the banner commands do nothing on Android.
+		[Fact]
+		public void InterstitialShownThroughChartboost()
+		{
+			Load("MenuScene");
+			Get<IPermanentDataService>().playTutorial = false;
+			Get<MenuScreenModel>().SetNewInUpdateViewed();
+			ChartboostAndroid.interstitialAvailableForTests = true;
+
+			Messenger.Broadcast("INTERSTITAL");
+			Messenger.Broadcast("DISPLAY_BANNER_AD");
+			Messenger.Broadcast("HIDE_BANNER_AD");
+			Wait(0.6f);
+
+			Assert.Equal(ChartBoostAndroid.LOCATION, ChartboostAndroid.interstitialShowing);
+			NoErrors();
+		}
+
+		// Job 22: the menu's free-ruby video: none available gives an alert, a watched one gives a ruby, saved.
+		[Theory]
+		[InlineData(false, 0)]
+		[InlineData(true, 1)]
+		public void FreeRubyVideo(bool videoAvailable, int rubies)
+		{
+			Load("MenuScene");
+			AdColony.videoAvailableForTests = videoAvailable;
+
+			Get<MenuScreenPresentation>().FreeRubyButton();
+
+			Assert.Equal(videoAvailable ? null : "getFreeCoinsWatchVideo", EtceteraAndroid.alert == null ? null : EtceteraAndroid.alert.title);
+			Assert.Equal(rubies, SavedInt("PlayerPremiumCurrency"));
+			NoErrors();
+		}
+
+		// Job 23: a free-coins panel's button reaches its share service call and pays its coins once, saved.
+		[Theory]
+		[InlineData(FreeCoinsTypes.EmailFriends, 250, "email composer")]
+		[InlineData(FreeCoinsTypes.RateTheApp, 1000, "market://details?id=com.teldetixstudios.tikimonkeys")]
+		[InlineData(FreeCoinsTypes.ShareGameFacebook, 500, "share")]
+		public void FreeCoinsPanelRewardsOnce(FreeCoinsTypes type, int coins, string reached)
+		{
+			Load("MenuScene");
+			GameObject screen = Get<ScreenModel>().getFreeCoinsScreen;
+			GetFreeCoinsPanelView panel = screen.AddComponent<GetFreeCoinsPanelView>();
+			panel.freeCoinsType = type;
+			panel.getCoinsButton = Child(screen, "getCoins");
+			panel.coinValueLabelText = Child(screen, "value", typeof(UILabel));
+			panel.thankYouText = Child(screen, "thankYou");
+			Messenger.Broadcast("GET_FREE_COINS_SCREEN");
+			Step();
+
+			Tap(panel.getCoinsButton);
+			Tap(panel.getCoinsButton);
+			Wait(1);
+
+			Assert.Equal(reached, EngineHost.lastOpenedUrl ?? (EtceteraAndroid.emailComposer != null ? "email composer" : FacebookAndroid.dialogsShown.SingleOrDefault()));
+			Assert.True(panel.thankYouText.activeSelf);
+			Assert.Equal(coins, SavedInt("PlayerCoinsValue"));
+			Assert.Equal(1, SavedInt("FreeCoinsRewarded" + type));
+			NoErrors();
+		}
+
+		// Job 23: at game over the rate-app prompt shows; "never" turns it off for good.
+		[Fact]
+		public void RateAppShownAtGameOverUntilNever()
+		{
+			Load("GameScene");
+			GameObject screen = Get<ScreenModel>().rateAppScreen;
+
+			Messenger.Broadcast("GAME_OVER_SCREEN");
+			Step(2);
+			Assert.True(screen.activeSelf);
+
+			Get<RateAppScreenPresentation>().NeverButton();
+
+			Assert.False(screen.activeSelf);
+			Assert.Equal(1, SavedInt("RATE_APP_" + BuildVersion.VERSION_NUMBER));
+			NoErrors();
+		}
+
+		// Job 24 and issue 9: the Google registration reaches the backend and the device id is kept; a later start with
+		// the same id sends nothing.
+		[Fact]
+		public void PushRegistrationReachesBackendOnce()
+		{
+			StartServers();
+			Load("MenuScene");
+			StepUntil(() => Get<IPermanentDataService>().pushNotificationDeviceId != "");
+
+			GameBackendServer.Device device = backend.registeredDevices.Single();
+			Assert.Equal(Get<SettingsModel>().language.ToString(), device.language);
+			Assert.Equal(device.deviceId, Get<IPermanentDataService>().pushNotificationDeviceId);
+
+			Messenger.Broadcast("GO_TO_MENU_SCENE");
+			Step(10);
+			Assert.Single(backend.registeredDevices);
+			NoErrors();
+		}
+
+		// Job 24: the daily-challenge reminder is scheduled at menu start and replaced when the clock is checked again.
+		[Fact]
+		public void DailyChallengeNotificationRescheduled()
+		{
+			Load("MenuScene");
+			int first = EtceteraAndroid.scheduledNotifications.Single().id;
+
+			Messenger.Broadcast("DAILY_CHALLENGE_CHECK_TIME_REMAINING");
+
+			EtceteraAndroid.Notification notification = EtceteraAndroid.scheduledNotifications.Single();
+			Assert.NotEqual(first, notification.id);
+			Assert.InRange(notification.secondsFromNow, 1, 86400);
+			Assert.Equal(notification.id, SavedInt("DailyChallengeNotificationId"));
+			NoErrors();
+		}
+
+		// Issue 9: asking for the weekly challenge's remaining time gives the model the time the server computed.
+		[Fact]
+		public void WeeklyChallengeTimeFromServer()
+		{
+			StartServers();
+			Load("MenuScene");
+			WeeklyChallengeModel model = Get<WeeklyChallengeModel>();
+			StepUntil(model.GotDataFromBackend);
+			int answers = 0;
+			Messenger.AddListener("WEEKLY_CHALLENGE_REMAINING_TIME_RETURNED", () => answers++);
+
+			Messenger.Broadcast("WEEKLY_CHALLENGE_GET_TIME_REMAINING");
+			StepUntil(() => answers == 1);
+
+			DateTimeOffset now = DateTimeOffset.UtcNow;
+			long remaining = GameBackendServer.MillisecondsToEndOfWeek(now);
+			Assert.InRange(model.milSecondsRemaining, remaining - 5000, remaining + 5000);
+			long weekStart = now.ToUnixTimeMilliseconds() + remaining - 7 * 86400000L;
+			Assert.InRange(Convert.ToInt64(model.timestamp), weekStart - 1000, weekStart + 1000);
+			NoErrors();
+		}
+
+		// Job 25: a screen shown logs its event with Flurry.
+		[Fact]
+		public void ScreenEventReachesFlurry()
+		{
+			Load("MenuScene");
+
+			Messenger.Broadcast("GET_FREE_COINS_SCREEN");
+
+			Assert.Contains(FlurryManager.loggedEvents, e => e.name == "GET_FREE_COINS_SCREEN");
+			NoErrors();
+		}
+	}
+}

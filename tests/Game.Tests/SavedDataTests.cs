@@ -1,0 +1,43 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Issue 7: what one scene's root saves through its data service, the next root and a fresh start of the store read.
+	/// </summary>
+	public class SavedDataTests : SceneTest
+	{
+		[Fact]
+		public void ValueSavedInOneSceneIsReadAfterTheSceneChanges()
+		{
+			Load("MenuScene");
+			object menuContainer = IoC.UnityContainer.current;
+			Get<IPermanentDataService>().playerCoins = 1234;
+
+			Messenger.Broadcast("GO_TO_GAME_LOADING_SCENE");
+			Step(2);
+
+			Assert.Equal("GameLoadingScene", Host.Scenes.currentScene);
+			Assert.NotSame(menuContainer, IoC.UnityContainer.current);
+			Assert.Equal(1234, Get<IPermanentDataService>().playerCoins);
+			NoErrors();
+		}
+
+		[Fact]
+		public void SavedValueOutlivesAFreshStartOfTheStoreAndUnsavedDoesNot()
+		{
+			Load("MenuScene");
+			Get<IPermanentDataService>().playerCoins = 1234;
+			Get<IStoreDataService>().Save();
+			Get<IPermanentDataService>().playerPremiumCurrency = 7;
+
+			PlayerPrefs.UseFile(PlayerPrefs.filePath);
+			Load("MenuLoadingScene");
+
+			Assert.Equal(1234, Get<IPermanentDataService>().playerCoins);
+			Assert.Equal(0, Get<IPermanentDataService>().playerPremiumCurrency);
+			NoErrors();
+		}
+	}
+}
