@@ -33,6 +33,13 @@ public class Main : IContextRoot
 		// The first broadcasts come after the build so their listeners are already subscribed.
 		Messenger.Broadcast("FADE_IN_GAME_MUSIC");
 		Messenger.Broadcast("EXTERNAL_GET_ITEMS_FOR_SALE");
+		// The power-up prompt is the run's first screen; it can show only once the scene's screens are set.
+		Messenger.AddListener("SCREENS_SET", ShowPowerUpPrompt);
+	}
+
+	private void ShowPowerUpPrompt()
+	{
+		Messenger.Broadcast("POWER_UP_PROMPT_SCREEN");
 	}
 
 	public IContainer container { get; private set; }
@@ -258,6 +265,7 @@ public class Main : IContextRoot
 			container.Bind<TileGridController>().AsSingle();
 			container.Bind<TouchManager>().AsSingle();
 			container.Bind<OneLineManager>().AsSingle();
+			container.Bind<ParticleLineManager>().AsSingle();
 
 			container.Bind<PlayerCharactersController>().AsSingle();
 			container.Bind<PlayerCharactersModel>().AsSingle();
@@ -377,6 +385,8 @@ public class Main : IContextRoot
 			container.Build<RateAppController>();
 			container.Build<ScoreController>();
 			container.Build<TileGridController>();
+			// The only sender of COMBO_COUNT: it counts the actors targeted in one touch.
+			container.Build<ParticleLineManager>();
 
 			container.Build<InternalPaymentController>();
 			container.Build<ExternalPaymentController>();

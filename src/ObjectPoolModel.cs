@@ -51,10 +51,14 @@ public class ObjectPoolModel
 
 	/// <summary>
 	/// Pooled copies are taken first, oldest first. When none is left, a new copy is made from the
-	/// prefab unless onlyPooled is set; an unknown name gives null.
+	/// prefab unless onlyPooled is set; an unknown or null name gives null.
 	/// </summary>
 	public GameObject GetObjectForType(string name, bool onlyPooled)
 	{
+		if (name == null)
+		{
+			return null;
+		}
 		List<GameObject> pooled;
 		if (pooledObjects.TryGetValue(name, out pooled) && pooled.Count > 0)
 		{

@@ -1,48 +1,98 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 
 namespace Host
 {
 	/// <summary>
-	/// The engine's asset database for the game scene: the prefabs whose components the game's code reads as the scene starts,
-	/// made of the components the code expects on them. Every other path gives the engine's blank placeholder.
+	/// The engine's asset database for the game scene: the prefabs the run takes (the player, the touch cursor, the actors the
+	/// scene's areas place, the cannon boss and its shots, the player's cork, coins, pick-ups, the smoke trail), each made of the
+	/// project's own components for it. Every other path gives the engine's blank placeholder.
 	/// </summary>
 	public static class GameAssets
 	{
 		public static void Put()
 		{
-			GameObject cursor = Prefab("TouchCursor", typeof(ParticleSystem));
-			Child(cursor, "Trail", typeof(ParticleSystem));
-			Put("Prefabs/UI/TouchCursor", cursor);
 			// The player characters are animated models.
 			EngineHost.PutResourceFolder("Prefabs/PlayerCharacters/", typeof(Animation));
+			GameObject cursor = Prefab("Prefabs/UI/TouchCursor", typeof(ParticleSystem));
+			Child(cursor, "Trail").AddComponent<ParticleSystem>();
+
+			Prefab("Prefabs/Actors/Enemies/EnemyStatic", typeof(EnemyStatic));
+			Prefab("Prefabs/Actors/Enemies/EnemyStaticDouble", typeof(EnemyStaticDoubleHit));
+			Prefab("Prefabs/Actors/Barrel", typeof(ActorSmashableBarrel));
+			Prefab("Prefabs/Actors/ActorWarpBox", typeof(ActorWarpBox));
+			Prefab("Prefabs/Projectiles/Player/PlayerCorkProjectile", typeof(PlayerCorkProjectile), typeof(Renderer));
+			Prefab("Prefabs/Effects/SmokeTrailEffect", typeof(ParticleSystem));
+			Prefab("Prefabs/Coins/SmallCoin", typeof(CoinTouchObject));
+			Prefab("Prefabs/Coins/LargeCoin", typeof(CoinTouchObject));
+			foreach (string powerUp in new[] { "PowerUpCutlas", "PowerUpEnemiesDieOnOneHit", "PowerUpDestroyBombAndShield", "PowerUpCoinArea", "PowerUpCoinMagnet", "PowerUpMysteryBox", "PowerUpRuby", "PowerUpMultiplier", "PowerUpPlayerProjectileBomb" })
+			{
+				// Pick-ups float above the ground, over the actors' heads.
+				Prefab("Prefabs/InGamePowerUps/" + powerUp, typeof(InGamePowerUp)).GetComponent<InGamePowerUp>().ypos = 1.5f;
+			}
+			for (int i = 1; i <= 18; i++)
+			{
+				Prefab("Prefabs/InGamePowerUps/weeklychallenge/" + i.ToString("00") + "_WeeklyChallengeToken", typeof(InGamePowerUp));
+				if (i <= 9)
+				{
+					Prefab("Prefabs/InGamePowerUps/dailychallenge/DailyChallengePowerUpPiece" + i, typeof(InGamePowerUp));
+				}
+			}
+
+			// The cannon boss: its character is animated, its three cannons are actors of their own.
+			CannonBoss.CannonBossEnemy boss = Prefab("Prefabs/Actors/bossess/CannonBoss/CannonBoss", typeof(CannonBoss.CannonBossEnemy)).GetComponent<CannonBoss.CannonBossEnemy>();
+			boss.bossCharacter.AddComponent<Animation>();
+			Cannon(boss.leftCannon, EnemyProjectileType.CoconutBossLeft, -3);
+			Cannon(boss.middleCannon, EnemyProjectileType.CoconutBossMiddle, 0);
+			Cannon(boss.rightCannon, EnemyProjectileType.CoconutBossRight, 3);
+			// The melon's lock-on target is hidden until the melon comes within reach.
+			Prefab("Prefabs/Projectiles/enemy/bossess/CannonBoss/CannonBossProjectile", typeof(CannonBossProjectile)).GetComponent<CannonBossProjectile>().targetGameObject.SetActive(false);
+			Prefab("Prefabs/Projectiles/enemy/bossess/CannonBoss/CoconutBossProjectile", typeof(CoconutBossProjectile));
 		}
 
-		// A prefab is built inactive, so its behaviours wake only in the copies made from it.
-		static GameObject Prefab(string name, params Type[] components)
+		// A prefab is built out of the scene, so its behaviours wake only in the copies made from it. What the player touches
+		// (actors, coins) has a collider for its body, standing on its origin; the parts its components name (a hat, a shield)
+		// are children.
+		static GameObject Prefab(string path, params Type[] components)
 		{
-			GameObject prefab = new GameObject(name);
+			GameObject prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
 			prefab.SetActive(false);
+			EngineHost.PutResource(path, prefab);
 			foreach (Type type in components)
 			{
-				prefab.AddComponent(type);
+				Component component = prefab.AddComponent(type);
+				if (component is ActorBase || component is CoinTouchObject || component is EnemyProjectileBase)
+				{
+					prefab.AddComponent<BoxCollider>().center = new Vector3(0, 0.5f, 0);
+				}
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+				{
+					if (field.FieldType == typeof(GameObject))
+					{
+						field.SetValue(component, Child(prefab, field.Name));
+					}
+				}
 			}
+			prefab.SetActive(true);
 			return prefab;
 		}
 
-		static GameObject Child(GameObject parent, string name, params Type[] components)
+		// The cannons stand in a row in front of the boss.
+		static void Cannon(GameObject cannon, EnemyProjectileType fires, float x)
 		{
-			GameObject child = Prefab(name, components);
+			cannon.transform.localPosition = new Vector3(x, 0, -2);
+			cannon.AddComponent<CannonBoss.CannonBossCannon>().type = fires;
+			cannon.AddComponent<BoxCollider>().center = new Vector3(0, 0.5f, 0);
+		}
+
+		static GameObject Child(GameObject parent, string name)
+		{
+			GameObject child = new GameObject(name);
+			child.SetActive(false);
 			child.transform.parent = parent.transform;
 			child.SetActive(true);
 			return child;
-		}
-
-		// Out of the scene, the prefab is saved active, as the asset holds it.
-		static void Put(string path, GameObject prefab)
-		{
-			EngineHost.PutResource(path, prefab);
-			prefab.SetActive(true);
 		}
 	}
 }

@@ -6,8 +6,8 @@ namespace Host
 {
 	/// <summary>
 	/// The game scene's own objects, as its scene file holds them: the camera's mediator, the areas (intro, normal, siege,
-	/// tutorial, warp, boss, daily challenge) with their mediators and actor markers, the area generator, and the power-up
-	/// prompt shown first. The areas hold a few of the game's actor types; ground templates are prefab references (only their names are read).
+	/// tutorial, warp, boss, daily challenge) with their mediators and actor markers, the area generator, and the pop-up
+	/// panel. The areas hold a few of the game's actor types; ground templates are prefab references (only their names are read).
 	/// </summary>
 	public static class GameScene
 	{
@@ -15,39 +15,44 @@ namespace Host
 
 		public static void Make(ScreenMediator screens)
 		{
-			// The run begins on the power-up prompt, shown as the scene opens; its Play starts the intro area.
-			screens.powerUpPromptScreen.SetActive(true);
+			// The run begins on the power-up prompt (the root shows it); its Play (or back) starts the intro area. The
+			// IntroAreaMediator, which would start the intro at once and hide the prompt unseen, is not in the scene.
+			// The pop-up panel (targets, score labels, finger pointer) is always shown; nothing in the code shows it.
+			screens.popUpPanel.SetActive(true);
 
 			GameObject lineManagerCamera = new GameObject("LineManagerCamera");
 			Make<CameraMediator>("CameraMediator", mediator => mediator.lineManagerCamera = lineManagerCamera.transform);
 
 			List<GameObject> groundTemplates = new List<GameObject>();
-			foreach (string name in new[] { "JungleGround1", "JungleGround2" })
+			for (int i = 1; i <= 4; i++)
 			{
-				groundTemplates.Add((GameObject)Resources.Load("Prefabs/GroundTemplates/Jungle/" + name));
+				groundTemplates.Add((GameObject)Resources.Load("Prefabs/GroundTemplates/Jungle/GroundTemplate" + i));
 			}
 			GameObject groundA = groundTemplates[0];
 			GameObject groundB = groundTemplates[1];
+			GameObject groundC = groundTemplates[2];
+			GameObject groundD = groundTemplates[3];
 
 			GameObject output = new GameObject("AreaOutput");
 			GameObject intro = new GameObject("IntroArea");
 
 			GameObject areas = new GameObject("Areas");
 			Area<AreaMediator>(areas, "AreaStatic", groundA, m => m.killsNeededToEndArea = 2, (new Vector3(-2, 0, 0), ActorType.Static), (new Vector3(2, 0, 0), ActorType.Static));
-			Area<AreaMediator>(areas, "AreaBarrels", groundB, m => m.killsNeededToEndArea = 1, (new Vector3(0, 0, 0), ActorType.StaticDoubleHit), (new Vector3(2, 0, -1), ActorType.SmashableBarrel));
+			Area<AreaMediator>(areas, "AreaBarrels", groundB, m => { m.killsNeededToEndArea = 1; m.displayFromAreaCount = 1; }, (new Vector3(0, 0, 0), ActorType.StaticDoubleHit), (new Vector3(2, 0, -1), ActorType.SmashableBarrel));
 
 			GameObject siegeAreas = new GameObject("SiegeAreas");
-			Area<SiegeAreaMediator>(siegeAreas, "SiegeArea", groundA, m => m.killsNeededToEndArea = 3, (new Vector3(-2, 0, 0), ActorType.Static), (new Vector3(0, 0, 1), ActorType.Static), (new Vector3(2, 0, 0), ActorType.Static));
+			Area<SiegeAreaMediator>(siegeAreas, "SiegeArea", groundC, m => m.killsNeededToEndArea = 3, (new Vector3(-2, 0, 0), ActorType.Static), (new Vector3(0, 0, 1), ActorType.Static), (new Vector3(2, 0, 0), ActorType.Static));
 
 			GameObject tutorial = new GameObject("TutorialAreas");
 			List<GameObject> tutorialAreas = new List<GameObject>();
 			for (int i = 0; i < TutorialSteps; i++)
 			{
-				tutorialAreas.Add(Area<TutorialAreaMediator>(tutorial, "TutorialArea" + (i + 1), groundA, null));
+				tutorialAreas.Add(Area<TutorialAreaMediator>(tutorial, "TutorialArea" + (i + 1), groundTemplates[i % 4], null));
 			}
 
+			// Neighbouring areas take different templates: the pool holds two of each.
 			// The single areas keep out of the random rotation: shown from and removed at the same count, they are never available.
-			GameObject warp = Area<AreaMediator>(null, "WarpArea", groundB, Single(0), (new Vector3(0, 0, 0), ActorType.WarpBox));
+			GameObject warp = Area<AreaMediator>(null, "WarpArea", groundD, Single(0), (new Vector3(0, 0, 0), ActorType.WarpBox));
 			GameObject boss = Area<AreaMediator>(null, "BossArea", groundA, Single(1), (new Vector3(0, 0, 2), ActorType.CannonBoss));
 			GameObject dailyChallenge = Area<AreaMediator>(null, "DailyChallengeArea", groundB, Single(0));
 
@@ -63,6 +68,10 @@ namespace Host
 				mediator.dailyChallengeArea = dailyChallenge;
 				mediator.tutorialAreas = tutorialAreas;
 				mediator.groundTemplates = groundTemplates;
+				// A short round: areas 1 and 2 normal, 3 a siege, 4 a warp, 5 the boss.
+				mediator.siegeAreaMod = 3;
+				mediator.warpAreaMod = 4;
+				mediator.displayBossOnlyAtArea = 5;
 			});
 		}
 

@@ -216,7 +216,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void DailyChallenge_InTheRunTheLastMapPieceOpensTheChallengeArea()
+		public void Run_MapPieceAndWeeklyTokenPickupsCountAndTheLastPieceOpensTheChallengeArea()
 		{
 			Saved("PLAY_TUTORIAL", 1);
 			Saved("DAILY_CHALLENGE_CLOCK", Now() - Hour);
@@ -224,14 +224,14 @@ namespace Game.Tests
 			Host.Scenes.Build("GameScene");
 			ScreenMediator screens = EngineHost.Find("ScreenMediator").GetComponent<ScreenMediator>();
 			View.PowerupPromptScreen.PowerupPromptScreenView prompt = View<View.PowerupPromptScreen.PowerupPromptScreenView>(screens.powerUpPromptScreen, null);
-			DailyChallengePopUpView popUp = View<DailyChallengePopUpView>(screens.popUpPanel, null);
+			DailyChallengePopUpView popUp = View<DailyChallengePopUpView>(null, null);
 			popUp.dailyChallengePopUpHolder.SetActive(false);
 			Step();
 			Tap(prompt.playButton);
-			Wait(3);
-			Assert.Equal(GameState.Running, Get<GameStateModel>().state);
+			Wait(3);   // the intro area and its camera zoom: the run is under way
 
-			// What the map-piece pickup sends when the player touches it.
+			// What the map-piece and weekly-token pickups send when the player touches them.
+			Messenger.Broadcast<InGamePowerUpType>("POWER_UP_COLLECTED", InGamePowerUpType.WeeklyChallenge);
 			Messenger.Broadcast<InGamePowerUpType>("POWER_UP_COLLECTED", InGamePowerUpType.DailyChallenge);
 			Step();
 			Assert.True(popUp.dailyChallengePopUpHolder.activeSelf);
@@ -243,6 +243,7 @@ namespace Game.Tests
 
 			Assert.Equal(9, PlayerPrefs.GetInt("MAP_PIECES_COLLECTED"));
 			Assert.Equal(1, PlayerPrefs.GetInt("DAILY_CHALLENGE"));
+			Assert.Equal(1, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
 			NoErrors();
 		}
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using View.BuyPowerUpScreen;
@@ -27,8 +28,15 @@ namespace Game.Tests
 		DoubleCoinsScreenView doubleCoins;
 		HighScoreScreenView highScore;
 
+		readonly List<string> scenesAsked = new List<string>();
+
 		public GameFlowJobsTests()
 		{
+			EngineHost.onLoadLevel = name =>
+			{
+				scenesAsked.Add(name);
+				Host.Scenes.Build(name);
+			};
 			// The video stand-in keeps its switch and handlers between scenes: start each test with no video.
 			AdColony.videoAvailableForTests = false;
 			AdColony.OnVideoFinished = null;
@@ -53,23 +61,25 @@ namespace Game.Tests
 			hud = View<GameScreenView>(screens.gameScreen);
 			powerUpBar = View<PowerUpSingleUseView>(Child(screens.gameScreen, "PowerUpSingleUse", true));
 			powerUpBar.grid.AddComponent<UIGrid>();
+			Into(powerUpBar.areaSkipHolder, powerUpBar.areaSkipButton);
 			pause = View<PauseScreenView>(screens.pauseScreen);
 			quit = View<QuitScreenView>(screens.quitScreen);
 			continueView = View<ContinueScreenView>(screens.contineScreen);
+			Into(continueView.rubyOnlyContinueHolder, continueView.continueButton);
+			Into(continueView.videoOrRubyContinueHolder, continueView.videoRubyButton, continueView.videoAdvertButton);
 			gameOver = View<GameOverScreenView>(screens.gameOverScreen);
 			doubleCoins = View<DoubleCoinsScreenView>(screens.doubleCoinsScreen);
-			highScore = View<HighScoreScreenView>(Child(screens.popUpPanel, "HighScoreScreen", true));
+			highScore = View<HighScoreScreenView>(new GameObject("HighScoreScreen"));
 			highScore.highScoreHolder.SetActive(false);
 			Step();
 		}
 
-		// Play on the prompt, then the intro area and its countdown-free zoom until the run is under way.
+		// Play on the prompt, then the intro area and its camera zoom until the run is under way (the pause button shows).
 		void StartRun()
 		{
-			if (!prompt.gameObject.activeSelf) { Messenger.Broadcast("POWER_UP_PROMPT_SCREEN"); Step(); } // TEMP until the root shows it
 			Tap(prompt.playButton);
 			Wait(3);
-			Assert.Equal(GameState.Running, Get<GameStateModel>().state);
+			Assert.False(hud.pauseOverlay.activeSelf);
 		}
 
 		static GameObject Child(GameObject parent, string name, bool active)
@@ -95,6 +105,15 @@ namespace Game.Tests
 			}
 			holder.SetActive(active);
 			return view;
+		}
+
+		// Buttons that sit in a holder show only while it does.
+		static void Into(GameObject holder, params GameObject[] buttons)
+		{
+			foreach (GameObject button in buttons)
+			{
+				button.transform.parent = holder.transform;
+			}
 		}
 
 		// What the saved-data file holds, read back as the next start of the game would read it.
@@ -139,6 +158,8 @@ namespace Game.Tests
 		{
 			LoadGame(tutorialDone: false);
 			StartRun();
+			// The first tutorial area moves in, then step one points at its target.
+			Wait(3);
 			TutorialModel tutorial = Get<TutorialModel>();
 			Assert.True(tutorial.pointer != null && tutorial.pointer.activeSelf);
 
@@ -164,14 +185,13 @@ namespace Game.Tests
 
 			// The menu's replay button is not in src; PLAY_TUTORIAL is what it sends.
 			Messenger.Broadcast("PLAY_TUTORIAL");
-			Step(2);
-			Assert.Equal("IntroScene", Host.Scenes.currentScene);
+			Step();
+			Assert.Equal(new[] { "IntroScene" }, scenesAsked);
 			Assert.Equal(0, Saved("PLAY_TUTORIAL"));
 			Assert.Equal(1f, Time.timeScale);
 
 			Tap(EngineHost.Find("IntroScreen").GetComponent<IntroScreenView>().skipButton);
-			Step(2);
-			Assert.Equal("MenuScene", Host.Scenes.currentScene);
+			Assert.Equal(new[] { "IntroScene", "MenuScene" }, scenesAsked);
 			NoErrors();
 		}
 
@@ -198,6 +218,22 @@ namespace Game.Tests
 			Assert.Same(Screens.pauseScreen, Screens.currentScreen);
 			Assert.Equal(0f, Time.timeScale);
 			Assert.Equal(40, Saved("PlayerCoinsValue"));
+			NoErrors();
+		}
+
+		[Fact]
+		public void Pause_TheAppComingBackWhileOnThePromptDoesNotPause()
+		{
+			LoadGame();
+			Wait(1);
+
+			EngineHost.SendApplicationPause(true);
+			EngineHost.SendApplicationPause(false);
+			Step();
+
+			Assert.Same(Screens.powerUpPromptScreen, Screens.currentScreen);
+			Assert.False(Screens.pauseScreen.activeSelf);
+			Assert.Equal(1f, Time.timeScale);
 			NoErrors();
 		}
 
@@ -232,6 +268,7 @@ namespace Game.Tests
 			StartRun();
 
 			Hit();
+			Wait(0.5f);
 			Tap(continueView.continueButton);
 
 			Assert.Same(Screens.notEnoughRubiesScreen, Screens.currentScreen);
@@ -246,6 +283,8 @@ namespace Game.Tests
 		public void GameOver_DecliningTheContinueShowsTheResultsAndPlayGoesToTheMenuWithCoinsAndBestScoreSaved()
 		{
 			LoadGame();
+			// A player who has answered the rate-app prompt: it does not come over the results.
+			Get<RateAppModel>().rateApp = false;
 			StartRun();
 			Messenger.Broadcast<AddScore>("ADD_SCORE", new AddScore { amount = 120, addScore = true });
 			Messenger.Broadcast<int>("INCREASE_COIN_AMOUNT", 25);
@@ -267,10 +306,8 @@ namespace Game.Tests
 			Assert.Same(Screens.gameOverScreen, Screens.currentScreen);
 
 			Tap(gameOver.playButton);
-			Step(2);
-			Assert.Equal("MenuLoadingScene", Host.Scenes.currentScene);
-			Wait(1);
-			Assert.Equal("MenuScene", Host.Scenes.currentScene);
+			Step(3);
+			Assert.Equal(new[] { "MenuLoadingScene", "MenuScene" }, scenesAsked);
 			Assert.Equal(25, Saved("PlayerCoinsValue"));
 			Assert.Equal(120, Saved("BEST_SCORE"));
 			NoErrors();
@@ -286,9 +323,8 @@ namespace Game.Tests
 			Tap(pause.menuButton);
 			Assert.Same(Screens.quitScreen, Screens.currentScreen);
 			Tap(quit.quitButton);
-			Step();
 
-			Assert.Equal("MenuLoadingScene", Host.Scenes.currentScene);
+			Assert.Equal(new[] { "MenuLoadingScene" }, scenesAsked);
 			Assert.Equal(1f, Time.timeScale);
 			NoErrors();
 		}

@@ -178,11 +178,30 @@ namespace Game.Tests
 		{
 			LoadMenu();
 			int failed = 0;
-			Messenger.Broadcast("BACK_BUTTON_ALERT");
-			Get<MenuScreenPresentation>().CharacterSelectScreen();
 			Messenger.AddListener("PAYMENT_FAIL_EXTERNAL", () => failed++);
 			Messenger.Broadcast("BACK_BUTTON_ALERT");
+			Get<MenuScreenPresentation>().CharacterSelectScreen();
+			Messenger.Broadcast("BACK_BUTTON_ALERT");
 			Assert.Equal(1, failed);
+			NoErrors();
+		}
+
+		[Fact]
+		public void BackInARunResumesThePauseAndLeavesTheGameOverScreenForTheMenuLoadingScene()
+		{
+			Load("GameScene");
+			Messenger.Broadcast("GAMESCREEN_PAUSE");
+			Assert.Same(Screens.pauseScreen, Screens.currentScreen);
+			int countdowns = 0;
+			Messenger.AddListener("START_COUNTDOWN", () => countdowns++);
+			Escape();
+			Assert.Equal(1, countdowns);
+			Assert.False(Screens.pauseScreen.activeSelf);
+
+			Messenger.Broadcast("GAME_OVER_SCREEN");
+			Assert.Same(Screens.gameOverScreen, Screens.currentScreen);
+			Escape();
+			Assert.Equal("MenuLoadingScene", Host.Scenes.currentScene);
 			NoErrors();
 		}
 
@@ -346,8 +365,8 @@ namespace Game.Tests
 		[Fact]
 		public void CoinRushMusicPausesTheGameMusicUntilItStops()
 		{
-			LoadMenu();
-			Messenger.Broadcast("PLAY_GAME_MUSIC");
+			Load("GameScene");
+			Wait(0.3f);
 			AudioSource game = Playing("GameMusic");
 
 			Messenger.Broadcast("PLAY_COIN_RUSH_MUSIC");
@@ -363,8 +382,7 @@ namespace Game.Tests
 		[Fact]
 		public void GameMusicFadesInAndIsNotStartedWhileMusicIsMuted()
 		{
-			LoadMenu();
-			Messenger.Broadcast("FADE_IN_GAME_MUSIC");
+			Load("GameScene");
 			Wait(0.3f);
 			AudioSource game = Playing("GameMusic");
 			float volume = game.volume;

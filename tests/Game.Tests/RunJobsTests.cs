@@ -1,29 +1,24 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using View.PowerupPromptScreen;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Game.Tests
 {
 	/// <summary>The run itself (issue 17), from the game scene's root as the host makes the scene.</summary>
 	public class RunJobsTests : SceneTest
 	{
-		readonly ITestOutputHelper output;
-
-		public RunJobsTests(ITestOutputHelper output)
-		{
-			this.output = output;
-		}
-
-		// The game scene with the run's prefabs, the tutorial done, and Play tapped on the prompt the scene opens with.
+		// The game scene, the tutorial done, and Play tapped on the power-up prompt the scene opens with.
 		void StartRun()
 		{
 			PlayerPrefs.SetInt("PLAY_TUTORIAL", 1);
-			RunPrefabs.Put();
 			Load("GameScene");
-			PowerupPromptScreenView prompt = View<PowerupPromptScreenView>(Get<ScreenModel>().powerUpPromptScreen);
+			ScreenModel screens = Get<ScreenModel>();
+			Assert.Same(screens.powerUpPromptScreen, screens.currentScreen);
+			PowerupPromptScreenView prompt = View<PowerupPromptScreenView>(screens.powerUpPromptScreen);
 			Step();
 			Tap(prompt.playButton);
 			// Nothing in the code sets the pistol the shots leave from (the character's own component did, and it is not in
@@ -31,14 +26,6 @@ namespace Game.Tests
 			PlayerModel player = Get<PlayerModel>();
 			player.playerInGamePistol = new GameObject("Pistol");
 			player.playerInGamePistol.transform.parent = player.playerInGame.transform;
-		}
-
-		void Errors()
-		{
-			foreach (Exception e in EngineHost.errors)
-			{
-				output.WriteLine(e.ToString());
-			}
 		}
 
 		[Fact]
@@ -59,7 +46,6 @@ namespace Game.Tests
 			Assert.Equal(12.49353f, Camera.main.transform.position.y, 3);
 			Wait(1.5f);
 			Assert.True(resumed);
-			Errors();
 			NoErrors();
 		}
 
@@ -71,29 +57,298 @@ namespace Game.Tests
 			ActorBase enemy = Actors()[0];
 			int score = Get<ScoreModel>().score;
 
-			output.WriteLine("enemy " + enemy.name + " at " + enemy.transform.position + " area " + Get<IGenerateAreaModel>().currentArea.position + " cam " + Camera.main.transform.position + " touch " + Get<TouchManager>().allowTouch + " state " + Get<GameStateModel>().state);
-			Messenger.AddListener<TouchedObject>("OBJECT_TOUCHED", t => output.WriteLine("touched " + t.objectHit.name + " " + t.point));
-			Messenger.AddListener<ActorTargeted>("ACTOR_TARGETED", t => output.WriteLine("targeted"));
-			Messenger.AddListener("TOUCH_ENDED", () => output.WriteLine("ended"));
 			Tap(enemy);
 			Wait(1);
 
 			Assert.True(enemy.destroy);
 			Assert.False(enemy.gameObject.activeSelf);
 			Assert.True(Get<ScoreModel>().score > score);
-			Errors();
+			Assert.Equal("SmallCoin", Get<IGenerateAreaModel>().currentArea.GetComponentInChildren<CoinTouchObject>().name);
 			NoErrors();
+		}
+
+		[Fact]
+		public void Areas_ClearingAreasGoesThroughNormalAndSiegeAreasThenAWarpAndTheSiegeRaisesTheDifficulty()
+		{
+			StartRun();
+			ToNextArea();
+			Assert.Equal("AreaStatic", Get<IGenerateAreaModel>().currentArea.name);
+			Assert.Equal(new[] { "EnemyStatic", "EnemyStatic" }, Array.ConvertAll(Actors(), a => a.GetType().Name));
+
+			ClearArea();
+			ToNextArea();
+			Assert.Equal("AreaBarrels", Get<IGenerateAreaModel>().currentArea.name);
+			Assert.Equal(new[] { "EnemyStaticDoubleHit", "ActorSmashableBarrel" }, Array.ConvertAll(Actors(), a => a.GetType().Name));
+
+			ClearArea();
+			ToNextArea();
+			Assert.Equal("SiegeArea", Get<IGenerateAreaModel>().currentArea.name);
+			Assert.True(Get<AreaModel>().siegeArea);
+			Assert.Equal(1, Get<DifficultyModel>().difficulty);
+
+			ClearArea();
+			ToNextArea();
+			Assert.Equal("WarpArea", Get<IGenerateAreaModel>().currentArea.name);
+			Assert.Equal(2, Get<DifficultyModel>().difficulty);
+			ToNextArea();
+			Assert.Equal(GroundTemplates.Temple, Get<GroundTemplatesModel>().groundTemplates);
+			Assert.Equal(5, Get<AreaModel>().totalAreasGoneThroughInSession);
+			NoErrors();
+		}
+
+		[Fact]
+		public void Coins_ADragOverTwoEnemiesIsAComboThatScoresAndTheirCoinsAreCollected()
+		{
+			StartRun();
+			ToNextArea();
+			ScoreModel score = Get<ScoreModel>();
+			int multiplier = score.GetScoreMultiplier();
+			ActorBase[] enemies = Actors();
+			Transform area = Get<IGenerateAreaModel>().currentArea;
+
+			Drag(enemies[0], enemies[1]);
+			InGamePopUpLabel combo = Assert.Single(Get<PopUpTextModel>().GetPopUpTextTypes(PopUpTextType.Combo));
+			Assert.EndsWith(" +" + 20 * multiplier, combo.text);
+			Wait(0.6f);
+
+			Assert.True(enemies[0].destroy && enemies[1].destroy);
+			// One point for each static enemy and 20 for a combo of two, each times the multiplier.
+			Assert.Equal((1 + 1 + 20) * multiplier, score.score);
+			Assert.Equal(score.score, Get<IPermanentDataService>().bestScore);
+			Assert.Contains(Get<PopUpTextModel>().GetPopUpTextTypes(PopUpTextType.Score), label => label.text == multiplier.ToString());
+
+			// A small coin from each enemy and the large one the end of an area leaves.
+			Wait(0.5f);
+			CoinTouchObject[] coins = area.GetComponentsInChildren<CoinTouchObject>();
+			Assert.Equal(new[] { "SmallCoin", "SmallCoin", "LargeCoin" }, Array.ConvertAll(coins, c => c.name));
+			TapOnScreen(coins[0].gameObject);
+			Wait(2);
+			Assert.Equal(1, Get<CoinsModel>().sessionCoins);
+			Assert.False(coins[0].gameObject.activeSelf);
+			NoErrors();
+		}
+
+		[Fact]
+		public void PowerUps_ACollectedMultiplierDoublesTheScoreUntilItsTimeRunsOut()
+		{
+			StartRun();
+			ToNextArea();
+			// The roll for the next area's power-up is random; here it falls on the multiplier.
+			Get<PowerUpModel>().nextAreaPowerUp = InGamePowerUpType.Mulitplier;
+			ClearArea();
+			ToNextArea();
+			InGamePowerUp powerUp = Get<IGenerateAreaModel>().currentArea.GetComponentInChildren<InGamePowerUp>();
+			Assert.Equal(InGamePowerUpType.Mulitplier, powerUp.inGamePowerUpType);
+			ScoreModel score = Get<ScoreModel>();
+			int multiplier = score.GetScoreMultiplier();
+
+			Tap(powerUp);
+			Assert.Equal(PowerUpInUse.InUse, Get<PowerUpModel>().multiplier);
+			Assert.Equal(multiplier * 2, score.GetScoreMultiplier());
+			Wait(Get<PowerUpModel>().powerUpLengthInSeconds - 1);
+			Assert.Equal(PowerUpInUse.InUse, Get<PowerUpModel>().multiplier);
+			Wait(1.5f);
+			Assert.Equal(PowerUpInUse.NotInUse, Get<PowerUpModel>().multiplier);
+			Assert.Equal(multiplier, score.GetScoreMultiplier());
+			NoErrors();
+		}
+
+		[Fact]
+		public void Boss_TheFifthAreaIsTheCannonBossBeatenByReturningItsShotsAndSwipingItsCannons()
+		{
+			GameOverReason? over = null;
+			StartRun();
+			Messenger.AddListener<GameOverReason>("GAME_OVER_HIT", reason => over = reason);
+			for (int area = 1; area <= 4; area++)
+			{
+				ToNextArea();
+				if (area < 4)
+				{
+					ClearArea();
+				}
+			}
+			ToNextArea();
+			Assert.Equal("BossArea", Get<IGenerateAreaModel>().currentArea.name);
+			Assert.True(Get<AreaModel>().bossArea);
+			CannonBossModel boss = Get<CannonBossModel>();
+			CannonBoss.CannonBossEnemy enemy = Get<IGenerateAreaModel>().currentArea.GetComponentInChildren<CannonBoss.CannonBossEnemy>();
+			List<CannonBossState> states = new List<CannonBossState> { boss.state };
+			Messenger.AddListener("CANNON_BOSS_STATE_CHANGE", () => states.Add(boss.state));
+			int score = Get<ScoreModel>().score;
+
+			// The player slices the coconuts, returns the boss's melon once its target shows, and swipes the three cannons
+			// while the boss is dazed.
+			for (int i = 0; i < 3000 && boss.state != CannonBossState.Complete && over == null; i++)
+			{
+				// A slice holds the touch screen back for a moment.
+				if (!Get<TouchManager>().allowTouch)
+				{
+					Step();
+					continue;
+				}
+				if (boss.state == CannonBossState.FirstAttackBoss || boss.state == CannonBossState.SecondAttackBoss || boss.state == CannonBossState.ThirdAttackBoss)
+				{
+					Touch(OnScreen(enemy.leftCannon), TouchPhase.Began);
+					Touch(OnScreen(enemy.middleCannon), TouchPhase.Moved);
+					Touch(OnScreen(enemy.rightCannon), TouchPhase.Moved);
+					Touch(OnScreen(enemy.rightCannon), TouchPhase.Ended);
+					Wait(0.5f);
+					continue;
+				}
+				EnemyProjectileBase shot = Array.Find(Shots(), p => p is CoconutBossProjectile || ((CannonBossProjectile)p).targetGameObject.activeSelf);
+				if (shot != null)
+				{
+					TapOnScreen(shot.gameObject);
+				}
+				Step();
+			}
+			Assert.Null(over);
+			Assert.Equal(new[] { CannonBossState.FirstPhase, CannonBossState.FirstAttackBoss, CannonBossState.SecondPhase, CannonBossState.SecondAttackBoss, CannonBossState.ThirdPhase, CannonBossState.ThirdAttackBoss, CannonBossState.Complete }, states.ToArray());
+			Wait(4);
+			Assert.True(Get<IGenerateAreaModel>().movingArea);
+			Assert.True(Get<ScoreModel>().score >= score + 500);
+			NoErrors();
+		}
+
+		[Fact]
+		public void Difficulty_RisesByOneTwoSecondsAfterEachSiegeAndPicksEachStepsSpeed()
+		{
+			StartRun();
+			// What AreaCompleteCommand sends as each of two siege areas ends.
+			Messenger.Broadcast("SIEGE_AREA_COMPLETE");
+			Messenger.Broadcast("SIEGE_AREA_COMPLETE");
+			Wait(1.8f);
+			Assert.Equal(1, Get<DifficultyModel>().difficulty);
+			Wait(0.3f);
+			Assert.Equal(3, Get<DifficultyModel>().difficulty);
+
+			List<float> speeds = new List<float> { 5f, 4f, 3f };
+			Assert.Equal(new[] { 5f, 4f, 3f, 3f }, new[] { 1, 2, 3, 9 }.Select(step => WorkOutSpeed.GetSpeed(speeds, step)));
+			NoErrors();
+		}
+
+		[Theory]
+		[InlineData(1, null)]
+		[InlineData(2, 2)]
+		[InlineData(8, 6)] // counting stops at six
+		public void Combo_CountsTheActorsTargetedInOneTouchUpToSix(int targeted, int? combo)
+		{
+			StartRun();
+			ToNextArea();
+			int? successful = null;
+			Messenger.AddListener<int>("SUCCESSFUL_COMBO", amount => successful = amount);
+			int multiplier = Get<ScoreModel>().GetScoreMultiplier();
+			ActorBase[] enemies = Actors();
+
+			// What each actor the finger passes over sends, then the finger lifted.
+			for (int i = 0; i < targeted; i++)
+			{
+				ActorTargeted target = new ActorTargeted();
+				target.actor = enemies[i % enemies.Length].gameObject;
+				target.position = target.actor.transform.position;
+				Messenger.Broadcast<ActorTargeted>("ACTOR_TARGETED", target);
+			}
+			Messenger.Broadcast("TOUCH_ENDED");
+
+			Assert.Equal(combo, successful);
+			if (combo != null)
+			{
+				Assert.EndsWith(" +" + 10 * combo * multiplier, Get<PopUpTextModel>().GetPopUpTextTypes(PopUpTextType.Combo)[0].text);
+			}
+			Assert.Equal(combo == 6 ? 1 : 0, Get<ComboModel>().totalAmountOfMaxCombosInGameSession);
+			Step();
+			Assert.Equal(0, Get<ComboModel>().GetComboAmount());
+			NoErrors();
+		}
+
+		[Theory]
+		[InlineData(0, "erric", false, false, 1)]
+		[InlineData(2, "joey", true, false, 3 + 6 + 6)] // third mission set, Joey's boost, the session's score bonus
+		[InlineData(0, "pug", false, true, (1 + 4) * 2)] // the multiplier power-up doubles the sum
+		public void ScoreMultiplier_SumsMissionSetCharacterAndBonusAndThePowerUpDoublesIt(int missionSet, string character, bool scoreBonus, bool multiplierPowerUp, int multiplier)
+		{
+			PlayerPrefs.SetInt("MissionSetPosition", missionSet);
+			PlayerPrefs.SetString("PlayerCharacterValue", character);
+			StartRun();
+			ToNextArea();
+			if (scoreBonus)
+			{
+				Messenger.Broadcast("POWER_UP_SINGLE_USE_SCORE_BONUS");
+			}
+			if (multiplierPowerUp)
+			{
+				Messenger.Broadcast("POWER_UP_MULTIPLIER");
+			}
+
+			Tap(Actors()[0]);
+			Wait(0.6f);
+
+			// A static enemy is worth one point before the multiplier.
+			Assert.Equal(multiplier, Get<ScoreModel>().score);
+			NoErrors();
+		}
+
+		// The enemy shots in flight.
+		static EnemyProjectileBase[] Shots()
+		{
+			List<EnemyProjectileBase> shots = new List<EnemyProjectileBase>();
+			foreach (GameObject go in EngineHost.sceneObjects)
+			{
+				EnemyProjectileBase shot = go.GetComponent<EnemyProjectileBase>();
+				if (shot != null && go.activeInHierarchy && !shot.destroyed)
+				{
+					shots.Add(shot);
+				}
+			}
+			return shots.ToArray();
+		}
+
+		// Taps the area's actors until it is complete.
+		static void ClearArea()
+		{
+			IGenerateAreaModel areas = Get<IGenerateAreaModel>();
+			for (int i = 0; i < 20 && !areas.movingArea; i++)
+			{
+				ActorBase actor = Array.Find(Actors(), a => !a.destroy && a.gameObject.activeInHierarchy);
+				Tap(actor);
+				Wait(0.5f);
+			}
+			Assert.True(areas.movingArea);
 		}
 
 		// The player's taps reach the game through the touch screen: a finger put down on what the camera shows there, then lifted.
 		static void Tap(ActorBase actor)
 		{
-			BoxCollider body = actor.GetComponent<BoxCollider>();
+			TapOnScreen(actor.gameObject);
+		}
+
+		static void TapOnScreen(GameObject touched)
+		{
+			Vector2 at = OnScreen(touched);
+			Touch(at, TouchPhase.Began);
+			Touch(at, TouchPhase.Ended);
+		}
+
+		// One finger put down on the first, moved onto the second and lifted there.
+		static void Drag(ActorBase from, ActorBase to)
+		{
+			Touch(OnScreen(from.gameObject), TouchPhase.Began);
+			Touch(OnScreen(to.gameObject), TouchPhase.Moved);
+			Touch(OnScreen(to.gameObject), TouchPhase.Ended);
+		}
+
+		static void Touch(Vector2 at, TouchPhase phase)
+		{
+			EngineHost.SetTouches(new Touch(at, phase));
+			Step();
+		}
+
+		// Where the camera shows the middle of the object's body.
+		static Vector2 OnScreen(GameObject touched)
+		{
+			BoxCollider body = touched.GetComponent<BoxCollider>();
 			Vector3 screen = Camera.main.WorldToScreenPoint(body.transform.position + body.center);
-			EngineHost.SetTouches(new Touch(new Vector2(screen.x, screen.y), TouchPhase.Began));
-			Step();
-			EngineHost.SetTouches(new Touch(new Vector2(screen.x, screen.y), TouchPhase.Ended));
-			Step();
+			return new Vector2(screen.x, screen.y);
 		}
 
 		// Frames until the next area has been generated, moved to and drawn, and touch is back on.
@@ -132,41 +387,6 @@ namespace Game.Tests
 			}
 			holder.SetActive(active);
 			return view;
-		}
-	}
-
-	/// <summary>
-	/// The prefabs the run takes from its object pool, as the project's asset database holds them: each made of the project's
-	/// own component for it, with a collider where the player touches it.
-	/// </summary>
-	static class RunPrefabs
-	{
-		public static void Put()
-		{
-			Prefab<EnemyStatic>("Prefabs/Actors/Enemies/EnemyStatic");
-			Prefab<EnemyStaticDoubleHit>("Prefabs/Actors/Enemies/EnemyStaticDouble");
-			Prefab<ActorSmashableBarrel>("Prefabs/Actors/Barrel");
-			Prefab<PlayerCorkProjectile>("Prefabs/Projectiles/Player/PlayerCorkProjectile", typeof(Renderer));
-			Prefab<ParticleSystem>("Prefabs/Effects/SmokeTrailEffect");
-		}
-
-		// Actors stand on the ground: their body's collider sits above their origin.
-		static GameObject Prefab<T>(string path, params Type[] more) where T : Component
-		{
-			GameObject prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
-			prefab.SetActive(false);
-			EngineHost.PutResource(path, prefab);
-			prefab.AddComponent<T>();
-			foreach (Type type in more)
-			{
-				prefab.AddComponent(type);
-			}
-			if (typeof(ActorBase).IsAssignableFrom(typeof(T)))
-			{
-				prefab.AddComponent<BoxCollider>().center = new Vector3(0, 0.5f, 0);
-			}
-			prefab.SetActive(true);
-			return prefab;
 		}
 	}
 }
