@@ -1,11 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
 namespace Host
 {
 	/// <summary>
-	/// The engine's asset database for the game scene: the prefabs the run takes (the player, the touch cursor, the actors the
+	/// The engine's asset database for the game scene: the prefabs the run takes (the player characters, the touch cursor, the actors the
 	/// scene's areas place, the cannon boss and its shots, the player's cork, coins, pick-ups, the smoke trail), each made of the
 	/// project's own components for it. Every other path gives the engine's blank placeholder.
 	/// </summary>
@@ -13,15 +14,24 @@ namespace Host
 	{
 		public static void Put()
 		{
-			// The player characters are animated models.
-			EngineHost.PutResourceFolder("Prefabs/PlayerCharacters/", typeof(Animation));
+			// The player characters are animated models holding a pistol with its cork, a cutlass hand and a place on the body.
+			foreach (string character in new[] { "EricPirate", "Bear", "Blossom", "Dragon", "MrCat", "Pearl", "Joey", "Spark", "Pug", "Alice", "Wally", "CaptainBeard", "Ricki", "Misa", "Bamboo" })
+			{
+				PlayerCharacterMediator parts = Prefab("Prefabs/PlayerCharacters/CH_HER_" + character, typeof(Animation), typeof(PlayerCharacterMediator)).GetComponent<PlayerCharacterMediator>();
+				parts.cork.transform.parent = parts.pistol.transform;
+			}
 			GameObject cursor = Prefab("Prefabs/UI/TouchCursor", typeof(ParticleSystem));
 			Child(cursor, "Trail").AddComponent<ParticleSystem>();
+			EngineHost.PutResource("Prefabs/UI/TouchCursor", cursor);
 
 			Prefab("Prefabs/Actors/Enemies/EnemyStatic", typeof(EnemyStatic));
 			Prefab("Prefabs/Actors/Enemies/EnemyStaticDouble", typeof(EnemyStaticDoubleHit));
 			Prefab("Prefabs/Actors/Barrel", typeof(ActorSmashableBarrel));
 			Prefab("Prefabs/Actors/ActorWarpBox", typeof(ActorWarpBox));
+			// Hazards: the plain thrower and its coconut (a flight of three seconds at every difficulty), the lava bomb.
+			Prefab("Prefabs/Actors/Enemies/EnemyProjectile", typeof(EnemyProjectile));
+			Prefab("Prefabs/Projectiles/enemy/Coconut", typeof(EnemyCurvingProjectile)).GetComponent<EnemyCurvingProjectile>().speedList = new List<int> { 6 };
+			Prefab("Prefabs/Actors/Enemies/Bombs/Bomb", typeof(EnemyBomb));
 			Prefab("Prefabs/Projectiles/Player/PlayerCorkProjectile", typeof(PlayerCorkProjectile), typeof(Renderer));
 			Prefab("Prefabs/Effects/SmokeTrailEffect", typeof(ParticleSystem));
 			Prefab("Prefabs/Coins/SmallCoin", typeof(CoinTouchObject));
@@ -58,7 +68,6 @@ namespace Host
 		{
 			GameObject prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
 			prefab.SetActive(false);
-			EngineHost.PutResource(path, prefab);
 			foreach (Type type in components)
 			{
 				Component component = prefab.AddComponent(type);
@@ -72,8 +81,14 @@ namespace Host
 					{
 						field.SetValue(component, Child(prefab, field.Name));
 					}
+					else if (field.FieldType == typeof(Transform))
+					{
+						field.SetValue(component, Child(prefab, field.Name).transform);
+					}
 				}
 			}
+			// Put once built: its parts leave the scene with it.
+			EngineHost.PutResource(path, prefab);
 			prefab.SetActive(true);
 			return prefab;
 		}

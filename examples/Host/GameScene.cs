@@ -21,7 +21,7 @@ namespace Host
 			screens.popUpPanel.SetActive(true);
 
 			GameObject lineManagerCamera = new GameObject("LineManagerCamera");
-			Make<CameraMediator>("CameraMediator", mediator => mediator.lineManagerCamera = lineManagerCamera.transform);
+			Scenes.Make<CameraMediator>("CameraMediator", mediator => mediator.lineManagerCamera = lineManagerCamera.transform);
 
 			List<GameObject> groundTemplates = new List<GameObject>();
 			for (int i = 1; i <= 4; i++)
@@ -56,7 +56,7 @@ namespace Host
 			GameObject boss = Area<AreaMediator>(null, "BossArea", groundA, Single(1), (new Vector3(0, 0, 2), ActorType.CannonBoss));
 			GameObject dailyChallenge = Area<AreaMediator>(null, "DailyChallengeArea", groundB, Single(0));
 
-			Make<GenerateRandomAreaMediator>("GenerateRandomAreaMediator", mediator =>
+			Scenes.Make<GenerateRandomAreaMediator>("GenerateRandomAreaMediator", mediator =>
 			{
 				mediator.areaOutputObject = output;
 				mediator.startGameWithGroundTemplateType = GroundTemplates.Jungle;
@@ -88,7 +88,7 @@ namespace Host
 		// An area with its mediator (the ground template set) and its actor markers as children.
 		static GameObject Area<T>(GameObject holder, string name, GameObject groundTemplate, Action<T> setFields, params (Vector3 position, ActorType type)[] actors) where T : MonoBehaviour
 		{
-			T mediator = Make<T>(name, m =>
+			T mediator = Scenes.Make<T>(name, m =>
 			{
 				typeof(T).GetField("groundTemplate").SetValue(m, groundTemplate);
 				if (setFields != null)
@@ -103,7 +103,7 @@ namespace Host
 			for (int i = 0; i < actors.Length; i++)
 			{
 				(Vector3 position, ActorType type) actor = actors[i];
-				Make<ActorGeneratorMediator>("ActorGenerator" + (i + 1), m =>
+				Scenes.Make<ActorGeneratorMediator>("ActorGenerator" + (i + 1), m =>
 				{
 					m.actorLevelData = Actors(actor.type);
 					m.transform.parent = mediator.transform;
@@ -123,20 +123,6 @@ namespace Host
 			ActorLevelData data = new ActorLevelData();
 			data.areaDataChangedByAreaStepper = new List<AreaListData> { list };
 			return data;
-		}
-
-		// An object whose fields are set before it wakes, as a scene file's objects are.
-		static T Make<T>(string name, Action<T> setFields) where T : Component
-		{
-			GameObject go = new GameObject(name);
-			go.SetActive(false);
-			T component = go.AddComponent<T>();
-			if (setFields != null)
-			{
-				setFields(component);
-			}
-			go.SetActive(true);
-			return component;
 		}
 	}
 }

@@ -76,7 +76,7 @@ namespace Host
 		}
 
 		// An object whose fields are set before it wakes, as a scene file's objects are.
-		static T Make<T>(string name, Action<T> setFields) where T : Component
+		internal static T Make<T>(string name, Action<T> setFields) where T : Component
 		{
 			GameObject go = new GameObject(name);
 			go.SetActive(false);

@@ -90,23 +90,6 @@ namespace Game.Tests
 			return child;
 		}
 
-		// A view with every object field set to a child of its own (labels carry a UILabel), as its scene object holds them.
-		static T View<T>(GameObject holder) where T : MonoBehaviour
-		{
-			bool active = holder.activeSelf;
-			holder.SetActive(false);
-			T view = holder.AddComponent<T>();
-			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
-			{
-				if (field.FieldType == typeof(GameObject))
-				{
-					field.SetValue(view, Child(holder, field.Name, true));
-				}
-			}
-			holder.SetActive(active);
-			return view;
-		}
-
 		// Buttons that sit in a holder show only while it does.
 		static void Into(GameObject holder, params GameObject[] buttons)
 		{

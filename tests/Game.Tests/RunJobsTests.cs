@@ -11,23 +11,6 @@ namespace Game.Tests
 	/// <summary>The run itself (issue 17), from the game scene's root as the host makes the scene.</summary>
 	public class RunJobsTests : SceneTest
 	{
-		// The game scene, the tutorial done, and Play tapped on the power-up prompt the scene opens with.
-		void StartRun()
-		{
-			PlayerPrefs.SetInt("PLAY_TUTORIAL", 1);
-			Load("GameScene");
-			ScreenModel screens = Get<ScreenModel>();
-			Assert.Same(screens.powerUpPromptScreen, screens.currentScreen);
-			PowerupPromptScreenView prompt = View<PowerupPromptScreenView>(screens.powerUpPromptScreen);
-			Step();
-			Tap(prompt.playButton);
-			// Nothing in the code sets the pistol the shots leave from (the character's own component did, and it is not in
-			// src): it is set here as that component would, to a part of the player.
-			PlayerModel player = Get<PlayerModel>();
-			player.playerInGamePistol = new GameObject("Pistol");
-			player.playerInGamePistol.transform.parent = player.playerInGame.transform;
-		}
-
 		[Fact]
 		public void Start_PlayGeneratesTheIntroAddsThePlayerZoomsAndShowsTheHud()
 		{
@@ -41,6 +24,8 @@ namespace Game.Tests
 			Assert.Equal("IntroArea", Get<IGenerateAreaModel>().currentArea.name);
 			Assert.True(player.playerInGame.activeSelf);
 			Assert.Same(Get<IGenerateAreaModel>().areaOutputObject.transform, player.playerTransform.parent);
+			// The player comes in with the cutlass worn on the body (its character's own part).
+			Assert.Equal("body", player.playerCutlassPrefab.transform.parent.name);
 
 			Wait(1.2f);
 			Assert.Equal(12.49353f, Camera.main.transform.position.y, 3);
@@ -368,25 +353,6 @@ namespace Game.Tests
 		static ActorBase[] Actors()
 		{
 			return Get<IGenerateAreaModel>().currentArea.GetComponentsInChildren<ActorBase>();
-		}
-
-		// A view with every object field set to a child of its own carrying a label, as its scene object holds them.
-		static T View<T>(GameObject holder) where T : MonoBehaviour
-		{
-			bool active = holder.activeSelf;
-			holder.SetActive(false);
-			T view = holder.AddComponent<T>();
-			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
-			{
-				if (field.FieldType == typeof(GameObject))
-				{
-					GameObject child = new GameObject(field.Name, typeof(UILabel));
-					child.transform.parent = holder.transform;
-					field.SetValue(view, child);
-				}
-			}
-			holder.SetActive(active);
-			return view;
 		}
 	}
 }

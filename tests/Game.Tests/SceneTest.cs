@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using View.PowerupPromptScreen;
 using Xunit;
 
 // The engine stand-in, Messenger and the SDK stand-ins are static: tests run one at a time.
@@ -110,6 +111,48 @@ namespace Game.Tests
 		{
 			UICamera.Click(button);
 			Step();
+		}
+
+		/// <summary>
+		/// A view on its holder as the scene file holds it: every object field a child of the holder,
+		/// carrying a label.
+		/// </summary>
+		protected static T View<T>(GameObject holder) where T : MonoBehaviour
+		{
+			bool active = holder.activeSelf;
+			holder.SetActive(false);
+			T view = holder.AddComponent<T>();
+			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				if (field.FieldType == typeof(GameObject))
+				{
+					GameObject child = new GameObject(field.Name, typeof(UILabel));
+					child.transform.parent = holder.transform;
+					field.SetValue(view, child);
+				}
+			}
+			holder.SetActive(active);
+			return view;
+		}
+
+		/// <summary>
+		/// The run as the player starts it: the game scene (with what the test adds to it before it
+		/// wakes), the tutorial done, and Play tapped on the power-up prompt the scene opens with.
+		/// </summary>
+		protected static void StartRun(Action sceneMade = null)
+		{
+			PlayerPrefs.SetInt("PLAY_TUTORIAL", 1);
+			Host.Scenes.Build("GameScene");
+			if (sceneMade != null)
+			{
+				sceneMade();
+			}
+			Step();
+			ScreenModel screens = Get<ScreenModel>();
+			Assert.Same(screens.powerUpPromptScreen, screens.currentScreen);
+			PowerupPromptScreenView prompt = View<PowerupPromptScreenView>(screens.powerUpPromptScreen);
+			Step();
+			Tap(prompt.playButton);
 		}
 
 		protected static void NoErrors()

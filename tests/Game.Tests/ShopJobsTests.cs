@@ -384,20 +384,6 @@ namespace Game.Tests
 			Step(2);
 		}
 
-		// A view on its object with every GameObject field a child named after it, as the scene file holds them.
-		static T View<T>(GameObject owner) where T : MonoBehaviour
-		{
-			T view = owner.AddComponent<T>();
-			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
-			{
-				if (field.FieldType == typeof(GameObject))
-				{
-					field.SetValue(view, Child(owner, field.Name));
-				}
-			}
-			return view;
-		}
-
 		static GameObject Child(GameObject parent, string name)
 		{
 			GameObject child = new GameObject(name);
