@@ -25,6 +25,12 @@ public class EnemyCurvingRockFactory {
 		set;
 	}
 
+	[Inject]
+	public TutorialModel tutorialModel {
+		private get;
+		set;
+	}
+
     /// <summary>
     /// The enemyProjectileType argument is not read here.
     /// </summary>
@@ -36,6 +42,7 @@ public class EnemyCurvingRockFactory {
 
         EnemyCurvingProjectile enemyRock = go.GetComponent<EnemyCurvingProjectile>();
 		enemyRock.difficultyModel = difficultyModel;
+		enemyRock.tutorialModel = tutorialModel;
         enemyRock.startPosition = enemyPosition;
         // The target is the player's position when the coconut is made, so it does not follow the
         // player after that.

@@ -18,11 +18,39 @@ namespace UnityEngine
 		public bool loop;
 		public float volume = 1f;
 		public float pitch = 1f;
-		public bool isPlaying { get; private set; }
+		// Sound assets are not here: a source plays a blank sound of its clip's length (one second
+		// when it has none), or loops until stopped; a paused one goes on from where it was.
+		private bool playing;
+		private float endTime;
+		private float left = -1f;
 
-		public void Play() { isPlaying = true; }
-		public void Pause() { isPlaying = false; }
-		public void Stop() { isPlaying = false; }
+		public bool isPlaying
+		{
+			get { return playing && (loop || Time.realtimeSinceStartup < endTime); }
+		}
+
+		public void Play()
+		{
+			float length = clip != null ? clip.length : 1f;
+			endTime = Time.realtimeSinceStartup + (left >= 0f ? left : length);
+			left = -1f;
+			playing = true;
+		}
+
+		public void Pause()
+		{
+			if (isPlaying)
+			{
+				left = endTime - Time.realtimeSinceStartup;
+			}
+			playing = false;
+		}
+
+		public void Stop()
+		{
+			left = -1f;
+			playing = false;
+		}
 	}
 
 	public enum ParticleSystemSimulationSpace

@@ -334,8 +334,7 @@ namespace Game.Tests
 			AudioSource tick = Playing("SelectTick");
 			Assert.False(tick.mute);
 
-			tick.Stop();
-			Step();
+			Wait(1f);
 			Assert.False(tick.gameObject.activeSelf);
 			Assert.Equal("ObjectPool", tick.transform.parent.name);
 
