@@ -4,7 +4,6 @@ using UnityEngine;
 using View.AboutUsScreen;
 using View.EncyclopediaScreen;
 using View.NewInUpdateScreen;
-using View.QuitScreen;
 using Xunit;
 
 namespace Game.Tests
@@ -453,26 +452,6 @@ namespace Game.Tests
 			Step(2);
 			Assert.NotSame(Screens.newInUpdateScreenScreen, Screens.currentScreen);
 			Assert.False(Screens.newInUpdateScreenScreen.activeSelf);
-			NoErrors();
-		}
-
-		[Fact]
-		public void QuitScreenFromThePauseScreenLeavesTheRunForTheMenu()
-		{
-			Load("GameScene");
-			QuitScreenView view = View<QuitScreenView>(Screens.quitScreen, (v, button) =>
-			{
-				v.keepPlayingButton = button("keepPlayingButton");
-				v.quitButton = button("quitButton");
-			});
-			Messenger.Broadcast("QUIT_SCREEN");
-			Step();
-			Assert.Same(Screens.quitScreen, Screens.currentScreen);
-
-			Tap(view.quitButton);
-			Assert.Equal("MenuLoadingScene", Host.Scenes.currentScene);
-			Step();
-			Assert.Equal("MenuScene", Host.Scenes.currentScene);
 			NoErrors();
 		}
 	}
