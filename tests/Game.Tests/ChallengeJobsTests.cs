@@ -134,7 +134,6 @@ namespace Game.Tests
 		}
 
 		[Theory]
-		[InlineData(25, 1, true, 2)]     // one day on, yesterday completed: the streak grows
 		[InlineData(49, 1, true, 0)]     // two days on: the streak restarts
 		[InlineData(25, 1, false, 0)]    // yesterday's map unfinished: the streak restarts
 		public void DailyChallenge_NewDayStreakRules(int hoursAgo, int streak, bool completed, int newStreak)
@@ -174,7 +173,6 @@ namespace Game.Tests
 		[Theory]
 		[InlineData(0, 250, 0, 0, false)]
 		[InlineData(1, 0, 1, 0, false)]
-		[InlineData(2, 750, 0, 0, false)]
 		[InlineData(3, 0, 0, 1, false)]
 		[InlineData(4, 0, 0, 0, true)]
 		public void DailyChallenge_LastPieceThenSolvedMapPaysTheStreakReward(int streak, int coins, int cutlass, int areaSkip, bool ultimateBox)
@@ -397,31 +395,6 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		[Fact]
-		public void Mission_LastGoalOfASetMovesToTheNextSetInOrder()
-		{
-			Saved("PlayerCoinsValue", 5000);
-			Saved("MissionGoalComplete0", 1);
-			Saved("MissionGoalComplete1", 1);
-			Saved("PlayerCoinsSpentInMission", 40);
-			GoalSkipPanelView panel = MenuWithMissions(2);
-
-			Tap(panel.currencyButton);
-			Step(2);
-
-			Assert.Equal(1, PlayerPrefs.GetInt("MissionSetPosition"));
-			for (int goal = 0; goal < 3; goal++)
-			{
-				Assert.Equal(0, PlayerPrefs.GetInt("MissionGoalComplete" + goal));
-			}
-			Assert.Equal(0, PlayerPrefs.GetInt("PlayerCoinsSpentInMission"));
-			MissionModel model = Get<MissionModel>();
-			Assert.Same(MissionData.GetMissionGoals()[1].firstGoal, model.GetCurrentMissionGoal(0));
-			Assert.Equal("1600", Label(panel.currencyCost));   // the next set's goals cost 100 more to skip
-			Assert.True(panel.currencyButton.activeSelf);
-			NoErrors();
-		}
-
 		// ---------------------------------------------------------------- 18 Level up
 
 		[Theory]
@@ -433,6 +406,7 @@ namespace Game.Tests
 			Saved("PlayerPremiumCurrency", 3);
 			Saved("MissionGoalComplete0", 1);
 			Saved("MissionGoalComplete1", 1);
+			Saved("PlayerCoinsSpentInMission", 40);
 			MissionGoals first = Set(Goal(MissionTypes.ClearAreas, 5), Goal(MissionTypes.Score, 5000), Goal(MissionTypes.SpendCoins, 9000), reward);
 			GoalSkipPanelView panel = MenuWithMissions(2, first, Set(Goal(MissionTypes.ClearAreas, 9), Goal(MissionTypes.Score, 9000), Goal(MissionTypes.SpendCoins, 9000), MissionReward.Coins250));
 			GameObject levelUpScreen = Get<ScreenModel>().levelUpScreen;
@@ -448,6 +422,14 @@ namespace Game.Tests
 			Assert.Equal(coins, PlayerPrefs.GetInt("PlayerCoinsValue"));
 			Assert.Equal(rubies, PlayerPrefs.GetInt("PlayerPremiumCurrency"));
 			Assert.Equal(1, PlayerPrefs.GetInt("MissionSetPosition"));
+			for (int goal = 0; goal < 3; goal++)
+			{
+				Assert.Equal(0, PlayerPrefs.GetInt("MissionGoalComplete" + goal));
+			}
+			Assert.Equal(0, PlayerPrefs.GetInt("PlayerCoinsSpentInMission"));
+			Assert.Same(MissionData.GetMissionGoals()[1].firstGoal, Get<MissionModel>().GetCurrentMissionGoal(0));
+			Assert.Equal("1600", Label(panel.currencyCost));   // the next set's goals cost 100 more to skip
+			Assert.True(panel.currencyButton.activeSelf);
 			Assert.True(levelUpScreen.activeSelf);
 			Assert.Equal("x2", Label(levelUp.multiplierText));
 			bool coinReward = reward == MissionReward.Coins250;

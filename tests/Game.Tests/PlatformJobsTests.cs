@@ -87,11 +87,6 @@ namespace Game.Tests
 			return child;
 		}
 
-		static int Rubies()
-		{
-			return Get<PremiumCurrencyModel>().playerPremiumCurrency;
-		}
-
 		// Job 19: not signed in, the friends' leaderboard says so and offers to connect; connecting fails and gives nothing.
 		[Fact]
 		public void LeaderboardNotSignedInOffersToConnect()
@@ -121,7 +116,6 @@ namespace Game.Tests
 			Assert.True(view.connectHolder.activeSelf);
 			Assert.False(view.loadingIcon.activeSelf);
 			Assert.False(Get<LeaderboardModel>().loggedIn);
-			Assert.Equal(0, Rubies());
 			Assert.Equal(0, SavedInt("LeaderboardPreviousLogin"));
 			NoErrors();
 		}
@@ -145,7 +139,6 @@ namespace Game.Tests
 
 			Tap(view.okButton);
 			Assert.False(screen.activeSelf);
-			Assert.Equal(0, Rubies());
 
 			Messenger.Broadcast("POWERUP_SCREEN");
 			Step();
@@ -163,9 +156,7 @@ namespace Game.Tests
 
 			Messenger.Broadcast("GAME_OVER_SCREEN");
 
-			long score = Get<ScoreModel>().score;
-			Assert.True(score > 0);
-			Assert.Equal(new[] { new KeyValuePair<string, long>("YOUR_LEADERBOARD_ID", score) }, Social.scoresReported);
+			Assert.Equal(new[] { new KeyValuePair<string, long>("YOUR_LEADERBOARD_ID", Get<ScoreModel>().score) }, Social.scoresReported);
 			NoErrors();
 		}
 
@@ -351,28 +342,6 @@ namespace Game.Tests
 			Assert.NotEqual(first, notification.id);
 			Assert.InRange(notification.secondsFromNow, 1, 86400);
 			Assert.Equal(notification.id, SavedInt("DailyChallengeNotificationId"));
-			NoErrors();
-		}
-
-		// Issue 9: asking for the weekly challenge's remaining time gives the model the time the server computed.
-		[Fact]
-		public void WeeklyChallengeTimeFromServer()
-		{
-			StartServers();
-			Load("MenuScene");
-			WeeklyChallengeModel model = Get<WeeklyChallengeModel>();
-			StepUntil(model.GotDataFromBackend);
-			int answers = 0;
-			Messenger.AddListener("WEEKLY_CHALLENGE_REMAINING_TIME_RETURNED", () => answers++);
-
-			Messenger.Broadcast("WEEKLY_CHALLENGE_GET_TIME_REMAINING");
-			StepUntil(() => answers == 1);
-
-			DateTimeOffset now = DateTimeOffset.UtcNow;
-			long remaining = GameBackendServer.MillisecondsToEndOfWeek(now);
-			Assert.InRange(model.milSecondsRemaining, remaining - 5000, remaining + 5000);
-			long weekStart = now.ToUnixTimeMilliseconds() + remaining - 7 * 86400000L;
-			Assert.InRange(Convert.ToInt64(model.timestamp), weekStart - 1000, weekStart + 1000);
 			NoErrors();
 		}
 

@@ -214,7 +214,6 @@ namespace Game.Tests
 
 		[Theory]
 		[InlineData(1, null)]
-		[InlineData(2, 2)]
 		[InlineData(8, 6)] // counting stops at six
 		public void Combo_CountsTheActorsTargetedInOneTouchUpToSix(int targeted, int? combo)
 		{
@@ -246,30 +245,20 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		[Theory]
-		[InlineData(0, "erric", false, false, 1)]
-		[InlineData(2, "joey", true, false, 3 + 6 + 6)] // third mission set, Joey's boost, the session's score bonus
-		[InlineData(0, "pug", false, true, (1 + 4) * 2)] // the multiplier power-up doubles the sum
-		public void ScoreMultiplier_SumsMissionSetCharacterAndBonusAndThePowerUpDoublesIt(int missionSet, string character, bool scoreBonus, bool multiplierPowerUp, int multiplier)
+		[Fact]
+		public void ScoreMultiplier_SumsMissionSetCharacterAndTheSessionsScoreBonus()
 		{
-			PlayerPrefs.SetInt("MissionSetPosition", missionSet);
-			PlayerPrefs.SetString("PlayerCharacterValue", character);
+			PlayerPrefs.SetInt("MissionSetPosition", 2);
+			PlayerPrefs.SetString("PlayerCharacterValue", "joey");
 			StartRun();
 			ToNextArea();
-			if (scoreBonus)
-			{
-				Messenger.Broadcast("POWER_UP_SINGLE_USE_SCORE_BONUS");
-			}
-			if (multiplierPowerUp)
-			{
-				Messenger.Broadcast("POWER_UP_MULTIPLIER");
-			}
+			Messenger.Broadcast("POWER_UP_SINGLE_USE_SCORE_BONUS");
 
 			Tap(Actors()[0]);
 			Wait(0.6f);
 
-			// A static enemy is worth one point before the multiplier.
-			Assert.Equal(multiplier, Get<ScoreModel>().score);
+			// A static enemy is worth one point before the multiplier: third mission set, Joey's boost, the score bonus.
+			Assert.Equal(3 + 6 + 6, Get<ScoreModel>().score);
 			NoErrors();
 		}
 

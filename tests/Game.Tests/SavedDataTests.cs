@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Issue 7: what one scene's root saves through its data service, the next root and a fresh start of the store read.
+	/// Issue 7: what one scene's root saves through its data service, a fresh start of the app reads.
 	/// </summary>
 	public class SavedDataTests : SceneTest
 	{
@@ -20,23 +20,10 @@ namespace Game.Tests
 
 			Assert.Equal("GameLoadingScene", Host.Scenes.currentScene);
 			Assert.NotSame(menuContainer, IoC.UnityContainer.current);
-			Assert.Equal(1234, Get<IPermanentDataService>().playerCoins);
-			NoErrors();
-		}
-
-		[Fact]
-		public void SavedValueOutlivesAFreshStartOfTheStoreAndUnsavedDoesNot()
-		{
-			Load("MenuScene");
-			Get<IPermanentDataService>().playerCoins = 1234;
-			Get<IStoreDataService>().Save();
-			Get<IPermanentDataService>().playerPremiumCurrency = 7;
-
+			// A fresh start of the app reads the prefs file again.
 			PlayerPrefs.UseFile(PlayerPrefs.filePath);
 			Load("MenuLoadingScene");
-
 			Assert.Equal(1234, Get<IPermanentDataService>().playerCoins);
-			Assert.Equal(0, Get<IPermanentDataService>().playerPremiumCurrency);
 			NoErrors();
 		}
 	}

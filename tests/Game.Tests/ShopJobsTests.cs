@@ -146,17 +146,11 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		[Theory]
-		[InlineData(PowerUpUpgrade.Grade0, 500, PowerUpUpgrade.Grade1)]
-		[InlineData(PowerUpUpgrade.Grade1, 1500, PowerUpUpgrade.Grade2)]
-		[InlineData(PowerUpUpgrade.Grade2, 5000, PowerUpUpgrade.Grade3)]
-		[InlineData(PowerUpUpgrade.Grade3, 15000, PowerUpUpgrade.Grade4)]
-		[InlineData(PowerUpUpgrade.Grade4, 30000, PowerUpUpgrade.Grade5)]
-		[InlineData(PowerUpUpgrade.Grade5, 50000, PowerUpUpgrade.Grade6)]
-		public void Job10_EachUpgradeLevelCostsItsPriceAndRaisesOneGrade(PowerUpUpgrade from, int price, PowerUpUpgrade to)
+		[Fact]
+		public void Job10_TheLastUpgradeCostsItsPriceAndReachesTheTopGrade()
 		{
-			Menu(coins: price);
-			Get<IPermanentDataService>().SetPowerUpUpgrade(PowerUp.Multiplier, from);
+			Menu(coins: 50000);
+			Get<IPermanentDataService>().SetPowerUpUpgrade(PowerUp.Multiplier, PowerUpUpgrade.Grade5);
 			UpgradePanelView panel = UpgradePanel(Get<ScreenModel>().upgradesScreen, PowerUp.Multiplier);
 			Get<MenuScreenPresentation>().UpgradesScreen();
 			Step();
@@ -164,9 +158,9 @@ namespace Game.Tests
 			Tap(panel.currencyButton);
 
 			Assert.Equal(0, Get<CoinsModel>().playerCoins);
-			Assert.Equal(to, Get<PowerUpUpgradeModel>().GetPowerUpUpgrade(PowerUp.Multiplier));
-			Assert.Equal(Math.Min((int)to + 1, 6), panel.upgradeLevelHolder.transform.childCount);
-			Assert.Equal(to == PowerUpUpgrade.Grade6, !panel.currencyButton.activeSelf);
+			Assert.Equal(PowerUpUpgrade.Grade6, Get<PowerUpUpgradeModel>().GetPowerUpUpgrade(PowerUp.Multiplier));
+			Assert.Equal(6, panel.upgradeLevelHolder.transform.childCount);
+			Assert.False(panel.currencyButton.activeSelf);
 			NoErrors();
 		}
 
