@@ -3,6 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using View.IntroScreen;
 using View.LoadingScreen;
+using View.MenuScreen;
 using View.PlayIntro;
 using View.TitleScreen;
 
@@ -32,6 +33,8 @@ namespace Host
 			Console.WriteLine("scene: " + sceneName);
 			// The game's audio prefabs (Resources/Prefabs/Audio/...) each carry an AudioSource.
 			EngineHost.PutResourceFolder("Prefabs/Audio/", typeof(AudioSource));
+			// The player characters' prefabs carry their Animation (the menu's pirate plays its idle).
+			EngineHost.PutResourceFolder("Prefabs/PlayerCharacters/", typeof(Animation));
 			switch (sceneName)
 			{
 				case Splash:
@@ -46,7 +49,7 @@ namespace Host
 					break;
 				case "MenuScene":
 					Make<MenuSceneContext>("MenuSceneContext", context => context.uiCamera = new GameObject("UICamera", typeof(UICamera)));
-					MakeScreens();
+					View<MenuScreenView>(MakeScreens().menuScreen);
 					break;
 				case "MenuLoadingScene":
 					Make<LoadingScreenContext>("LoadingScreenContext", null);
@@ -87,6 +90,27 @@ namespace Host
 			}
 			go.SetActive(true);
 			return component;
+		}
+
+		/// <summary>
+		/// A view on its holder as the scene file holds it: every object field a child of the holder, carrying a label.
+		/// </summary>
+		public static T View<T>(GameObject holder) where T : MonoBehaviour
+		{
+			bool active = holder.activeSelf;
+			holder.SetActive(false);
+			T view = holder.AddComponent<T>();
+			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				if (field.FieldType == typeof(GameObject))
+				{
+					GameObject child = new GameObject(field.Name, typeof(UILabel));
+					child.transform.parent = holder.transform;
+					field.SetValue(view, child);
+				}
+			}
+			holder.SetActive(active);
+			return view;
 		}
 
 		static GameObject Child(GameObject parent, string name, bool active)

@@ -10,6 +10,7 @@ using View.IntroScreen;
 using View.PauseScreen;
 using View.PowerupPromptScreen;
 using View.QuitScreen;
+using View.SettingsScreen;
 using Xunit;
 
 namespace Game.Tests
@@ -165,10 +166,11 @@ namespace Game.Tests
 		{
 			PlayerPrefs.SetInt("PLAY_TUTORIAL", 1);
 			Load("MenuScene");
+			SettingsScreenView settings = View<SettingsScreenView>(Screens.settingsScreen);
+			Messenger.Broadcast("MENU_SCREEN");
+			Tap(MenuView.settingsButton);
 
-			// The menu's replay button is not in src; PLAY_TUTORIAL is what it sends.
-			Messenger.Broadcast("PLAY_TUTORIAL");
-			Step();
+			Tap(settings.tutorialButton);
 			Assert.Equal(new[] { "IntroScene" }, scenesAsked);
 			Assert.Equal(0, Saved("PLAY_TUTORIAL"));
 			Assert.Equal(1f, Time.timeScale);

@@ -3,7 +3,9 @@ using System.Linq;
 using UnityEngine;
 using View.AboutUsScreen;
 using View.EncyclopediaScreen;
+using View.LanguageScreen;
 using View.NewInUpdateScreen;
+using View.SettingsScreen;
 using Xunit;
 
 namespace Game.Tests
@@ -87,7 +89,7 @@ namespace Game.Tests
 			Assert.Same(EngineHost.Find("menuScreen"), Screens.menuScreen);
 			Assert.Same(Screens.goalsScreen, Screens.currentScreen);
 
-			Get<MenuScreenPresentation>().TreasureScreen();
+			Tap(MenuView.treasureButton);
 			Assert.Same(Screens.treasureScreen, Screens.currentScreen);
 			Assert.True(Screens.treasureScreen.activeSelf);
 			Assert.False(Screens.menuScreen.activeSelf);
@@ -159,8 +161,9 @@ namespace Game.Tests
 			LoadMenu();
 			ChartboostAndroid.interstitialAvailableForTests = true;
 			Get<TutorialModel>().playTutorial = false;
-			Get<MenuScreenPresentation>().TreasureScreen();
-			Get<MenuScreenPresentation>().TreasureScreen();
+			Tap(MenuView.treasureButton);
+			Messenger.Broadcast("MENU_SCREEN");
+			Tap(MenuView.treasureButton);
 			Messenger.Broadcast("MENU_SCREEN");
 			Wait(0.5f);
 			Assert.NotNull(ChartboostAndroid.interstitialShowing);
@@ -179,7 +182,7 @@ namespace Game.Tests
 			int failed = 0;
 			Messenger.AddListener("PAYMENT_FAIL_EXTERNAL", () => failed++);
 			Messenger.Broadcast("BACK_BUTTON_ALERT");
-			Get<MenuScreenPresentation>().CharacterSelectScreen();
+			Tap(MenuView.characterSelectButton);
 			Messenger.Broadcast("BACK_BUTTON_ALERT");
 			Assert.Equal(1, failed);
 			NoErrors();
@@ -220,14 +223,19 @@ namespace Game.Tests
 		public void ChosenLanguageSetsTextAndFontAndIsReadAgainInTheNextScene()
 		{
 			LoadMenu();
-			Messenger.Broadcast("SETTINGS");
-			Messenger.Broadcast("SETTINGS_LANGUAGE");
+			SettingsScreenView settings = View<SettingsScreenView>(Screens.settingsScreen);
+			LanguageScreenView language = View<LanguageScreenView>(Screens.languageScreen);
+			Tap(MenuView.settingsButton);
+			Tap(settings.languageButton);
 			Assert.Same(Screens.languageScreen, Screens.currentScreen);
 			Assert.False(Screens.settingsScreen.activeSelf);
 
-			Messenger.Broadcast("CHANGE_LANGUAGE", LanguageType.japanese);
+			Tap(language.japaneseButton);
 			Assert.Equal("Japanese", Localization.instance.currentLanguage);
 			Assert.Same(Resources.Load("Fonts/DejaVuSerif", typeof(UIFont)), Get<LanguageModel>().defaultFont.replacement);
+			Tap(language.backButton);
+			Assert.Same(Screens.settingsScreen, Screens.currentScreen);
+			Assert.False(Screens.languageScreen.activeSelf);
 
 			Messenger.Broadcast("GO_TO_GAME_LOADING_SCENE");
 			Localization.instance.currentLanguage = "English";
@@ -244,18 +252,22 @@ namespace Game.Tests
 		public void SettingsMuteMusicAndSoundEffectsAndSaveIt()
 		{
 			LoadMenu();
-			Messenger.Broadcast("SETTINGS");
+			SettingsScreenView settings = View<SettingsScreenView>(Screens.settingsScreen);
+			Tap(MenuView.settingsButton);
 			Assert.Same(Screens.settingsScreen, Screens.currentScreen);
 			Assert.False(Screens.menuScreen.activeSelf);
 			Messenger.Broadcast("PLAY_AUDIO", AudioType.SelectTick);
 
-			Messenger.Broadcast("MUTE_MUSIC");
-			Messenger.Broadcast("MUTE_MUSIC");
+			Tap(settings.musicButton);
+			Tap(settings.musicButton);
 			Assert.False(AudioModel.menuMusic.mute);
-			Messenger.Broadcast("MUTE_MUSIC");
-			Messenger.Broadcast("MUTE_SOUND_EFFECTS");
+			Tap(settings.musicButton);
+			Tap(settings.soundEffectsButton);
 			Assert.True(AudioModel.menuMusic.mute);
 			Assert.True(Playing("SelectTick").mute);
+			Tap(settings.backButton);
+			Assert.Same(Screens.goalsScreen, Screens.currentScreen);
+			Assert.True(Screens.menuScreen.activeSelf);
 
 			Messenger.Broadcast("GO_TO_GAME_LOADING_SCENE");
 			Step(2);
@@ -401,7 +413,7 @@ namespace Game.Tests
 		public void EncyclopediaShowsATabAtATimeAndGoesBackToTheScreenItCameFrom()
 		{
 			LoadMenu();
-			Get<MenuScreenPresentation>().TreasureScreen();
+			Tap(MenuView.treasureButton);
 			EncyclopediaScreenView view = View<EncyclopediaScreenView>(Screens.encyclopediaScreen, (v, child) =>
 			{
 				v.backButton = child("backButton");

@@ -10,6 +10,7 @@ using Prime31;
 using Servers;
 using UnityEngine;
 using View.LeaderBoardScreen;
+using View.MenuScreen.GetCoinsScren;
 using View.MenuScreen.GetFreeCoinsScren;
 using View.PlayWithYourFriendsScreen;
 using Xunit;
@@ -204,8 +205,12 @@ namespace Game.Tests
 			receipts.acceptReceipts = true;
 			GoogleIAB.payForTests = true;
 			Load("MenuScene");
+			GetCoinsPanelView pack = View<GetCoinsPanelView>(Child(Get<ScreenModel>().getCoinsScreen, "crownOfRubies"));
+			pack.externalStoreItemID = ExternalStoreItemID.CrownOfRubies;
+			Tap(MenuView.coinsButton);
+			Assert.Equal(Get<PaymentModel>().GetExternalStoreItem(ExternalStoreItemID.CrownOfRubies).formattedPrice, pack.priceText.GetComponent<UILabel>().text);
 
-			Messenger.Broadcast("EXTERNAL_BUY_CURRENCY", ExternalStoreItemID.CrownOfRubies);
+			Tap(pack.buyButton);
 			StepUntil(() => !Get<PaymentModel>().paymentInProgress);
 
 			Assert.Equal("stand-in-signature", receipts.receiptsChecked.Single()["signature"]);

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using View.MenuScreen;
 using View.PowerupPromptScreen;
 using Xunit;
 
@@ -119,20 +120,7 @@ namespace Game.Tests
 		/// </summary>
 		protected static T View<T>(GameObject holder) where T : MonoBehaviour
 		{
-			bool active = holder.activeSelf;
-			holder.SetActive(false);
-			T view = holder.AddComponent<T>();
-			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
-			{
-				if (field.FieldType == typeof(GameObject))
-				{
-					GameObject child = new GameObject(field.Name, typeof(UILabel));
-					child.transform.parent = holder.transform;
-					field.SetValue(view, child);
-				}
-			}
-			holder.SetActive(active);
-			return view;
+			return Host.Scenes.View<T>(holder);
 		}
 
 		/// <summary>
@@ -153,6 +141,12 @@ namespace Game.Tests
 			PowerupPromptScreenView prompt = View<PowerupPromptScreenView>(screens.powerUpPromptScreen);
 			Step();
 			Tap(prompt.playButton);
+		}
+
+		/// <summary>The menu hub's view, as the host puts it on the menu screen.</summary>
+		protected static MenuScreenView MenuView
+		{
+			get { return Get<ScreenModel>().menuScreen.GetComponent<MenuScreenView>(); }
 		}
 
 		protected static void NoErrors()

@@ -64,8 +64,7 @@ namespace Game.Tests
 			Menu(rubies: 15);
 			CutlassSelectScreenView view = View<CutlassSelectScreenView>(Get<ScreenModel>().cutlassSelectScreen);
 			SelectScreenParts(view.grid, view.selectButton, view.selectLabel, view.nameLabel, view.descriptionLabel, view.specialAbilityLabel);
-			Get<MenuScreenPresentation>().CutlassSelectScreen();
-			Step();
+			Tap(MenuView.cutlassSelectButton);
 
 			Tap(Tile(view.grid, "SWO_09"));
 			UILabel price = view.selectLabel.GetComponent<UILabel>();
@@ -112,8 +111,7 @@ namespace Game.Tests
 			purchase.powerUpSingleUse = PowerUpSingleUse.ScoreBonus;
 			purchase.currencyCost.AddComponent<UILabel>();
 			purchase.singleUseAmount.AddComponent<UILabel>();
-			Get<MenuScreenPresentation>().UpgradesScreen();
-			Step();
+			Tap(MenuView.upgradesButton);
 			UILabel upgradeCost = upgrade.currencyCost.GetComponent<UILabel>();
 			Assert.Equal("500", upgradeCost.text);
 
@@ -132,13 +130,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Job10_PlayOnThePowerUpScreenLoadsTheGameLoadingScene()
+		public void Job10_BuyingOnThePowerUpScreenThenPlayLoadsTheGameLoadingScene()
 		{
-			Menu();
-			PowerUpScreenView view = View<PowerUpScreenView>(Get<ScreenModel>().powerUpScreen);
-			Get<MenuScreenPresentation>().StartGame();
-			Step();
+			Menu(rubies: 1);
+			GameObject screen = Get<ScreenModel>().powerUpScreen;
+			PowerUpScreenView view = View<PowerUpScreenView>(screen);
+			PowerUpDetailPanel detail = View<PowerUpDetailPanel>(Child(screen, "detailPanel"));
+			Tap(MenuView.playButton);
+			Assert.Equal("upgradesClearArea", detail.nameText.GetComponent<UILabel>().text);
+			Assert.Equal("1", detail.costText.GetComponent<UILabel>().text);
+			Assert.True(detail.premiumCurrencySprite.activeSelf);
+			Assert.False(detail.softCurrencySprite.activeSelf);
 
+			Tap(detail.buyButton);
+			Assert.Equal(0, Get<PremiumCurrencyModel>().playerPremiumCurrency);
+			Assert.Equal(1, Get<PowerUpSingleUseModel>().GetSingleUseAmount(PowerUpSingleUse.ClearArea));
 			Tap(view.startGame);
 			Step();
 
@@ -152,8 +158,7 @@ namespace Game.Tests
 			Menu(coins: 50000);
 			Get<IPermanentDataService>().SetPowerUpUpgrade(PowerUp.Multiplier, PowerUpUpgrade.Grade5);
 			UpgradePanelView panel = UpgradePanel(Get<ScreenModel>().upgradesScreen, PowerUp.Multiplier);
-			Get<MenuScreenPresentation>().UpgradesScreen();
-			Step();
+			Tap(MenuView.upgradesButton);
 
 			Tap(panel.currencyButton);
 
@@ -170,8 +175,7 @@ namespace Game.Tests
 			Menu(coins: 50000);
 			Get<IPermanentDataService>().SetPowerUpUpgrade(PowerUp.Multiplier, PowerUpUpgrade.Grade6);
 			UpgradePanelView panel = UpgradePanel(Get<ScreenModel>().upgradesScreen, PowerUp.Multiplier);
-			Get<MenuScreenPresentation>().UpgradesScreen();
-			Step();
+			Tap(MenuView.upgradesButton);
 
 			Assert.False(panel.currencyButton.activeSelf);
 			Assert.Equal("completed", panel.currencyCost.GetComponent<UILabel>().text);
@@ -272,8 +276,7 @@ namespace Game.Tests
 			box.prizeText.AddComponent<UILabel>();
 			box.particles.AddComponent<ParticleSystem>();
 			Draw(8000);
-			Get<MenuScreenPresentation>().BuyMysteryBoxScreen();
-			Step();
+			Tap(MenuView.mysteryBoxButton);
 			Assert.Equal("500", buy.currencyCost.GetComponent<UILabel>().text);
 
 			Tap(buy.currencyButton);
@@ -360,10 +363,9 @@ namespace Game.Tests
 
 		// ---- helpers ----
 
-		// The menu as the host makes it, with the player's balances. The pirates' prefabs carry their animations.
+		// The menu as the host makes it, with the player's balances.
 		IPermanentDataService Menu(int coins = 0, int rubies = 0)
 		{
-			EngineHost.PutResourceFolder("Prefabs/PlayerCharacters/", typeof(Animation));
 			Load("MenuScene");
 			IPermanentDataService data = Get<IPermanentDataService>();
 			data.playerCoins = coins;
@@ -399,8 +401,7 @@ namespace Game.Tests
 		{
 			CharacterSelectScreenView view = View<CharacterSelectScreenView>(Get<ScreenModel>().characterSelectScreen);
 			SelectScreenParts(view.grid, view.selectButton, view.selectLabel, view.nameLabel, view.descriptionLabel, view.specialAbilityLabel);
-			Get<MenuScreenPresentation>().CharacterSelectScreen();
-			Step();
+			Tap(MenuView.characterSelectButton);
 			return view;
 		}
 
