@@ -10,6 +10,7 @@ using View.DailyChallenge;
 using View.DailyRewards;
 using View.LevelUpScreen;
 using View.MenuScreen.UpgradesScreen;
+using View.WeeklyChallenge;
 using Xunit;
 
 namespace Game.Tests
@@ -226,6 +227,7 @@ namespace Game.Tests
 			View.PowerupPromptScreen.PowerupPromptScreenView prompt = View<View.PowerupPromptScreen.PowerupPromptScreenView>(screens.powerUpPromptScreen, null);
 			DailyChallengePopUpView popUp = View<DailyChallengePopUpView>(null, null);
 			popUp.dailyChallengePopUpHolder.SetActive(false);
+			WeeklyChallengeGameView weekly = View<WeeklyChallengeGameView>(null, null);
 			Step();
 			Tap(prompt.playButton);
 			Wait(3);   // the intro area and its camera zoom: the run is under way
@@ -236,6 +238,7 @@ namespace Game.Tests
 			Step();
 			Assert.True(popUp.dailyChallengePopUpHolder.activeSelf);
 			Assert.True(popUp.dailyChallengeArea.activeSelf);
+			Assert.Equal("1/60", Label(weekly.amountText));
 			Wait(2);
 			Assert.True(Get<AreaModel>().dailyChallengeArea);
 			Assert.True(EngineHost.Find("DailyChallengeArea").activeInHierarchy);
@@ -268,6 +271,7 @@ namespace Game.Tests
 			{
 				Messenger.Broadcast("WEEKLY_CHALLENGE_TOKEN_COLLECTED");
 			}
+			WeeklyChallengeScreenView view = View<WeeklyChallengeScreenView>(Get<ScreenModel>().weeklyChallengeScreen);
 			Get<MenuScreenPresentation>().WeeklyChallengeScreen();
 			Step();
 			AppGoesAway();
@@ -275,11 +279,9 @@ namespace Game.Tests
 			Assert.Equal(60, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
 			Assert.Equal(1, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_WEEKS_COMPLETED"));
 			Assert.Equal(15, PlayerPrefs.GetInt("PlayerPremiumCurrency"));
-			ScreenModel screens = Get<ScreenModel>();
-			Assert.Same(screens.weeklyChallengeScreen, screens.currentScreen);
-			WeeklyChallengeScreenPresentation screen = Get<WeeklyChallengeScreenPresentation>();
-			Assert.Equal("60 / 60", screen.GetRemainingTokens());
-			Assert.True(screen.GetComplete());
+			Assert.Equal("60 / 60", Label(view.remainingTokensText));
+			Assert.Equal("1", Label(view.weeksCompletedText));
+			Assert.True(view.completeHolder.activeSelf);
 
 			// Later in the same week the server's answer keeps the week's tokens.
 			Load("MenuScene");
@@ -317,7 +319,10 @@ namespace Game.Tests
 			Thread.Sleep(200);
 			Step();
 			Assert.False(Get<WeeklyChallengeModel>().GotDataFromBackend());
-			Assert.Equal("noConnectionTitle", Get<WeeklyChallengeScreenPresentation>().GetReadableTimeRemaining());
+			WeeklyChallengeScreenView view = View<WeeklyChallengeScreenView>(Get<ScreenModel>().weeklyChallengeScreen);
+			Get<MenuScreenPresentation>().WeeklyChallengeScreen();
+			Step();
+			Assert.Equal("noConnectionTitle", Label(view.timeRemainingText));
 			NoErrors();
 		}
 

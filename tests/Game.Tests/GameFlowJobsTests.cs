@@ -7,7 +7,9 @@ using View.GameScreen;
 using View.GameScreen.GameOverScreen;
 using View.HighScoreScreen;
 using View.IntroScreen;
+using View.NotEnoughRubiesScreen;
 using View.PauseScreen;
+using View.PopUpPanel;
 using View.PowerupPromptScreen;
 using View.QuitScreen;
 using Xunit;
@@ -140,11 +142,13 @@ namespace Game.Tests
 		public void Tutorial_FirstRunPlaysTheStepsAndCompletingItIsSaved()
 		{
 			LoadGame(tutorialDone: false);
+			TutorialPopUpTextView text = View<TutorialPopUpTextView>(Screens.popUpPanel);
 			StartRun();
 			// The first tutorial area moves in, then step one points at its target.
 			Wait(3);
 			TutorialModel tutorial = Get<TutorialModel>();
 			Assert.True(tutorial.pointer != null && tutorial.pointer.activeSelf);
+			Assert.Equal("tutorialStepOne", text.popUpText.GetComponent<UILabel>().text);
 
 			int steps = Get<IGenerateAreaModel>().tutorialAreas.Count;
 			for (int i = 0; i < steps; i++)
@@ -155,6 +159,7 @@ namespace Game.Tests
 			}
 
 			Assert.False(tutorial.playTutorial);
+			Assert.False(text.popUpText.activeSelf);
 			EngineHost.SendApplicationPause(true);
 			Assert.Equal(1, Saved("PLAY_TUTORIAL"));
 			NoErrors();
@@ -248,6 +253,11 @@ namespace Game.Tests
 		public void Continue_WithTooFewRubiesOffersRubiesAndTheRunStaysStopped()
 		{
 			LoadGame();
+			NotEnoughRubiesScreenView upSell = View<NotEnoughRubiesScreenView>(Screens.notEnoughRubiesScreen);
+			GameObject pile = Child(upSell.packs, "PileOfRubies", true);
+			GameObject crown = Child(upSell.packs, "CrownOfRubies", true);
+			ExternalStoreItemID asked = ExternalStoreItemID.Null;
+			Messenger.AddListener<ExternalStoreItemID>("EXTERNAL_BUY_CURRENCY", id => asked = id);
 			StartRun();
 
 			Hit();
@@ -259,6 +269,10 @@ namespace Game.Tests
 			Assert.Equal(0, Get<PremiumCurrencyModel>().playerPremiumCurrency);
 			Assert.False(Get<PaymentModel>().paymentInProgress);
 			Assert.Equal(0f, Time.timeScale);
+			Assert.True(pile.activeSelf);
+			Assert.False(crown.activeSelf);
+			Tap(upSell.buyButton);
+			Assert.Equal(ExternalStoreItemID.PileOfRubies, asked);
 			NoErrors();
 		}
 

@@ -12,6 +12,7 @@ using UnityEngine;
 using View.LeaderBoardScreen;
 using View.MenuScreen.GetFreeCoinsScren;
 using View.PlayWithYourFriendsScreen;
+using View.RateAppScreen;
 using Xunit;
 
 namespace Game.Tests
@@ -307,12 +308,13 @@ namespace Game.Tests
 		{
 			Load("GameScene");
 			GameObject screen = Get<ScreenModel>().rateAppScreen;
+			RateAppScreenView view = View<RateAppScreenView>(screen);
 
 			Messenger.Broadcast("GAME_OVER_SCREEN");
 			Step(2);
-			Assert.True(screen.activeSelf);
+			Assert.Equal("shareServiceRateGoogleMessage", view.descriptionText.GetComponent<UILabel>().text);
 
-			Get<RateAppScreenPresentation>().NeverButton();
+			Tap(view.neverButton);
 
 			Assert.False(screen.activeSelf);
 			Assert.Equal(1, SavedInt("RATE_APP_" + BuildVersion.VERSION_NUMBER));

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using View.PowerupPromptScreen;
+using View.SplatScreen;
 using Xunit;
 
 namespace Game.Tests
@@ -53,6 +54,22 @@ namespace Game.Tests
 			Assert.True(bomb.destroy);
 			Assert.Equal(powerUp ? (GameOverReason?)null : GameOverReason.Bomb, over);
 			Assert.Equal(powerUp ? 1f : 0f, Time.timeScale);
+			NoErrors();
+		}
+
+		[Fact]
+		public void Splat_TheScreenIsSplatteredInTheColourLastThrown()
+		{
+			StartRun();
+			SplatScreenView splat = View<SplatScreenView>(Get<ScreenModel>().splatScreen);
+
+			// What a tapped boom fruit sends, then a rebound shot reaching the player, the splat still up.
+			Messenger.Broadcast("SPLAT_SCREEN_ORANGE");
+			Step();
+			Assert.True(splat.orangeSplat.activeSelf && !splat.greenSplat.activeSelf);
+			Messenger.Broadcast("SPLAT_SCREEN_GREEN");
+			Step();
+			Assert.True(splat.greenSplat.activeSelf && !splat.orangeSplat.activeSelf);
 			NoErrors();
 		}
 

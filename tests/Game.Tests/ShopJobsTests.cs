@@ -6,6 +6,8 @@ using View.MenuScreen;
 using View.MenuScreen.PowerUpDrawScreen;
 using View.MenuScreen.UpgradesScreen;
 using View.MysteryBoxScreen;
+using View.PromotionalPopUp;
+using View.TreasureScreen;
 using Xunit;
 
 namespace Game.Tests
@@ -53,6 +55,27 @@ namespace Game.Tests
 			Assert.Equal(10000, Get<CoinsModel>().playerCoins);
 			Assert.Equal(PlayerCharacterType.alice, Get<PlayerModel>().playerCharacter.playerCharacterType);
 			Assert.Null(EtceteraAndroid.alert);
+			NoErrors();
+		}
+
+		[Fact]
+		public void Job8_TheSecondSessionsPopUpSellsItsPirate()
+		{
+			Menu(coins: 10000);
+			Get<GameStateModel>().gameSessionsSinceUpdate = 2;
+			PlayerCharacterPromotionalPopUpView popUp = View<PlayerCharacterPromotionalPopUpView>(Get<ScreenModel>().playerCharacterPromotionalPopUp);
+			popUp.type = PlayerCharacterType.alice;
+
+			// What the power-up screen sends as it first shows.
+			Messenger.Broadcast("MENU_POP_UP");
+			Step(2);
+			Assert.Equal("10000", popUp.costText.GetComponent<UILabel>().text);
+			Tap(popUp.buyButton);
+
+			Assert.True(Get<PlayerCharactersModel>().GetPlayerCharacter(PlayerCharacterType.alice).isOwned);
+			Assert.Equal(0, Get<CoinsModel>().playerCoins);
+			Assert.True(Get<ScreenModel>().menuScreen.activeSelf);
+			Assert.False(popUp.gameObject.activeSelf);
 			NoErrors();
 		}
 
@@ -303,14 +326,23 @@ namespace Game.Tests
 		public void Job13_AnUltimateBoxTreasureIsSavedAndShownOnTheTreasureScreen()
 		{
 			Menu();
+			GameObject screen = Get<ScreenModel>().treasureScreen;
+			TreasureScreenView view = View<TreasureScreenView>(screen);
+			TreasurePanelView coffee = View<TreasurePanelView>(Child(screen, "Coffee"));
+			TreasurePanelView surfBoard = View<TreasurePanelView>(Child(screen, "SurfBoard"));
+			surfBoard.treasure = UltimateMysteryBoxTreasure.SurfBoard;
 			DrawUltimate(9275);
 
 			Messenger.Broadcast("AWARD_ULTIMATE_MYSTERY_BOX_PRIZE");
 			Get<MenuScreenPresentation>().TreasureScreen();
+			Step();
 
-			Assert.Same(Get<ScreenModel>().treasureScreen, Get<ScreenModel>().currentScreen);
-			Assert.True(Get<TreasureScreenPresentation>().GetDoesPlayerHaveTreasure(UltimateMysteryBoxTreasure.Coffee));
-			Assert.False(Get<TreasureScreenPresentation>().GetDoesPlayerHaveTreasure(UltimateMysteryBoxTreasure.SurfBoard));
+			Assert.Equal("treasureCoffee", coffee.nameText.GetComponent<UILabel>().text);
+			Assert.True(coffee.owned.activeSelf);
+			Assert.False(surfBoard.owned.activeSelf);
+			Tap(view.backButton);
+			Assert.True(Get<ScreenModel>().menuScreen.activeSelf);
+			Assert.False(screen.activeSelf);
 			NoErrors();
 		}
 
