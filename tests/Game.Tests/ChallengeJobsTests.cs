@@ -114,8 +114,7 @@ namespace Game.Tests
 			Load("MenuScene");
 			ScreenModel screens = Get<ScreenModel>();
 			DailyChallengeScreenView view = View<DailyChallengeScreenView>(screens.dailyChallengeScreen, null);
-			Get<MenuScreenPresentation>().DailyChallenge();
-			Step();
+			Tap(MenuView.dailyChallengeButton);
 			AppGoesAway();
 
 			Assert.Equal(clock + Day, PlayerPrefs.GetInt("DAILY_CHALLENGE_CLOCK"));
@@ -270,8 +269,7 @@ namespace Game.Tests
 				Messenger.Broadcast("WEEKLY_CHALLENGE_TOKEN_COLLECTED");
 			}
 			WeeklyChallengeScreenView view = View<WeeklyChallengeScreenView>(Get<ScreenModel>().weeklyChallengeScreen);
-			Get<MenuScreenPresentation>().WeeklyChallengeScreen();
-			Step();
+			Tap(MenuView.weeklyChallengeButton);
 			AppGoesAway();
 
 			Assert.Equal(60, PlayerPrefs.GetInt("WEEKLY_CHALLENGE_TOKENS_COLLECTED"));
@@ -318,8 +316,7 @@ namespace Game.Tests
 			Step();
 			Assert.False(Get<WeeklyChallengeModel>().GotDataFromBackend());
 			WeeklyChallengeScreenView view = View<WeeklyChallengeScreenView>(Get<ScreenModel>().weeklyChallengeScreen);
-			Get<MenuScreenPresentation>().WeeklyChallengeScreen();
-			Step();
+			Tap(MenuView.weeklyChallengeButton);
 			Assert.Equal("noConnectionTitle", Label(view.timeRemainingText));
 			NoErrors();
 		}

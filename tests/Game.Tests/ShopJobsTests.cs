@@ -66,8 +66,9 @@ namespace Game.Tests
 			PlayerCharacterPromotionalPopUpView popUp = View<PlayerCharacterPromotionalPopUpView>(Get<ScreenModel>().playerCharacterPromotionalPopUp);
 			popUp.type = PlayerCharacterType.alice;
 
-			// What the power-up screen sends as it first shows.
-			Messenger.Broadcast("MENU_POP_UP");
+			// The power-up screen's detail panel asks for the pop-up as it first shows.
+			View<PowerUpDetailPanel>(Get<ScreenModel>().powerUpScreen);
+			Tap(MenuView.playButton);
 			Step(2);
 			Assert.Equal("10000", popUp.costText.GetComponent<UILabel>().text);
 			Tap(popUp.buyButton);
@@ -331,8 +332,7 @@ namespace Game.Tests
 			DrawUltimate(9275);
 
 			Messenger.Broadcast("AWARD_ULTIMATE_MYSTERY_BOX_PRIZE");
-			Get<MenuScreenPresentation>().TreasureScreen();
-			Step();
+			Tap(MenuView.treasureButton);
 
 			Assert.Equal("treasureCoffee", coffee.nameText.GetComponent<UILabel>().text);
 			Assert.True(coffee.owned.activeSelf);
