@@ -16,7 +16,7 @@ public class CoinAreaCommand : Command.ICommand {
 	private bool createNewArea = true;
 	
 	public void Execute(){	
-		if(powerUpModel.coinArea == PowerUpInUse.NotInUse)
+		if(powerUpModel.coinArea == PowerUpInUse.InUse)
 		{
 			// Zero coins collected ends the area at once; otherwise it waits for the threshold and
 			// no area move in progress.

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using View.BuyPowerUpScreen;
 using View.PowerupPromptScreen;
 using Xunit;
 
@@ -135,6 +136,37 @@ namespace Game.Tests
 			Wait(1.5f);
 			Assert.Equal(PowerUpInUse.NotInUse, Get<PowerUpModel>().multiplier);
 			Assert.Equal(multiplier, score.GetScoreMultiplier());
+			NoErrors();
+		}
+
+		[Fact]
+		public void CoinArea_APurchaseOnThePromptLeavesTheFirstAreaItsEnemiesAndTheCoinAreaPowerUpBringsACoinArea()
+		{
+			PlayerPrefs.SetInt("PLAY_TUTORIAL", 1);
+			Load("GameScene");
+			Get<IPermanentDataService>().playerCoins = 3000;
+			ScreenModel screens = Get<ScreenModel>();
+			PowerupPromptScreenView prompt = View<PowerupPromptScreenView>(screens.powerUpPromptScreen);
+			BuyPowerUpScreenView buy = View<BuyPowerUpScreenView>(screens.buyPowerUpScreen);
+			Step();
+			Tap(prompt.bonusButton);
+			Tap(buy.buyButton);
+			Tap(buy.backButton);
+			Assert.Equal(0, Get<CoinsModel>().playerCoins);
+			// A moment on the prompt before Play.
+			Wait(2);
+			Tap(prompt.playButton);
+			ToNextArea();
+			Assert.Equal(new[] { "EnemyStatic", "EnemyStatic" }, Array.ConvertAll(Actors(), a => a.GetType().Name));
+
+			Get<PowerUpModel>().nextAreaPowerUp = InGamePowerUpType.CoinAreas;
+			ClearArea();
+			ToNextArea();
+			Tap(Get<IGenerateAreaModel>().currentArea.GetComponentInChildren<InGamePowerUp>());
+			ToNextArea();
+			Assert.True(Get<AreaModel>().coinArea);
+			// A small coin on each of the 7 by 4 squares inside the grid's edge.
+			Assert.Equal(28, Get<IGenerateAreaModel>().currentArea.GetComponentsInChildren<CoinTouchObject>().Length);
 			NoErrors();
 		}
 
