@@ -3,7 +3,7 @@ using IoC;
 
 /// <summary>
 /// Loads the friends' leaderboard through GameFacebook: GET_LEADERBOARD answers with LEADERBOARD_LOADED once the
-/// rows are in the leaderboard model, or DATA_NOT_LOADED.
+/// rows are in the leaderboard model, or DATA_NOT_LOADED. Game-over scores are saved and posted to the wall through it.
 /// </summary>
 public class FacebookLeaderBoardService : IInitialize, ILeaderBoardService
 {
@@ -22,6 +22,8 @@ public class FacebookLeaderBoardService : IInitialize, ILeaderBoardService
 
 		Messenger.AddListener<bool>("GET_LEADERBOARD", GetLeaderBoard);
 		Messenger.AddListener("LEADERBOARD_LOGIN", Login);
+		Messenger.AddListener<int>(LeaderBoardMessage.ADD_LEADBOARD_SCORE, gameFacebook.SaveScore);
+		Messenger.AddListener<int>(LeaderBoardMessage.POST_SCORE_TO_FACEBOOK_WALL, gameFacebook.PostScoreToWall);
 		Messenger.AddListener("SCENE_CHANGE", gameFacebook.CleanUp);
 	}
 

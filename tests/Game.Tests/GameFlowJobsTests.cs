@@ -297,6 +297,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void GameOver_TheFacebookButtonPostsTheScoreThroughFacebookWhichAsksForALogin()
+		{
+			LoadGame();
+			// The results as the run's end shows them; the login the saved score asks for there has failed two frames on.
+			Messenger.Broadcast("GAME_OVER_SCREEN");
+			Step(2);
+			bool loginFailed = false;
+			// What the leaderboard service sends when Facebook's login fails.
+			Messenger.AddListener("DATA_NOT_LOADED", () => loginFailed = true);
+
+			Tap(gameOver.postToFacebookButton);
+			Step();
+
+			Assert.True(loginFailed);
+			NoErrors();
+		}
+
+		[Fact]
 		public void Quit_FromThePauseScreenLeavesTheRunForTheMenuLoadingScene()
 		{
 			LoadGame();
