@@ -7,8 +7,9 @@ namespace Host
 {
 	/// <summary>
 	/// The engine's asset database for the game scene: the prefabs the run takes (the player characters, the touch cursor, the actors the
-	/// scene's areas place, the cannon boss and its shots, the player's cork, coins, pick-ups, the smoke trail), each made of the
-	/// project's own components for it. Every other path gives the engine's blank placeholder.
+	/// scene's areas place, the cannon boss and its shots, the player's and the enemies' shots, coins, pick-ups, the smoke trail), each
+	/// made of the project's own components for it. Every other path gives the engine's blank placeholder (the effects among them,
+	/// which the code only places and pools).
 	/// </summary>
 	public static class GameAssets
 	{
@@ -28,11 +29,20 @@ namespace Host
 			Prefab("Prefabs/Actors/Enemies/EnemyStaticDouble", typeof(EnemyStaticDoubleHit));
 			Prefab("Prefabs/Actors/Barrel", typeof(ActorSmashableBarrel));
 			Prefab("Prefabs/Actors/ActorWarpBox", typeof(ActorWarpBox));
-			// Hazards: the plain thrower and its coconut (a flight of three seconds at every difficulty), the lava bomb.
+			// Hazards: the plain thrower and its coconut or banana, the watermelon (each a flight of three seconds at every
+			// difficulty), the lava bomb.
 			Prefab("Prefabs/Actors/Enemies/EnemyProjectile", typeof(EnemyProjectile));
-			Prefab("Prefabs/Projectiles/enemy/Coconut", typeof(EnemyCurvingProjectile)).GetComponent<EnemyCurvingProjectile>().speedList = new List<int> { 6 };
+			foreach (string curving in new[] { "Coconut", "Banana" })
+			{
+				Prefab("Prefabs/Projectiles/enemy/" + curving, typeof(EnemyCurvingProjectile)).GetComponent<EnemyCurvingProjectile>().speedList = new List<int> { 6 };
+			}
+			Prefab("Prefabs/Projectiles/enemy/WaterMelon", typeof(EnemyReboundProjectile)).GetComponent<EnemyReboundProjectile>().speedList = new List<int> { 6 };
 			Prefab("Prefabs/Actors/Enemies/Bombs/Bomb", typeof(EnemyBomb));
-			Prefab("Prefabs/Projectiles/Player/PlayerCorkProjectile", typeof(PlayerCorkProjectile), typeof(Renderer));
+			// The player's shots: the cork, the bomb and the one-hit shot of their power-ups.
+			foreach (Type shot in new[] { typeof(PlayerCorkProjectile), typeof(PlayerBombProjectile), typeof(PlayerOneHitProjectile) })
+			{
+				Prefab("Prefabs/Projectiles/Player/" + shot.Name, shot, typeof(Renderer));
+			}
 			Prefab("Prefabs/Effects/SmokeTrailEffect", typeof(ParticleSystem));
 			Prefab("Prefabs/Coins/SmallCoin", typeof(CoinTouchObject));
 			Prefab("Prefabs/Coins/LargeCoin", typeof(CoinTouchObject));
@@ -47,6 +57,10 @@ namespace Host
 				if (i <= 9)
 				{
 					Prefab("Prefabs/InGamePowerUps/dailychallenge/DailyChallengePowerUpPiece" + i, typeof(InGamePowerUp));
+					// A slide tile is a thin square lying on the ground, which the finger slides along.
+					BoxCollider tile = Prefab("Prefabs/Actors/dailychallenge/DailyChallengeSlidePiece" + i, typeof(ActorTileSlide)).GetComponent<BoxCollider>();
+					tile.center = new Vector3(0, 0.05f, 0);
+					tile.size = new Vector3(1, 0.1f, 1);
 				}
 			}
 

@@ -43,18 +43,25 @@ namespace Host
 			GameObject siegeAreas = new GameObject("SiegeAreas");
 			Area<SiegeAreaMediator>(siegeAreas, "SiegeArea", groundC, m => m.killsNeededToEndArea = 3, (new Vector3(-2, 0, 0), ActorType.Static), (new Vector3(0, 0, 1), ActorType.Static), (new Vector3(2, 0, 0), ActorType.Static));
 
+			// Each tutorial area holds what its step waits for: steps one, three and five place their own enemies; the others
+			// wait for so many of the area's enemies destroyed (step two then for their coins), step eleven for the banana
+			// its thrower throws to be sliced and the thrower destroyed.
+			int[] tutorialEnemies = { 0, 3, 0, 5, 0, 3, 2, 5, 3, 4, 0, 3 };
 			GameObject tutorial = new GameObject("TutorialAreas");
 			List<GameObject> tutorialAreas = new List<GameObject>();
 			for (int i = 0; i < TutorialSteps; i++)
 			{
-				tutorialAreas.Add(Area<TutorialAreaMediator>(tutorial, "TutorialArea" + (i + 1), groundTemplates[i % 4], null));
+				(Vector3, ActorType)[] actors = i == 10 ? new[] { (new Vector3(0, 0, 1), ActorType.Projectile) } : Row(tutorialEnemies[i], ActorType.Static, 2, 0);
+				tutorialAreas.Add(Area<TutorialAreaMediator>(tutorial, "TutorialArea" + (i + 1), groundTemplates[i % 4], null, actors));
 			}
 
 			// Neighbouring areas take different templates: the pool holds two of each.
 			// The single areas keep out of the random rotation: shown from and removed at the same count, they are never available.
 			GameObject warp = Area<AreaMediator>(null, "WarpArea", groundD, Single(0), (new Vector3(0, 0, 0), ActorType.WarpBox));
 			GameObject boss = Area<AreaMediator>(null, "BossArea", groundA, Single(1), (new Vector3(0, 0, 2), ActorType.CannonBoss));
-			GameObject dailyChallenge = Area<AreaMediator>(null, "DailyChallengeArea", groundB, Single(0));
+			// The daily challenge's nine slide tiles wait in a row at the front, to be slid into the picture's three by three
+			// squares in the middle; the finished picture ends the area (no kill does).
+			GameObject dailyChallenge = Area<AreaMediator>(null, "DailyChallengeArea", groundB, Single(1), Row(9, ActorType.TileSlide, 1, -3));
 
 			Scenes.Make<GenerateRandomAreaMediator>("GenerateRandomAreaMediator", mediator =>
 			{
@@ -83,6 +90,17 @@ namespace Host
 				m.removeAfterAreaCount = 1000;
 				m.killsNeededToEndArea = kills;
 			};
+		}
+
+		// Actors of one type in a row across the middle of the area, so far apart, at the given depth.
+		static (Vector3, ActorType)[] Row(int count, ActorType type, int apart, int z)
+		{
+			(Vector3, ActorType)[] row = new (Vector3, ActorType)[count];
+			for (int i = 0; i < count; i++)
+			{
+				row[i] = (new Vector3(apart * (2 * i - count + 1) / 2f, 0, z), type);
+			}
+			return row;
 		}
 
 		// An area with its mediator (the ground template set) and its actor markers as children.
@@ -118,6 +136,8 @@ namespace Host
 		{
 			ActorData actor = new ActorData();
 			actor.actorType = actorType;
+			// The scene's one thrower, the tutorial's, throws bananas.
+			actor.projectile = EnemyProjectileType.Banana;
 			AreaListData list = new AreaListData();
 			list.actorDataList = new List<ActorData> { actor };
 			ActorLevelData data = new ActorLevelData();
