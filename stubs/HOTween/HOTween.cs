@@ -10,30 +10,28 @@ namespace Holoville.HOTween
 	public enum EaseType
 	{
 		Linear,
-		EaseOutQuad,
 	}
 
 	public class TweenParms
 	{
 		internal List<KeyValuePair<string, object>> props = new List<KeyValuePair<string, object>>();
-		internal EaseType easeType = EaseType.EaseOutQuad;
 		internal TweenDelegate.TweenCallback onComplete;
 
-		public TweenParms Prop(string p_propName, object p_endVal)
+		public TweenParms Prop(string propName, object endValue)
 		{
-			props.Add(new KeyValuePair<string, object>(p_propName, p_endVal));
+			props.Add(new KeyValuePair<string, object>(propName, endValue));
 			return this;
 		}
 
-		public TweenParms Ease(EaseType p_easeType)
+		// Nothing is drawn here, so every tween moves evenly whatever the ease.
+		public TweenParms Ease(EaseType easeType)
 		{
-			easeType = p_easeType;
 			return this;
 		}
 
-		public TweenParms OnComplete(TweenDelegate.TweenCallback p_function)
+		public TweenParms OnComplete(TweenDelegate.TweenCallback callback)
 		{
-			onComplete = p_function;
+			onComplete = callback;
 			return this;
 		}
 	}
@@ -52,17 +50,15 @@ namespace Holoville.HOTween
 		object target;
 		float duration;
 		float elapsed;
-		EaseType easeType;
 		TweenDelegate.TweenCallback onComplete;
 		List<Plug> plugs = new List<Plug>();
 
-		internal Tweener(object p_target, float p_duration, TweenParms p_parms)
+		internal Tweener(object target, float duration, TweenParms parms)
 		{
-			target = p_target;
-			duration = p_duration;
-			easeType = p_parms.easeType;
-			onComplete = p_parms.onComplete;
-			foreach (KeyValuePair<string, object> prop in p_parms.props)
+			this.target = target;
+			this.duration = duration;
+			onComplete = parms.onComplete;
+			foreach (KeyValuePair<string, object> prop in parms.props)
 			{
 				Plug plug = new Plug();
 				plug.property = target.GetType().GetProperty(prop.Key, BindingFlags.Instance | BindingFlags.Public);
@@ -96,9 +92,9 @@ namespace Holoville.HOTween
 			}
 		}
 
-		internal void Step(float p_delta)
+		internal void Step(float delta)
 		{
-			elapsed += p_delta;
+			elapsed += delta;
 			if (elapsed >= duration)
 			{
 				Complete();
@@ -123,10 +119,9 @@ namespace Holoville.HOTween
 
 		void Apply(float t)
 		{
-			float e = easeType == EaseType.Linear ? t : t * (2f - t);
 			foreach (Plug plug in plugs)
 			{
-				object value = Lerp(plug.start, plug.end, e);
+				object value = Lerp(plug.start, plug.end, t);
 				if (plug.euler)
 				{
 					value = Quaternion.Euler((Vector3)value);
@@ -169,7 +164,7 @@ namespace Holoville.HOTween
 		static HOTweenUpdater updater;
 
 		// Makes the updater that steps every tween each frame; a permanent one outlives scene loads.
-		public static void Init(bool p_permanentInstance)
+		public static void Init(bool permanent)
 		{
 			if (updater != null)
 			{
@@ -177,17 +172,17 @@ namespace Holoville.HOTween
 			}
 			GameObject go = new GameObject();
 			go.name = "HOTween";
-			if (p_permanentInstance)
+			if (permanent)
 			{
 				UnityEngine.Object.DontDestroyOnLoad(go);
 			}
 			updater = go.AddComponent<HOTweenUpdater>();
 		}
 
-		public static Tweener To(object p_target, float p_duration, TweenParms p_parms)
+		public static Tweener To(object target, float duration, TweenParms parms)
 		{
 			Init(false);
-			Tweener tweener = new Tweener(p_target, p_duration, p_parms);
+			Tweener tweener = new Tweener(target, duration, parms);
 			updater.tweens.Add(tweener);
 			return tweener;
 		}

@@ -4,32 +4,31 @@ using UnityEngine;
 
 public class Localization : MonoBehaviour
 {
-	static Localization mInstance;
+	static Localization current;
 
-	string mLanguage;
-	Dictionary<string, string> mTexts = new Dictionary<string, string>();
+	string language;
+	Dictionary<string, string> texts = new Dictionary<string, string>();
 
 	// The one Localization, made (and kept across scenes) on first use.
 	public static Localization instance
 	{
 		get
 		{
-			if (mInstance == null)
+			if (current == null)
 			{
-				GameObject go = new GameObject();
-				go.name = "_Localization";
+				GameObject go = new GameObject("Localization");
 				DontDestroyOnLoad(go);
-				mInstance = go.AddComponent<Localization>();
+				current = go.AddComponent<Localization>();
 			}
-			return mInstance;
+			return current;
 		}
 	}
 
 	void Awake()
 	{
-		if (mInstance == null)
+		if (current == null)
 		{
-			mInstance = this;
+			current = this;
 		}
 	}
 
@@ -38,14 +37,14 @@ public class Localization : MonoBehaviour
 	{
 		get
 		{
-			return mLanguage;
+			return language;
 		}
 		set
 		{
-			if (mLanguage != value)
+			if (language != value)
 			{
-				mLanguage = value;
-				mTexts = new Dictionary<string, string>();
+				language = value;
+				texts = new Dictionary<string, string>();
 			}
 		}
 	}
@@ -53,6 +52,6 @@ public class Localization : MonoBehaviour
 	public string Get(string key)
 	{
 		string text;
-		return mTexts.TryGetValue(key, out text) ? text : key;
+		return texts.TryGetValue(key, out text) ? text : key;
 	}
 }

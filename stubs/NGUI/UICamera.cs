@@ -1,4 +1,4 @@
-// Stand-in for NGUI (the UI library): event delivery. Click/Press are the host's and tests' way to tap an object, as NGUI's camera would.
+// Stand-in for NGUI (the UI library): event delivery. Click is the host's and tests' way to tap an object, as NGUI's camera would.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -13,20 +13,9 @@ public class UICamera : MonoBehaviour
 
 	public LayerMask eventReceiverMask = -1;
 
-	// Stand-in only: clicks target: its own OnClick receivers (its UIEventListener among them) hear it first, then the generic handler's.
+	// Stand-in only: clicks target: its own OnClick receivers (its UIEventListener among them) hear it first, then the
+	// generic handler's. The engine's SendMessage carries it; an object that is not active in the scene cannot be touched.
 	public static void Click(GameObject target)
-	{
-		Notify(target, "OnClick", null);
-	}
-
-	// Stand-in only: presses (true) or releases (false) target, delivered like Click.
-	public static void Press(GameObject target, bool pressed)
-	{
-		Notify(target, "OnPress", pressed);
-	}
-
-	// The engine's SendMessage carries it; an object that is not active in the scene cannot be touched.
-	static void Notify(GameObject target, string message, object arg)
 	{
 		if (!target.activeInHierarchy)
 		{
@@ -34,10 +23,10 @@ public class UICamera : MonoBehaviour
 		}
 		currentTouch = new MouseOrTouch();
 		currentTouch.current = target;
-		target.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+		target.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
 		if (genericEventHandler != null && genericEventHandler != target)
 		{
-			genericEventHandler.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+			genericEventHandler.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
 		}
 		currentTouch = null;
 	}
@@ -51,6 +40,7 @@ public class UIEventListener : MonoBehaviour
 	public delegate void VectorDelegate(GameObject go, Vector2 delta);
 
 	public VoidDelegate onClick;
+	// Only taps are delivered here (UICamera.Click), so these are kept and never called.
 	public BoolDelegate onPress;
 	public VectorDelegate onDrag;
 
@@ -59,14 +49,6 @@ public class UIEventListener : MonoBehaviour
 		if (onClick != null)
 		{
 			onClick(gameObject);
-		}
-	}
-
-	void OnPress(bool isPressed)
-	{
-		if (onPress != null)
-		{
-			onPress(gameObject, isPressed);
 		}
 	}
 

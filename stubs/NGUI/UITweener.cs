@@ -20,9 +20,12 @@ public abstract class UITweener : MonoBehaviour
 	public OnFinished onFinished;
 	public Method method = Method.Linear;
 	public Style style = Style.Once;
-	public AnimationCurve animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f));
+	// Unset, the factor goes through unchanged.
+	public AnimationCurve animationCurve;
+	// Real time by default: the count-down before RESUME_GAME tweens while the game is paused (timeScale 0);
+	// the game's own moves set this false.
 	public bool ignoreTimeScale = true;
-	public float duration = 1f;
+	public float duration;
 
 	float factor;
 	float direction = 1f;
@@ -75,13 +78,14 @@ public abstract class UITweener : MonoBehaviour
 	void Sample(float f, bool isFinished)
 	{
 		float val = f;
+		// Slow start (square), or slow start and end (smoothstep).
 		if (method == Method.EaseIn)
 		{
-			val = 1f - Mathf.Sin(0.5f * Mathf.PI * (1f - f));
+			val = f * f;
 		}
 		else if (method == Method.EaseInOut)
 		{
-			val = f - Mathf.Sin(f * 2f * Mathf.PI) / (2f * Mathf.PI);
+			val = f * f * (3f - 2f * f);
 		}
 		if (animationCurve != null)
 		{
@@ -104,7 +108,6 @@ public abstract class UITweener : MonoBehaviour
 		comp.factor = 0f;
 		comp.direction = 1f;
 		comp.style = Style.Once;
-		comp.animationCurve = new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f));
 		comp.onFinished = null;
 		comp.Restart();
 		return comp;

@@ -32,7 +32,7 @@ public class UILabel : UIWidget
 	public string text = "";
 	public Effect effectStyle = Effect.None;
 	public Color effectColor = Color.black;
-	public Vector2 effectDistance = Vector2.one;
+	public Vector2 effectDistance;
 	public UIFont font;
 }
 
@@ -58,7 +58,7 @@ public class UIPanel : MonoBehaviour
 
 public class UIRoot : MonoBehaviour
 {
-	public int manualHeight = 720;
+	public int manualHeight;
 }
 
 public class UIAtlas : MonoBehaviour
@@ -77,7 +77,7 @@ public class UIDragPanelContents : MonoBehaviour
 
 public class UIGrid : MonoBehaviour
 {
-	public float cellWidth = 200f;
+	public float cellWidth;
 
 	// Lays the active children out one cellWidth apart along x, sorted by name, keeping each z.
 	public void Reposition()
@@ -102,7 +102,7 @@ public class UIGrid : MonoBehaviour
 public class SpringPanel : MonoBehaviour
 {
 	public Vector3 target;
-	public float strength = 10f;
+	public float strength;
 
 	// Springs the object's local position toward pos, in real time; a greater strength arrives sooner.
 	public static SpringPanel Begin(GameObject go, Vector3 pos, float strength)
@@ -140,14 +140,14 @@ public static class NGUITools
 		int depth = -1;
 		foreach (UIWidget w in go.GetComponentsInChildren<UIWidget>())
 		{
-			depth = Mathf.Max(depth, w.depth);
+			depth = System.Math.Max(depth, w.depth);
 		}
 		GameObject child = new GameObject();
 		child.name = typeof(T).Name;
 		child.layer = go.layer;
 		child.transform.parent = go.transform;
 		child.transform.localPosition = Vector3.zero;
-		child.transform.localScale = new Vector3(100f, 100f, 1f);
+		child.transform.localScale = Vector3.one;
 		T widget = child.AddComponent<T>();
 		widget.depth = depth + 1;
 		return widget;

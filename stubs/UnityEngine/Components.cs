@@ -1,25 +1,18 @@
 // Stand-in for UnityEngine (the engine is the host, not rebuilt here): audio, particles, renderers, materials, textures,
 // animation (state only), camera, colliders and ray casts.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class AudioClip : Object
-	{
-		public float length;
-	}
-
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public bool mute;
 		public bool loop;
 		public float volume = 1f;
 		public float pitch = 1f;
-		// Sound assets are not here: a source plays a blank sound of its clip's length (one second
-		// when it has none), or loops until stopped; a paused one goes on from where it was.
+		// Sound assets are not here: a source plays a blank sound of one second, or loops until
+		// stopped; a paused one goes on from where it was.
 		private bool playing;
 		private float endTime;
 		private float left = -1f;
@@ -31,8 +24,7 @@ namespace UnityEngine
 
 		public void Play()
 		{
-			float length = clip != null ? clip.length : 1f;
-			endTime = Time.realtimeSinceStartup + (left >= 0f ? left : length);
+			endTime = Time.realtimeSinceStartup + (left >= 0f ? left : 1f);
 			left = -1f;
 			playing = true;
 		}
@@ -64,12 +56,11 @@ namespace UnityEngine
 		public ParticleSystemSimulationSpace simulationSpace;
 		public float startLifetime = 5f;
 		public bool isPlaying { get; private set; }
-		public int particleCount { get; private set; }
 
-		public void Play() { Play(true); }
 		public void Play(bool withChildren) { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void Clear() { particleCount = 0; }
+		// No particles are made here, so there are none to clear.
+		public void Clear() { }
 	}
 
 	public class Shader : Object
@@ -155,10 +146,6 @@ namespace UnityEngine
 	public class LineRenderer : Renderer
 	{
 		public Vector3[] positions = new Vector3[0];
-		public Color startColor = Color.white;
-		public Color endColor = Color.white;
-		public float startWidth = 1f;
-		public float endWidth = 1f;
 
 		public void SetVertexCount(int count)
 		{
@@ -170,33 +157,25 @@ namespace UnityEngine
 			positions[index] = position;
 		}
 
+		// Nothing is drawn here, so colours and widths are not kept.
 		public void SetColors(Color start, Color end)
 		{
-			startColor = start;
-			endColor = end;
 		}
 
 		public void SetWidth(float start, float end)
 		{
-			startWidth = start;
-			endWidth = end;
 		}
 	}
 
 	public enum WrapMode
 	{
-		Once = 1,
-		Loop = 2,
-		PingPong = 4,
-		Default = 0,
-		ClampForever = 8,
-		Clamp = 1
+		Once,
+		Loop
 	}
 
 	public class AnimationClip : Object
 	{
 		public float length = 1f;
-		public WrapMode wrapMode;
 	}
 
 	public class AnimationState
@@ -207,19 +186,14 @@ namespace UnityEngine
 		public bool enabled;
 		public float time;
 		public float speed = 1f;
-		public float weight;
-
-		public float length { get { return clip.length; } }
 	}
 
 	// No animation assets exist here: a state is made for any name asked for, with a one-second clip.
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
 		public AnimationClip clip = new AnimationClip();
-		public WrapMode wrapMode;
-		public bool playAutomatically = true;
 		public string playing { get; private set; }
 
 		public AnimationState this[string name]
@@ -239,45 +213,12 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying { get { return playing != null; } }
-
-		public bool IsPlaying(string name)
-		{
-			return playing == name;
-		}
-
-		public bool Play()
-		{
-			return Play(clip.name);
-		}
-
 		public bool Play(string animation)
 		{
 			AnimationState state = this[animation];
 			state.enabled = true;
-			state.weight = 1f;
 			playing = animation;
 			return true;
-		}
-
-		public void CrossFade(string animation)
-		{
-			Play(animation);
-		}
-
-		public void Stop()
-		{
-			playing = null;
-			foreach (AnimationState state in states.Values)
-			{
-				state.enabled = false;
-				state.time = 0f;
-			}
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return new List<AnimationState>(states.Values).GetEnumerator();
 		}
 	}
 
@@ -286,7 +227,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 480f;
-		public bool orthographic = true;
 
 		public static Camera main
 		{
@@ -330,7 +270,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 	}
 
 	public class BoxCollider : Collider

@@ -29,11 +29,8 @@ namespace UnityEngine
 
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		internal static Touch[] touches = new Touch[0];
-		internal static Vector3 mousePosition;
-		internal static bool mouseHeld;
-		internal static bool mouseUp;
-		internal static int screenWidth = 640;
-		internal static int screenHeight = 960;
+		internal const int screenWidth = 640;
+		internal const int screenHeight = 960;
 
 		public static IEnumerable<GameObject> sceneObjects { get { return scene.ToArray(); } }
 
@@ -49,12 +46,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static void SetScreen(int width, int height)
-		{
-			screenWidth = width;
-			screenHeight = height;
-		}
-
 		// Input: true / present during the next frame only.
 		public static void SetKeyDown(KeyCode key)
 		{
@@ -64,14 +55,6 @@ namespace UnityEngine
 		public static void SetTouches(params Touch[] newTouches)
 		{
 			touches = newTouches;
-		}
-
-		// The mouse stays held until a call with buttonUp; GetMouseButtonUp(0) is true during the next frame.
-		public static void SetMouse(Vector3 position, bool buttonUp)
-		{
-			mousePosition = position;
-			mouseHeld = !buttonUp;
-			mouseUp = buttonUp;
 		}
 
 		public static void PutResource(string path, Object asset)
@@ -127,11 +110,6 @@ namespace UnityEngine
 			lastOpenedUrl = null;
 			keysDown.Clear();
 			touches = new Touch[0];
-			mousePosition = Vector3.zero;
-			mouseHeld = false;
-			mouseUp = false;
-			screenWidth = 640;
-			screenHeight = 960;
 			Time.Reset();
 			Application.loadedLevelName = "";
 		}
@@ -162,7 +140,6 @@ namespace UnityEngine
 				ProcessDestroys();
 				keysDown.Clear();
 				touches = new Touch[0];
-				mouseUp = false;
 				if (pendingLevel != null)
 				{
 					LoadLevelNow();
@@ -381,7 +358,7 @@ namespace UnityEngine
 		{
 			if (!owner.go.inScene || !owner.go.activeInHierarchy)
 			{
-				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+				Debug.LogError(owner.name + " is not active in the scene, so it can't start a coroutine");
 				return null;
 			}
 			Coroutine co = new Coroutine();
@@ -542,7 +519,7 @@ namespace UnityEngine
 			}
 			else if (obj is Transform)
 			{
-				Debug.LogError("Destroying the transform component is not allowed.");
+				Debug.LogError(obj.name + ": a Transform is destroyed only with its object");
 			}
 			else if (obj is Component)
 			{
@@ -735,7 +712,6 @@ namespace UnityEngine
 			GameObject copy = new GameObject(source.name);
 			copy.activeSelfValue = source.activeSelfValue;
 			copy.layer = source.layer;
-			copy.tag = source.tag;
 			map[source] = copy;
 			map[source.tf] = copy.tf;
 			copy.tf.localPosition = source.tf.localPosition;

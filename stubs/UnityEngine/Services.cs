@@ -37,33 +37,19 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		static string Text(object message)
-		{
-			return message == null ? "Null" : message.ToString();
-		}
-
-		public static void Log(object message) { Console.Out.WriteLine(Text(message)); }
-		public static void Log(object message, Object context) { Log(message); }
-		public static void LogWarning(object message) { Console.Out.WriteLine("Warning: " + Text(message)); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
-		public static void LogError(object message) { Console.Out.WriteLine("Error: " + Text(message)); }
-		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogException(Exception exception) { Console.Out.WriteLine(exception.ToString()); }
+		public static void Log(object message) { Console.Out.WriteLine(message); }
+		public static void LogError(object message) { Console.Out.WriteLine("Error: " + message); }
 	}
 
 	public enum RuntimePlatform
 	{
-		Android = 11,
-		WP8Player = 20
+		Android,
+		WP8Player
 	}
 
 	public enum SystemLanguage
 	{
-		Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese,
-		Finnish, French, German, Greek, Hebrew, Hugarian, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian,
-		Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish,
-		Ukrainian, Vietnamese, ChineseSimplified, ChineseTraditional, Unknown,
-		Hungarian = 18
+		English, Chinese, ChineseSimplified, French, German, Italian, Japanese, Korean, Portuguese, Russian, Spanish
 	}
 
 	public static class Application
@@ -106,33 +92,24 @@ namespace UnityEngine
 
 	public enum ScreenOrientation
 	{
-		Unknown,
-		Portrait,
-		PortraitUpsideDown,
-		LandscapeLeft,
-		LandscapeRight
+		LandscapeLeft
 	}
 
 	public enum KeyCode
 	{
-		None = 0,
-		Escape = 27
+		Escape
 	}
 
 	public enum TouchPhase
 	{
 		Began,
 		Moved,
-		Stationary,
-		Ended,
-		Canceled
+		Ended
 	}
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
 
 		public Touch(Vector2 position, TouchPhase phase) : this()
@@ -146,20 +123,12 @@ namespace UnityEngine
 	{
 		public static int touchCount { get { return EngineHost.touches.Length; } }
 		public static Touch GetTouch(int index) { return EngineHost.touches[index]; }
-		public static Vector3 mousePosition { get { return EngineHost.mousePosition; } }
 		public static bool GetKeyDown(KeyCode key) { return EngineHost.keysDown.Contains(key); }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && EngineHost.mouseUp; }
-		public static bool GetMouseButton(int button) { return button == 0 && EngineHost.mouseHeld; }
 
-		// Only the default "Fire1" button (the left mouse button) exists.
-		public static bool GetButton(string buttonName)
-		{
-			if (buttonName != "Fire1")
-			{
-				throw new ArgumentException("Input Button " + buttonName + " is not setup.");
-			}
-			return EngineHost.mouseHeld;
-		}
+		// No mouse here: the game is played by touch (the host and tests set the touches).
+		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		public static bool GetMouseButtonUp(int button) { return false; }
+		public static bool GetButton(string buttonName) { return false; }
 	}
 
 	public static class Resources
