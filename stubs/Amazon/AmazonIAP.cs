@@ -1,5 +1,6 @@
-// Stand-in for the Amazon In-App Purchasing plugin (AmazonIAP, AmazonIAPManager): purchases answer unpaid unless a test
-// sets payForTests; an item data request answers with the skus asked for and makes up nothing else.
+// Stand-in for the Amazon In-App Purchasing plugin (AmazonIAP, AmazonIAPManager): every purchase answers unpaid; nobody
+// is signed in, so the user id request answers no user; an item data request answers with the skus asked for and makes
+// up nothing else.
 using System;
 using System.Collections.Generic;
 
@@ -32,11 +33,6 @@ public static class AmazonIAPManager
 		if (itemDataRequestFinishedEvent != null) itemDataRequestFinishedEvent(unavailableSkus, availableItems);
 	}
 
-	internal static void RaisePurchaseSuccessful(AmazonReceipt receipt)
-	{
-		if (purchaseSuccessfulEvent != null) purchaseSuccessfulEvent(receipt);
-	}
-
 	internal static void RaisePurchaseFailed(string reason)
 	{
 		if (purchaseFailedEvent != null) purchaseFailedEvent(reason);
@@ -50,10 +46,6 @@ public static class AmazonIAPManager
 
 public static class AmazonIAP
 {
-	// Set by a test to have the next purchases paid; off, every purchase fails.
-	public static bool payForTests;
-	public static string userId = "stand-in-user";
-
 	public static void initiateItemDataRequest(string[] skus)
 	{
 		var items = new List<AmazonItem>();
@@ -64,18 +56,14 @@ public static class AmazonIAP
 		AmazonIAPManager.RaiseItemData(new List<string>(), items);
 	}
 
+	// No user id (null), as the caller holds before any answer.
 	public static void initiateGetUserIdRequest()
 	{
-		AmazonIAPManager.RaiseUserId(userId);
+		AmazonIAPManager.RaiseUserId(null);
 	}
 
 	public static void initiatePurchaseRequest(string sku)
 	{
-		if (!payForTests)
-		{
-			AmazonIAPManager.RaisePurchaseFailed("NOT_PAID");
-			return;
-		}
-		AmazonIAPManager.RaisePurchaseSuccessful(new AmazonReceipt { sku = sku, token = "token-" + sku });
+		AmazonIAPManager.RaisePurchaseFailed("NOT_PAID");
 	}
 }

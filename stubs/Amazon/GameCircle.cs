@@ -4,12 +4,7 @@ using System;
 
 public enum GameCirclePopupLocation
 {
-	TOP_LEFT,
-	TOP_CENTER,
-	TOP_RIGHT,
-	BOTTOM_LEFT,
-	BOTTOM_CENTER,
-	BOTTOM_RIGHT
+	TOP_CENTER
 }
 
 public static class AGSClient

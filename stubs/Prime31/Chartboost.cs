@@ -1,12 +1,11 @@
-// Stand-in for Prime31's Chartboost Android plugin: no interstitial is shown (didFailToLoadInterstitialEvent says so)
-// unless a test sets interstitialAvailableForTests; a shown one closes on the back key.
+// Stand-in for Prime31's Chartboost Android plugin: no interstitial is shown unless a test sets
+// interstitialAvailableForTests; a shown one closes on the back key.
 using System;
 
 public static class ChartboostAndroidManager
 {
 	public static event Action<string> didShowInterstitialEvent;
 	public static event Action<string> didFinishInterstitialEvent;
-	public static event Action<string> didFailToLoadInterstitialEvent;
 
 	internal static void Raise(Action<string> handlers, string location)
 	{
@@ -15,7 +14,6 @@ public static class ChartboostAndroidManager
 
 	internal static void RaiseShow(string location) { Raise(didShowInterstitialEvent, location); }
 	internal static void RaiseFinish(string location) { Raise(didFinishInterstitialEvent, location); }
-	internal static void RaiseFailToLoad(string location) { Raise(didFailToLoadInterstitialEvent, location); }
 }
 
 public static class ChartboostAndroid
@@ -36,7 +34,6 @@ public static class ChartboostAndroid
 	{
 		if (!interstitialAvailableForTests)
 		{
-			ChartboostAndroidManager.RaiseFailToLoad(location);
 			return;
 		}
 		interstitialShowing = location;

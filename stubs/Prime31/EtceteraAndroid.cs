@@ -1,5 +1,6 @@
 // Stand-in for Prime31's Etcetera Android plugin: native alerts, progress dialog, web view, email composer and local
-// notifications. Nothing is drawn; what is shown is kept here to be read, and a pressed alert button is raised as the plugin would.
+// notifications. Nothing is drawn; alerts, web pages, emails and notifications are kept here to be read, and a pressed alert
+// button is raised as the plugin would.
 using System;
 using System.Collections.Generic;
 
@@ -27,14 +28,10 @@ public static class EtceteraAndroid
 		public int id;
 		public long secondsFromNow;
 		public string title;
-		public string subtitle;
-		public string tickerText;
-		public string extraData;
 	}
 
-	// The alert on screen (null when none), the progress dialog's title (null when hidden), the last web page and email.
+	// The alert on screen (null when none), the last web page and email.
 	public static Alert alert;
-	public static string progressDialogTitle;
 	public static string webViewUrl;
 	public static string[] emailComposer;
 	public static readonly List<Notification> scheduledNotifications = new List<Notification>();
@@ -63,12 +60,10 @@ public static class EtceteraAndroid
 
 	public static void showProgressDialog(string title, string message)
 	{
-		progressDialogTitle = title;
 	}
 
 	public static void hideProgressDialog()
 	{
-		progressDialogTitle = null;
 	}
 
 	public static void showWebView(string url)
@@ -84,7 +79,7 @@ public static class EtceteraAndroid
 	public static int scheduleNotification(long secondsFromNow, string title, string subtitle, string tickerText, string extraData)
 	{
 		lastNotificationId++;
-		scheduledNotifications.Add(new Notification { id = lastNotificationId, secondsFromNow = secondsFromNow, title = title, subtitle = subtitle, tickerText = tickerText, extraData = extraData });
+		scheduledNotifications.Add(new Notification { id = lastNotificationId, secondsFromNow = secondsFromNow, title = title });
 		return lastNotificationId;
 	}
 

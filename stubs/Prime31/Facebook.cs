@@ -14,9 +14,6 @@ namespace Prime31
 
 	public enum FacebookSessionDefaultAudience
 	{
-		None,
-		OnlyMe,
-		Friends,
 		Everyone
 	}
 

@@ -7,16 +7,12 @@ public static class FlurryManager
 	{
 		public string name;
 		public string[] parameters;
-		public bool timed;
 	}
 
-	public static string apiKey;
 	public static readonly List<LoggedEvent> loggedEvents = new List<LoggedEvent>();
-	public static readonly List<string> endedTimedEvents = new List<string>();
 
 	public static void FlurryConnect(string key)
 	{
-		apiKey = key;
 	}
 
 	public static void logEvent(string eventName)
@@ -26,21 +22,20 @@ public static class FlurryManager
 
 	public static void logEvent(string eventName, bool isTimed)
 	{
-		loggedEvents.Add(new LoggedEvent { name = eventName, parameters = new string[0], timed = isTimed });
+		loggedEvents.Add(new LoggedEvent { name = eventName, parameters = new string[0] });
 	}
 
 	public static void logEventWihParams(string eventName, string[] parameters)
 	{
-		loggedEvents.Add(new LoggedEvent { name = eventName, parameters = parameters, timed = false });
+		loggedEvents.Add(new LoggedEvent { name = eventName, parameters = parameters });
 	}
 
 	public static void logTimedEventWihParams(string eventName, string[] parameters)
 	{
-		loggedEvents.Add(new LoggedEvent { name = eventName, parameters = parameters, timed = true });
+		logEventWihParams(eventName, parameters);
 	}
 
 	public static void endTimedEvent(string eventName, string[] parameters)
 	{
-		endedTimedEvents.Add(eventName);
 	}
 }

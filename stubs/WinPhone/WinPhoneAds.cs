@@ -7,35 +7,26 @@ namespace Prime31.WinPhoneAdMob
 {
 	public enum AdFormat
 	{
-		Banner,
-		SmartBanner
+		Banner
 	}
 
 	public enum AdHorizontalAlignment
 	{
-		Left,
-		Center,
-		Right
+		Left
 	}
 
 	public enum AdVerticalAlignment
 	{
-		Top,
-		Center,
 		Bottom
 	}
 
 	public enum WinPhoneAdHorizontalAlignment
 	{
-		Left,
-		Center,
-		Right
+		Left
 	}
 
 	public enum WinPhoneAdVerticalAlignment
 	{
-		Top,
-		Center,
 		Bottom
 	}
 
