@@ -47,6 +47,11 @@ namespace Host
 				EngineHost.Step(FrameTime);
 				frame++;
 			}
+			// As the engine does before it stops, the live objects hear OnApplicationQuit.
+			if (EngineHost.quitRequested)
+			{
+				EngineHost.SendApplicationQuit();
+			}
 
 			Console.WriteLine("stopped after " + frame + " frames in " + Scenes.currentScene + (EngineHost.quitRequested ? " (Application.Quit)" : ""));
 			for (; tap < taps.Count; tap++)
