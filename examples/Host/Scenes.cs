@@ -62,7 +62,8 @@ namespace Host
 				case "GameScene":
 					GameAssets.Put();
 					// The camera is there before the context wakes: the root's camera commands read Camera.main when built.
-					new GameObject("Main Camera", typeof(Camera));
+					// It looks down on the areas from where CameraModel places it (22.5 up, 16.5 back).
+					new GameObject("Main Camera", typeof(Camera)).transform.eulerAngles = new Vector3(54f, 0f, 0f);
 					Make<GameContext>("GameContext", null);
 					GameScene.Make(MakeScreens());
 					break;

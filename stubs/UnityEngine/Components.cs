@@ -249,21 +249,22 @@ namespace UnityEngine
 
 		float pixelsPerUnit { get { return Screen.height / (2f * orthographicSize); } }
 
+		// The view is a parallel projection along the camera's own forward direction, so a tilted camera looks down.
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
-			Vector3 eye = transform.position;
-			return new Vector3(Screen.width / 2f + (position.x - eye.x) * pixelsPerUnit, Screen.height / 2f + (position.y - eye.y) * pixelsPerUnit, position.z - eye.z);
+			Vector3 view = Quaternion.Inverse(transform.rotation) * (position - transform.position);
+			return new Vector3(Screen.width / 2f + view.x * pixelsPerUnit, Screen.height / 2f + view.y * pixelsPerUnit, view.z);
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)
 		{
-			Vector3 eye = transform.position;
-			return new Vector3(eye.x + (position.x - Screen.width / 2f) / pixelsPerUnit, eye.y + (position.y - Screen.height / 2f) / pixelsPerUnit, eye.z + position.z);
+			Vector3 view = new Vector3((position.x - Screen.width / 2f) / pixelsPerUnit, (position.y - Screen.height / 2f) / pixelsPerUnit, position.z);
+			return transform.position + transform.rotation * view;
 		}
 
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0f)), Vector3.forward);
+			return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0f)), transform.rotation * Vector3.forward);
 		}
 	}
 

@@ -214,7 +214,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Run_MapPieceAndWeeklyTokenPickupsCountAndTheLastPieceOpensTheChallengeArea()
+		public void Run_MapPieceAndWeeklyTokenPickupsCountAndTheLastPieceOpensTheChallengeAreaWhoseTilesSlideIntoTheMap()
 		{
 			Saved("PLAY_TUTORIAL", 1);
 			Saved("DAILY_CHALLENGE_CLOCK", Now() - Hour);
@@ -236,9 +236,27 @@ namespace Game.Tests
 			Assert.True(popUp.dailyChallengePopUpHolder.activeSelf);
 			Assert.True(popUp.dailyChallengeArea.activeSelf);
 			Assert.Equal("1/60", Label(weekly.amountText));
-			Wait(2);
+			Wait(4);   // the challenge area moves in and touch comes back
 			Assert.True(Get<AreaModel>().dailyChallengeArea);
 			Assert.True(EngineHost.Find("DailyChallengeArea").activeInHierarchy);
+
+			// The player drags each tile, by its picture (DailyChallengeSlidePieceN), onto its square of the map.
+			bool solved = false;
+			Messenger.AddListener("DAILY_CHALLENGE_COMPLETE", () => solved = true);
+			Transform area = Get<IGenerateAreaModel>().currentArea;
+			foreach (ActorTileSlide tile in area.GetComponentsInChildren<ActorTileSlide>())
+			{
+				Vector2 square = Get<DailyChallengeModel>().GetCompletePositions()[tile.name[tile.name.IndexOf("Piece") + 5] - '1'];
+				Vector3 target = Camera.main.WorldToScreenPoint(area.TransformPoint(new Vector3(square.x, 0f, square.y)));
+				Vector3 start = Camera.main.WorldToScreenPoint(tile.transform.position + tile.GetComponent<BoxCollider>().center);
+				foreach ((Vector3 at, TouchPhase phase) in new[] { (start, TouchPhase.Began), (target, TouchPhase.Moved), (target, TouchPhase.Ended) })
+				{
+					EngineHost.SetTouches(new Touch(new Vector2(at.x, at.y), phase));
+					Step();
+				}
+			}
+			Wait(1.5f);
+			Assert.True(solved);
 			AppGoesAway();
 
 			Assert.Equal(9, PlayerPrefs.GetInt("MAP_PIECES_COLLECTED"));

@@ -193,8 +193,8 @@ namespace Game.Tests
 			Messenger.AddListener("CANNON_BOSS_STATE_CHANGE", () => states.Add(boss.state));
 			int score = Get<ScoreModel>().score;
 
-			// The player slices the coconuts, returns the boss's melon once its target shows, and swipes the three cannons
-			// while the boss is dazed.
+			// The player slices the coconuts in sight, returns the boss's melon once its target shows, and swipes the three
+			// cannons while the boss is dazed.
 			for (int i = 0; i < 3000 && boss.state != CannonBossState.Complete && over == null; i++)
 			{
 				// A slice holds the touch screen back for a moment.
@@ -203,7 +203,12 @@ namespace Game.Tests
 					Step();
 					continue;
 				}
-				if (boss.state == CannonBossState.FirstAttackBoss || boss.state == CannonBossState.SecondAttackBoss || boss.state == CannonBossState.ThirdAttackBoss)
+				EnemyProjectileBase shot = Array.Find(Shots(), p => (p is CoconutBossProjectile || ((CannonBossProjectile)p).targetGameObject.activeSelf) && InSight(p.gameObject));
+				if (shot != null)
+				{
+					TapOnScreen(shot.gameObject);
+				}
+				else if (boss.state == CannonBossState.FirstAttackBoss || boss.state == CannonBossState.SecondAttackBoss || boss.state == CannonBossState.ThirdAttackBoss)
 				{
 					Touch(OnScreen(enemy.leftCannon), TouchPhase.Began);
 					Touch(OnScreen(enemy.middleCannon), TouchPhase.Moved);
@@ -211,11 +216,6 @@ namespace Game.Tests
 					Touch(OnScreen(enemy.rightCannon), TouchPhase.Ended);
 					Wait(0.5f);
 					continue;
-				}
-				EnemyProjectileBase shot = Array.Find(Shots(), p => p is CoconutBossProjectile || ((CannonBossProjectile)p).targetGameObject.activeSelf);
-				if (shot != null)
-				{
-					TapOnScreen(shot.gameObject);
 				}
 				Step();
 			}
@@ -347,6 +347,13 @@ namespace Game.Tests
 		{
 			EngineHost.SetTouches(new Touch(at, phase));
 			Step();
+		}
+
+		// Nothing lies before the object's body on the camera's view of it (a shot leaving the boss is behind a cannon).
+		static bool InSight(GameObject touched)
+		{
+			RaycastHit hit;
+			return Physics.Raycast(Camera.main.ScreenPointToRay(OnScreen(touched)), out hit) && hit.collider.gameObject == touched;
 		}
 
 		// Where the camera shows the middle of the object's body.
