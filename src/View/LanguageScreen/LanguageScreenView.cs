@@ -5,7 +5,7 @@ namespace View.LanguageScreen
 	/// <summary>
 	/// Language choice: each button changes to its language; back returns to the settings screen.
 	/// </summary>
-	public class LanguageScreenView : MonoBehaviour
+	public class LanguageScreenView : AbstractView
 	{
 		public GameObject englishButton;
 		public GameObject italianButton;
@@ -19,35 +19,17 @@ namespace View.LanguageScreen
 		public GameObject mandarinButton;
 		public GameObject backButton;
 
-		public void Start()
+		protected override void OnClick(GameObject hit)
 		{
-			MonoInjection.Inject(this);
-		}
-
-		public void OnEnable()
-		{
-			UIEventListener.Get(UICamera.genericEventHandler).onClick += OnClickDelegate;
-		}
-
-		private void OnClickDelegate(GameObject obj)
-		{
-			if(UICamera.currentTouch.current != null) {
-				GameObject hit = UICamera.currentTouch.current;
-				GameObject[] buttons = { englishButton, italianButton, frenchButton, spanishButton, germanButton, japaneseButton, koreanButton, russianButton, brazilianPortugueseButton, mandarinButton };
-				// The buttons are in the order of LanguageType, after None.
-				int language = System.Array.IndexOf(buttons, hit);
-				if(language >= 0) {
-					Messenger.Broadcast<LanguageType>("CHANGE_LANGUAGE", (LanguageType)(language + 1));
-				}
-				if(hit == backButton) {
-					Messenger.Broadcast("SETTINGS");
-				}
+			GameObject[] buttons = { englishButton, italianButton, frenchButton, spanishButton, germanButton, japaneseButton, koreanButton, russianButton, brazilianPortugueseButton, mandarinButton };
+			// The buttons are in the order of LanguageType, after None.
+			int language = System.Array.IndexOf(buttons, hit);
+			if(language >= 0) {
+				Messenger.Broadcast<LanguageType>("CHANGE_LANGUAGE", (LanguageType)(language + 1));
 			}
-		}
-
-		public void OnDisable()
-		{
-			UIEventListener.Get(UICamera.genericEventHandler).onClick -= OnClickDelegate;
+			if(hit == backButton) {
+				Messenger.Broadcast("SETTINGS");
+			}
 		}
 	}
 }

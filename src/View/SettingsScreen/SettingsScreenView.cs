@@ -6,7 +6,7 @@ namespace View.SettingsScreen
 	/// Settings, in the menu and from the pause screen: mute music or sound effects, and open the language, about
 	/// us, tutorial and help screens.
 	/// </summary>
-	public class SettingsScreenView : MonoBehaviour
+	public class SettingsScreenView : AbstractView
 	{
 		public GameObject musicButton;
 		public GameObject soundEffectsButton;
@@ -16,49 +16,31 @@ namespace View.SettingsScreen
 		public GameObject helpButton;
 		public GameObject backButton;
 
-		public void Start()
+		protected override void OnClick(GameObject hit)
 		{
-			MonoInjection.Inject(this);
-		}
-
-		public void OnEnable()
-		{
-			UIEventListener.Get(UICamera.genericEventHandler).onClick += OnClickDelegate;
-		}
-
-		private void OnClickDelegate(GameObject obj)
-		{
-			if(UICamera.currentTouch.current != null) {
-				GameObject hit = UICamera.currentTouch.current;
-				if(hit == musicButton) {
-					Messenger.Broadcast("MUTE_MUSIC");
-				}
-				if(hit == soundEffectsButton) {
-					Messenger.Broadcast("MUTE_SOUND_EFFECTS");
-				}
-				if(hit == languageButton) {
-					Messenger.Broadcast("SETTINGS_LANGUAGE");
-				}
-				if(hit == aboutUsButton) {
-					Messenger.Broadcast("ABOUT_US_SCREEN");
-				}
-				if(hit == tutorialButton) {
-					Messenger.Broadcast("PLAY_TUTORIAL");
-				}
-				if(hit == helpButton) {
-					Messenger.Broadcast("HELP_SUPPORT");
-				}
-				if(hit == backButton) {
-					// As the back key does on this screen: the menu in the menu scene, the pause screen in a run.
-					Messenger.Broadcast("MENU_SCREEN");
-					Messenger.Broadcast("GAMESCREEN_PAUSE");
-				}
+			if(hit == musicButton) {
+				Messenger.Broadcast("MUTE_MUSIC");
 			}
-		}
-
-		public void OnDisable()
-		{
-			UIEventListener.Get(UICamera.genericEventHandler).onClick -= OnClickDelegate;
+			if(hit == soundEffectsButton) {
+				Messenger.Broadcast("MUTE_SOUND_EFFECTS");
+			}
+			if(hit == languageButton) {
+				Messenger.Broadcast("SETTINGS_LANGUAGE");
+			}
+			if(hit == aboutUsButton) {
+				Messenger.Broadcast("ABOUT_US_SCREEN");
+			}
+			if(hit == tutorialButton) {
+				Messenger.Broadcast("PLAY_TUTORIAL");
+			}
+			if(hit == helpButton) {
+				Messenger.Broadcast("HELP_SUPPORT");
+			}
+			if(hit == backButton) {
+				// As the back key does on this screen: the menu in the menu scene, the pause screen in a run.
+				Messenger.Broadcast("MENU_SCREEN");
+				Messenger.Broadcast("GAMESCREEN_PAUSE");
+			}
 		}
 	}
 }
