@@ -247,13 +247,10 @@ namespace Game.Tests
 			foreach (ActorTileSlide tile in area.GetComponentsInChildren<ActorTileSlide>())
 			{
 				Vector2 square = Get<DailyChallengeModel>().GetCompletePositions()[tile.name[tile.name.IndexOf("Piece") + 5] - '1'];
-				Vector3 target = Camera.main.WorldToScreenPoint(area.TransformPoint(new Vector3(square.x, 0f, square.y)));
-				Vector3 start = Camera.main.WorldToScreenPoint(tile.transform.position + tile.GetComponent<BoxCollider>().center);
-				foreach ((Vector3 at, TouchPhase phase) in new[] { (start, TouchPhase.Began), (target, TouchPhase.Moved), (target, TouchPhase.Ended) })
-				{
-					EngineHost.SetTouches(new Touch(new Vector2(at.x, at.y), phase));
-					Step();
-				}
+				Vector2 target = OnScreen(area.TransformPoint(new Vector3(square.x, 0f, square.y)));
+				Touch(OnScreen(tile.gameObject), TouchPhase.Began);
+				Touch(target, TouchPhase.Moved);
+				Touch(target, TouchPhase.Ended);
 			}
 			Wait(1.5f);
 			Assert.True(solved);

@@ -43,12 +43,7 @@ namespace Game.Tests
 				Messenger.Broadcast("POWER_UP_DESTROY_BOMB_AND_SHIELD");
 			}
 
-			Vector3 screen = Camera.main.WorldToScreenPoint(bomb.transform.position + bomb.GetComponent<BoxCollider>().center);
-			foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
-			{
-				EngineHost.SetTouches(new Touch(new Vector2(screen.x, screen.y), phase));
-				Step();
-			}
+			TapOnScreen(bomb.gameObject);
 			Wait(0.5f);
 
 			Assert.True(bomb.destroy);

@@ -328,13 +328,6 @@ namespace Game.Tests
 			TapOnScreen(actor.gameObject);
 		}
 
-		static void TapOnScreen(GameObject touched)
-		{
-			Vector2 at = OnScreen(touched);
-			Touch(at, TouchPhase.Began);
-			Touch(at, TouchPhase.Ended);
-		}
-
 		// One finger put down on the first, moved onto the second and lifted there.
 		static void Drag(ActorBase from, ActorBase to)
 		{
@@ -343,25 +336,11 @@ namespace Game.Tests
 			Touch(OnScreen(to.gameObject), TouchPhase.Ended);
 		}
 
-		static void Touch(Vector2 at, TouchPhase phase)
-		{
-			EngineHost.SetTouches(new Touch(at, phase));
-			Step();
-		}
-
 		// Nothing lies before the object's body on the camera's view of it (a shot leaving the boss is behind a cannon).
 		static bool InSight(GameObject touched)
 		{
 			RaycastHit hit;
 			return Physics.Raycast(Camera.main.ScreenPointToRay(OnScreen(touched)), out hit) && hit.collider.gameObject == touched;
-		}
-
-		// Where the camera shows the middle of the object's body.
-		static Vector2 OnScreen(GameObject touched)
-		{
-			BoxCollider body = touched.GetComponent<BoxCollider>();
-			Vector3 screen = Camera.main.WorldToScreenPoint(body.transform.position + body.center);
-			return new Vector2(screen.x, screen.y);
 		}
 
 		// Frames until the next area has been generated, moved to and drawn, and touch is back on.

@@ -143,6 +143,33 @@ namespace Game.Tests
 			Tap(prompt.playButton);
 		}
 
+		/// <summary>A finger put down on what the camera shows of the object, then lifted.</summary>
+		protected static void TapOnScreen(GameObject touched)
+		{
+			Vector2 at = OnScreen(touched);
+			Touch(at, TouchPhase.Began);
+			Touch(at, TouchPhase.Ended);
+		}
+
+		protected static void Touch(Vector2 at, TouchPhase phase)
+		{
+			EngineHost.SetTouches(new Touch(at, phase));
+			Step();
+		}
+
+		/// <summary>Where the camera shows the middle of the object's body.</summary>
+		protected static Vector2 OnScreen(GameObject touched)
+		{
+			BoxCollider body = touched.GetComponent<BoxCollider>();
+			return OnScreen(body.transform.position + body.center);
+		}
+
+		protected static Vector2 OnScreen(Vector3 point)
+		{
+			Vector3 screen = Camera.main.WorldToScreenPoint(point);
+			return new Vector2(screen.x, screen.y);
+		}
+
 		/// <summary>The menu hub's view, as the host puts it on the menu screen.</summary>
 		protected static MenuScreenView MenuView
 		{
