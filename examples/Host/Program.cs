@@ -6,8 +6,11 @@ using UnityEngine;
 namespace Host
 {
 	/// <summary>
-	/// Starts the game from its first scene and runs frames: dotnet run --project examples/Host [-- --frames N] [tap names...]
-	/// Each tap name is a button tapped, in turn, as soon as an active object of that name is in the scene.
+	/// Starts the game from its first scene and runs frames: dotnet run --project examples/Host [-- --frames N] [words...]
+	/// The words are done in turn, each as soon as what it names is active in the scene:
+	/// NAME taps the button NAME; touch:NAME puts a finger down and lifts it where the game camera shows the object
+	/// NAME (one with a BoxCollider); touch:NAME:NAME2[:NAME3...] swipes from the first over each next one to the last
+	/// (a repeated name is another object of that name); wait:SECONDS lets that much game time pass.
 	/// </summary>
 	public static class Program
 	{
@@ -16,7 +19,7 @@ namespace Host
 		public static int Main(string[] args)
 		{
 			int frames = 600;
-			List<string> taps = new List<string>();
+			List<string> words = new List<string>();
 			for (int i = 0; i < args.Length; i++)
 			{
 				if (args[i] == "--frames" && i + 1 < args.Length)
@@ -25,23 +28,64 @@ namespace Host
 				}
 				else
 				{
-					taps.Add(args[i]);
+					words.Add(args[i]);
 				}
 			}
 
 			Scenes.Start();
 			int frame = 0;
-			int tap = 0;
+			int word = 0;
+			int waitUntil = 0;
+			// The bodies the finger of a touch word goes over, and how many frames it has been down.
+			List<BoxCollider> finger = null;
+			int fingerFrame = 0;
 			while (frame < frames && !EngineHost.quitRequested)
 			{
-				if (tap < taps.Count)
+				if (finger == null && word < words.Count && frame >= waitUntil)
 				{
-					GameObject button = EngineHost.Find(taps[tap]);
-					if (button != null && button.activeInHierarchy)
+					string next = words[word];
+					if (next.StartsWith("wait:", StringComparison.Ordinal))
 					{
-						Console.WriteLine("tap: " + taps[tap]);
-						UICamera.Click(button);
-						tap++;
+						double seconds = double.Parse(next.Substring("wait:".Length), NumberStyles.Float, CultureInfo.InvariantCulture);
+						Console.WriteLine("wait: " + next.Substring("wait:".Length));
+						waitUntil = frame + (int)Math.Ceiling(seconds / FrameTime);
+						word++;
+					}
+					else if (next.StartsWith("touch:", StringComparison.Ordinal))
+					{
+						finger = Touchable(next.Substring("touch:".Length).Split(':'));
+						if (finger != null)
+						{
+							Console.WriteLine("touch: " + next.Substring("touch:".Length));
+							fingerFrame = 0;
+							word++;
+						}
+					}
+					else
+					{
+						GameObject button = FirstActive(next);
+						if (button != null)
+						{
+							Console.WriteLine("tap: " + next);
+							UICamera.Click(button);
+							word++;
+						}
+					}
+				}
+				if (finger != null && Camera.main == null)
+				{
+					// The scene and its camera are gone: so is the finger.
+					finger = null;
+				}
+				if (finger != null)
+				{
+					// Down on the first body, moved onto each next one, lifted on the last: a frame each.
+					TouchPhase phase = fingerFrame == 0 ? TouchPhase.Began : fingerFrame < finger.Count ? TouchPhase.Moved : TouchPhase.Ended;
+					EngineHost.SetTouches(new Touch(OnScreen(finger[Math.Min(fingerFrame, finger.Count - 1)]), phase));
+					fingerFrame++;
+					if (phase == TouchPhase.Ended)
+					{
+						finger = null;
 					}
 				}
 				EngineHost.Step(FrameTime);
@@ -54,9 +98,9 @@ namespace Host
 			}
 
 			Console.WriteLine("stopped after " + frame + " frames in " + Scenes.currentScene + (EngineHost.quitRequested ? " (Application.Quit)" : ""));
-			for (; tap < taps.Count; tap++)
+			for (; word < words.Count; word++)
 			{
-				Console.WriteLine("not tapped: " + taps[tap]);
+				Console.WriteLine("not tapped: " + words[word]);
 			}
 			if (EngineHost.errors.Count > 0)
 			{
@@ -68,6 +112,57 @@ namespace Host
 				return 1;
 			}
 			return 0;
+		}
+
+		// The first active object of that name: a name such as backButton stands on many screens, most of them hidden.
+		static GameObject FirstActive(string name)
+		{
+			foreach (GameObject go in EngineHost.sceneObjects)
+			{
+				if (go.name == name && go.activeInHierarchy)
+				{
+					return go;
+				}
+			}
+			return null;
+		}
+
+		// For each name, the body of the first active object of that name that has one and is not taken yet by an
+		// earlier name; null until all are there and a camera shows them.
+		static List<BoxCollider> Touchable(string[] names)
+		{
+			if (Camera.main == null)
+			{
+				return null;
+			}
+			List<BoxCollider> bodies = new List<BoxCollider>();
+			foreach (string name in names)
+			{
+				BoxCollider found = null;
+				foreach (GameObject go in EngineHost.sceneObjects)
+				{
+					BoxCollider body = go.name == name && go.activeInHierarchy ? go.GetComponent<BoxCollider>() : null;
+					if (body != null && !bodies.Contains(body))
+					{
+						found = body;
+						break;
+					}
+				}
+				if (found == null)
+				{
+					return null;
+				}
+				bodies.Add(found);
+			}
+			return bodies;
+		}
+
+		// Where the game camera shows the middle of the body, as the touch's ray is cast against it.
+		static Vector2 OnScreen(BoxCollider body)
+		{
+			Transform t = body.transform;
+			Vector3 screen = Camera.main.WorldToScreenPoint(t.position + Vector3.Scale(body.center, t.lossyScale));
+			return new Vector2(screen.x, screen.y);
 		}
 	}
 }

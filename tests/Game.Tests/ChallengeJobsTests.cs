@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using Backend.Shared.Model;
 using UnityEngine;
@@ -47,9 +46,8 @@ namespace Game.Tests
 
 			Load("MenuScene");
 			ScreenModel screens = Get<ScreenModel>();
-			DailyRewardPanelView today = View<DailyRewardPanelView>(screens.dailyRewardScreen, v => v.day = 3);
-			DailyRewardScreenView screen = View<DailyRewardScreenView>(screens.dailyRewardScreen, null);
-			Step();
+			DailyRewardPanelView today = SceneView<DailyRewardPanelView>(panel => panel.day == 3);
+			DailyRewardScreenView screen = screens.dailyRewardScreen.GetComponent<DailyRewardScreenView>();
 			AppGoesAway();
 
 			Assert.Equal(3, PlayerPrefs.GetInt("CONSECUTIVE_LOGINS"));
@@ -113,7 +111,7 @@ namespace Game.Tests
 
 			Load("MenuScene");
 			ScreenModel screens = Get<ScreenModel>();
-			DailyChallengeScreenView view = View<DailyChallengeScreenView>(screens.dailyChallengeScreen, null);
+			DailyChallengeScreenView view = screens.dailyChallengeScreen.GetComponent<DailyChallengeScreenView>();
 			Tap(MenuView.dailyChallengeButton);
 			AppGoesAway();
 
@@ -216,17 +214,11 @@ namespace Game.Tests
 		[Fact]
 		public void Run_MapPieceAndWeeklyTokenPickupsCountAndTheLastPieceOpensTheChallengeAreaWhoseTilesSlideIntoTheMap()
 		{
-			Saved("PLAY_TUTORIAL", 1);
 			Saved("DAILY_CHALLENGE_CLOCK", Now() - Hour);
 			Saved("MAP_PIECES_COLLECTED", 8);
-			Host.Scenes.Build("GameScene");
-			ScreenMediator screens = EngineHost.Find("ScreenMediator").GetComponent<ScreenMediator>();
-			View.PowerupPromptScreen.PowerupPromptScreenView prompt = View<View.PowerupPromptScreen.PowerupPromptScreenView>(screens.powerUpPromptScreen, null);
-			DailyChallengePopUpView popUp = View<DailyChallengePopUpView>(null, null);
-			popUp.dailyChallengePopUpHolder.SetActive(false);
-			WeeklyChallengeGameView weekly = View<WeeklyChallengeGameView>(null, null);
-			Step();
-			Tap(prompt.playButton);
+			StartRun();
+			DailyChallengePopUpView popUp = SceneView<DailyChallengePopUpView>();
+			WeeklyChallengeGameView weekly = SceneView<WeeklyChallengeGameView>();
 			Wait(3);   // the intro area and its camera zoom: the run is under way
 
 			// What the map-piece and weekly-token pickups send when the player touches them.
@@ -283,7 +275,7 @@ namespace Game.Tests
 			{
 				Messenger.Broadcast("WEEKLY_CHALLENGE_TOKEN_COLLECTED");
 			}
-			WeeklyChallengeScreenView view = View<WeeklyChallengeScreenView>(Get<ScreenModel>().weeklyChallengeScreen);
+			WeeklyChallengeScreenView view = Get<ScreenModel>().weeklyChallengeScreen.GetComponent<WeeklyChallengeScreenView>();
 			Tap(MenuView.weeklyChallengeButton);
 			AppGoesAway();
 
@@ -330,7 +322,7 @@ namespace Game.Tests
 			Thread.Sleep(200);
 			Step();
 			Assert.False(Get<WeeklyChallengeModel>().GotDataFromBackend());
-			WeeklyChallengeScreenView view = View<WeeklyChallengeScreenView>(Get<ScreenModel>().weeklyChallengeScreen);
+			WeeklyChallengeScreenView view = Get<ScreenModel>().weeklyChallengeScreen.GetComponent<WeeklyChallengeScreenView>();
 			Tap(MenuView.weeklyChallengeButton);
 			Assert.Equal("noConnectionTitle", Label(view.timeRemainingText));
 			NoErrors();
@@ -427,10 +419,9 @@ namespace Game.Tests
 			MissionGoals first = Set(Goal(MissionTypes.ClearAreas, 5), Goal(MissionTypes.Score, 5000), Goal(MissionTypes.SpendCoins, 9000), reward);
 			GoalSkipPanelView panel = MenuWithMissions(2, first, Set(Goal(MissionTypes.ClearAreas, 9), Goal(MissionTypes.Score, 9000), Goal(MissionTypes.SpendCoins, 9000), MissionReward.Coins250));
 			GameObject levelUpScreen = Get<ScreenModel>().levelUpScreen;
-			LevelUpScreenView levelUp = View<LevelUpScreenView>(null, v => v.levelUpHolder = levelUpScreen);
+			LevelUpScreenView levelUp = SceneView<LevelUpScreenView>();
 			bool gameOver = false;
 			Messenger.AddListener("GAME_OVER_SCREEN", () => gameOver = true);
-			Step();
 
 			Tap(panel.currencyButton);
 			Wait(1.5f);   // after the purchase pop-up
@@ -490,49 +481,6 @@ namespace Game.Tests
 			return labelObject.GetComponent<UILabel>().text;
 		}
 
-		/// <summary>
-		/// A view as the scene file holds it: its object fields set to children carrying a label, lists with nine.
-		/// </summary>
-		static T View<T>(GameObject parent, Action<T> setFields) where T : Component
-		{
-			GameObject go = new GameObject(typeof(T).Name);
-			go.SetActive(false);
-			if (parent != null)
-			{
-				go.transform.parent = parent.transform;
-			}
-			T view = go.AddComponent<T>();
-			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
-			{
-				if (field.FieldType == typeof(GameObject))
-				{
-					field.SetValue(view, LabelChild(go, field.Name));
-				}
-				else if (field.FieldType == typeof(List<GameObject>))
-				{
-					List<GameObject> list = new List<GameObject>();
-					for (int i = 0; i < 9; i++)
-					{
-						list.Add(LabelChild(go, field.Name + i));
-					}
-					field.SetValue(view, list);
-				}
-			}
-			if (setFields != null)
-			{
-				setFields(view);
-			}
-			go.SetActive(true);
-			return view;
-		}
-
-		static GameObject LabelChild(GameObject parent, string name)
-		{
-			GameObject child = new GameObject(name, typeof(UILabel));
-			child.transform.parent = parent.transform;
-			return child;
-		}
-
 		static MissionGoal Goal(MissionTypes type, int amount)
 		{
 			return new MissionGoal { goal = type, amount = amount };
@@ -544,32 +492,23 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// The menu with its MissionMediator holding the given sets (two default ones otherwise), its purchase pop-up,
-		/// the tutorial done, and the skip panel of one goal on the goals screen.
+		/// The menu, the tutorial done, with its MissionMediator holding the given sets instead of the scene's own, and
+		/// the skip panel of one goal on the goals screen.
 		/// </summary>
 		GoalSkipPanelView MenuWithMissions(int goal, params MissionGoals[] sets)
 		{
-			if (sets.Length == 0)
-			{
-				sets = new[]
-				{
-					Set(Goal(MissionTypes.ClearAreas, 5), Goal(MissionTypes.Score, 5000), Goal(MissionTypes.SpendCoins, 9000), MissionReward.Coins250),
-					Set(Goal(MissionTypes.ClearAreas, 9), Goal(MissionTypes.Score, 9000), Goal(MissionTypes.SpendCoins, 9000), MissionReward.Ruby1),
-				};
-			}
 			if (PlayerPrefs.GetInt("PLAY_TUTORIAL", -1) == -1)
 			{
 				Saved("PLAY_TUTORIAL", 1);
 			}
-			Load("MenuScene");
-			View<View.MenuScreen.PurchaseConfirmScreenView>(null, null);
-			View<MissionMediator>(null, m => m.missionMediatorData = new MissionSetList { missionGoals = new List<MissionGoals>(sets) });
-			Step();
-			GameObject goalsScreen = Get<ScreenModel>().goalsScreen;
-			Assert.True(goalsScreen.activeSelf);
-			GoalSkipPanelView panel = View<GoalSkipPanelView>(goalsScreen, p => p.goal = goal);
-			Step(2);
-			return panel;
+			Host.Scenes.Build("MenuScene");
+			if (sets.Length > 0)
+			{
+				SceneView<MissionMediator>().missionMediatorData = new MissionSetList { missionGoals = new List<MissionGoals>(sets) };
+			}
+			Step(3);
+			Assert.True(Get<ScreenModel>().goalsScreen.activeSelf);
+			return SceneView<GoalSkipPanelView>(panel => panel.goal == goal);
 		}
 
 		/// <summary>

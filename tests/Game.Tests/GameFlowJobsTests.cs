@@ -48,8 +48,7 @@ namespace Game.Tests
 		static ScreenModel Screens { get { return Get<ScreenModel>(); } }
 
 		/// <summary>
-		/// The game scene as the host makes it, with the views its screens hold, as the scene file would; the tutorial
-		/// counts as done unless the test plays it.
+		/// The game scene as the host makes it, with the views it holds; the tutorial counts as done unless the test plays it.
 		/// </summary>
 		void LoadGame(bool tutorialDone = true)
 		{
@@ -57,24 +56,17 @@ namespace Game.Tests
 			{
 				PlayerPrefs.SetInt("PLAY_TUTORIAL", 1);
 			}
-			Host.Scenes.Build("GameScene");
-			ScreenMediator screens = EngineHost.Find("ScreenMediator").GetComponent<ScreenMediator>();
-			prompt = View<PowerupPromptScreenView>(screens.powerUpPromptScreen);
-			buy = View<BuyPowerUpScreenView>(screens.buyPowerUpScreen);
-			hud = View<GameScreenView>(screens.gameScreen);
-			powerUpBar = View<PowerUpSingleUseView>(Child(screens.gameScreen, "PowerUpSingleUse", true));
-			powerUpBar.grid.AddComponent<UIGrid>();
-			Into(powerUpBar.areaSkipHolder, powerUpBar.areaSkipButton);
-			pause = View<PauseScreenView>(screens.pauseScreen);
-			quit = View<QuitScreenView>(screens.quitScreen);
-			continueView = View<ContinueScreenView>(screens.contineScreen);
-			Into(continueView.rubyOnlyContinueHolder, continueView.continueButton);
-			Into(continueView.videoOrRubyContinueHolder, continueView.videoRubyButton, continueView.videoAdvertButton);
-			gameOver = View<GameOverScreenView>(screens.gameOverScreen);
-			doubleCoins = View<DoubleCoinsScreenView>(screens.doubleCoinsScreen);
-			highScore = View<HighScoreScreenView>(new GameObject("HighScoreScreen"));
-			highScore.highScoreHolder.SetActive(false);
-			Step();
+			Load("GameScene");
+			prompt = SceneView<PowerupPromptScreenView>();
+			buy = SceneView<BuyPowerUpScreenView>();
+			hud = SceneView<GameScreenView>();
+			powerUpBar = SceneView<PowerUpSingleUseView>();
+			pause = SceneView<PauseScreenView>();
+			quit = SceneView<QuitScreenView>();
+			continueView = SceneView<ContinueScreenView>();
+			gameOver = SceneView<GameOverScreenView>();
+			doubleCoins = SceneView<DoubleCoinsScreenView>();
+			highScore = SceneView<HighScoreScreenView>();
 		}
 
 		// Play on the prompt, then the intro area and its camera zoom until the run is under way (the pause button shows).
@@ -83,23 +75,6 @@ namespace Game.Tests
 			Tap(prompt.playButton);
 			Wait(3);
 			Assert.False(hud.pauseOverlay.activeSelf);
-		}
-
-		static GameObject Child(GameObject parent, string name, bool active)
-		{
-			GameObject child = new GameObject(name, typeof(UILabel));
-			child.transform.parent = parent.transform;
-			child.SetActive(active);
-			return child;
-		}
-
-		// Buttons that sit in a holder show only while it does.
-		static void Into(GameObject holder, params GameObject[] buttons)
-		{
-			foreach (GameObject button in buttons)
-			{
-				button.transform.parent = holder.transform;
-			}
 		}
 
 		// What the saved-data file holds, read back as the next start of the game would read it.
@@ -143,7 +118,7 @@ namespace Game.Tests
 		public void Tutorial_FirstRunPlaysTheStepsAndCompletingItIsSaved()
 		{
 			LoadGame(tutorialDone: false);
-			TutorialPopUpTextView text = View<TutorialPopUpTextView>(Screens.popUpPanel);
+			TutorialPopUpTextView text = Screens.popUpPanel.GetComponent<TutorialPopUpTextView>();
 			StartRun();
 			// The first tutorial area moves in, then step one points at its target.
 			Wait(3);
@@ -171,7 +146,7 @@ namespace Game.Tests
 		{
 			PlayerPrefs.SetInt("PLAY_TUTORIAL", 1);
 			Load("MenuScene");
-			SettingsScreenView settings = View<SettingsScreenView>(Screens.settingsScreen);
+			SettingsScreenView settings = Screens.settingsScreen.GetComponent<SettingsScreenView>();
 			Messenger.Broadcast("MENU_SCREEN");
 			Tap(MenuView.settingsButton);
 
@@ -255,9 +230,9 @@ namespace Game.Tests
 		public void Continue_WithTooFewRubiesOffersRubiesAndTheRunStaysStopped()
 		{
 			LoadGame();
-			NotEnoughRubiesScreenView upSell = View<NotEnoughRubiesScreenView>(Screens.notEnoughRubiesScreen);
-			GameObject pile = Child(upSell.packs, "PileOfRubies", true);
-			GameObject crown = Child(upSell.packs, "CrownOfRubies", true);
+			NotEnoughRubiesScreenView upSell = Screens.notEnoughRubiesScreen.GetComponent<NotEnoughRubiesScreenView>();
+			GameObject pile = EngineHost.Find("PileOfRubies");
+			GameObject crown = EngineHost.Find("CrownOfRubies");
 			ExternalStoreItemID asked = ExternalStoreItemID.Null;
 			Messenger.AddListener<ExternalStoreItemID>("EXTERNAL_BUY_CURRENCY", id => asked = id);
 			StartRun();

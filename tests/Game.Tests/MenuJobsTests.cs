@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using View.AboutUsScreen;
@@ -38,22 +37,6 @@ namespace Game.Tests
 			Get<NewInUpdateScreenPresentation>().Close();
 			Messenger.Broadcast("MENU_SCREEN");
 			Step();
-		}
-
-		// The view as the scene file holds it on its screen object: its buttons are children of the screen.
-		static T View<T>(GameObject screen, Action<T, Func<string, GameObject>> setFields) where T : Component
-		{
-			bool active = screen.activeSelf;
-			screen.SetActive(false);
-			T view = screen.AddComponent<T>();
-			setFields(view, name =>
-			{
-				GameObject button = new GameObject(name);
-				button.transform.parent = screen.transform;
-				return button;
-			});
-			screen.SetActive(active);
-			return view;
 		}
 
 		static AudioSource Playing(string name)
@@ -223,8 +206,8 @@ namespace Game.Tests
 		public void ChosenLanguageSetsTextAndFontAndIsReadAgainInTheNextScene()
 		{
 			LoadMenu();
-			SettingsScreenView settings = View<SettingsScreenView>(Screens.settingsScreen);
-			LanguageScreenView language = View<LanguageScreenView>(Screens.languageScreen);
+			SettingsScreenView settings = Screens.settingsScreen.GetComponent<SettingsScreenView>();
+			LanguageScreenView language = Screens.languageScreen.GetComponent<LanguageScreenView>();
 			Tap(MenuView.settingsButton);
 			Tap(settings.languageButton);
 			Assert.Same(Screens.languageScreen, Screens.currentScreen);
@@ -252,7 +235,7 @@ namespace Game.Tests
 		public void SettingsMuteMusicAndSoundEffectsAndSaveIt()
 		{
 			LoadMenu();
-			SettingsScreenView settings = View<SettingsScreenView>(Screens.settingsScreen);
+			SettingsScreenView settings = Screens.settingsScreen.GetComponent<SettingsScreenView>();
 			Tap(MenuView.settingsButton);
 			Assert.Same(Screens.settingsScreen, Screens.currentScreen);
 			Assert.False(Screens.menuScreen.activeSelf);
@@ -280,15 +263,7 @@ namespace Game.Tests
 		public void AboutUsButtonsSendFeedbackVisitTheWebsiteRateTheAppAndGoBack()
 		{
 			LoadMenu();
-			AboutUsScreenView view = View<AboutUsScreenView>(Screens.aboutUsScreen, (v, button) =>
-			{
-				v.visitWebsiteButton = button("visitWebsiteButton");
-				v.rateAppButton = button("rateAppButton");
-				v.feedbackButton = button("feedbackButton");
-				v.backButton = button("backButton");
-				v.versionNumberText = button("versionNumberText");
-				v.versionNumberText.AddComponent<UILabel>();
-			});
+			AboutUsScreenView view = Screens.aboutUsScreen.GetComponent<AboutUsScreenView>();
 			Messenger.Broadcast("SETTINGS");
 			Messenger.Broadcast("ABOUT_US_SCREEN");
 			Step();
@@ -414,26 +389,7 @@ namespace Game.Tests
 		{
 			LoadMenu();
 			Tap(MenuView.treasureButton);
-			EncyclopediaScreenView view = View<EncyclopediaScreenView>(Screens.encyclopediaScreen, (v, child) =>
-			{
-				v.backButton = child("backButton");
-				v.enemiesTab = child("enemiesTab");
-				v.enemiesTabOn = child("enemiesTabOn");
-				v.enemiesTabOff = child("enemiesTabOff");
-				v.enemies = child("enemies");
-				v.obstaclesTab = child("obstaclesTab");
-				v.obstaclesTabOn = child("obstaclesTabOn");
-				v.obstaclesTabOff = child("obstaclesTabOff");
-				v.obstacles = child("obstacles");
-				v.singleUsePowerUpsTab = child("singleUsePowerUpsTab");
-				v.singleUsePowerUpsTabOn = child("singleUsePowerUpsTabOn");
-				v.singleUsePowerUpsTabOff = child("singleUsePowerUpsTabOff");
-				v.singleUsePowerUps = child("singleUsePowerUps");
-				v.permanentPowerUpsTab = child("permanentPowerUpsTab");
-				v.permanentPowerUpsTabOn = child("permanentPowerUpsTabOn");
-				v.permanentPowerUpsTabOff = child("permanentPowerUpsTabOff");
-				v.permanentPowerUps = child("permanentPowerUps");
-			});
+			EncyclopediaScreenView view = Screens.encyclopediaScreen.GetComponent<EncyclopediaScreenView>();
 			Messenger.Broadcast("ENCYCLOPEDIA_SCREEN");
 			Step();
 			Assert.Same(Screens.encyclopediaScreen, Screens.currentScreen);
@@ -453,8 +409,7 @@ namespace Game.Tests
 		public void NewInUpdateShowsUntilClosedOnce()
 		{
 			Load("MenuScene");
-			NewInUpdateScreenView view = View<NewInUpdateScreenView>(Screens.newInUpdateScreenScreen, (v, button) => v.closeButton = button("closeButton"));
-			Step();
+			NewInUpdateScreenView view = Screens.newInUpdateScreenScreen.GetComponent<NewInUpdateScreenView>();
 			Assert.Same(Screens.newInUpdateScreenScreen, Screens.currentScreen);
 
 			Tap(view.closeButton);

@@ -82,27 +82,13 @@ namespace Game.Tests
 			return PlayerPrefs.GetInt(key);
 		}
 
-		static GameObject Child(GameObject parent, string name, params Type[] components)
-		{
-			GameObject child = new GameObject(name, components);
-			child.transform.parent = parent.transform;
-			return child;
-		}
-
 		// Job 19: not signed in, the friends' leaderboard says so and offers to connect; connecting fails and gives nothing.
 		[Fact]
 		public void LeaderboardNotSignedInOffersToConnect()
 		{
 			Load("MenuScene");
 			GameObject screen = Get<ScreenModel>().leaderBoardScreen;
-			LeaderBoardScreenView view = screen.AddComponent<LeaderBoardScreenView>();
-			view.leaderBoardPanel = Child(screen, "panel");
-			view.backButton = Child(screen, "back");
-			view.grid = Child(screen, "grid", typeof(UIGrid));
-			view.connectHolder = Child(screen, "connectHolder");
-			view.connectButton = Child(view.connectHolder, "connect");
-			view.inviteButton = Child(screen, "invite");
-			view.loadingIcon = Child(screen, "loading");
+			LeaderBoardScreenView view = screen.GetComponent<LeaderBoardScreenView>();
 
 			Messenger.Broadcast("LEADER_BOARD_SCREEN");
 			Step();
@@ -129,10 +115,7 @@ namespace Game.Tests
 			Load("MenuScene");
 			Get<IPermanentDataService>().playTutorial = false;
 			GameObject screen = Get<ScreenModel>().playWithYourFriendsScreen;
-			PlayWithYourFriendsScreenView view = screen.AddComponent<PlayWithYourFriendsScreenView>();
-			view.okButton = Child(screen, "ok");
-			view.laterButton = Child(screen, "later");
-			view.coinValueLabelText = Child(screen, "value", typeof(UILabel));
+			PlayWithYourFriendsScreenView view = screen.GetComponent<PlayWithYourFriendsScreenView>();
 
 			Messenger.Broadcast("POWERUP_SCREEN");
 			Step();
@@ -206,8 +189,7 @@ namespace Game.Tests
 			receipts.acceptReceipts = true;
 			GoogleIAB.payForTests = true;
 			Load("MenuScene");
-			GetCoinsPanelView pack = View<GetCoinsPanelView>(Child(Get<ScreenModel>().getCoinsScreen, "crownOfRubies"));
-			pack.externalStoreItemID = ExternalStoreItemID.CrownOfRubies;
+			GetCoinsPanelView pack = SceneView<GetCoinsPanelView>(panel => panel.externalStoreItemID == ExternalStoreItemID.CrownOfRubies);
 			Tap(MenuView.coinsButton);
 			Assert.Equal(Get<PaymentModel>().GetExternalStoreItem(ExternalStoreItemID.CrownOfRubies).formattedPrice, pack.priceText.GetComponent<UILabel>().text);
 
@@ -278,12 +260,7 @@ namespace Game.Tests
 		public void FreeCoinsPanelRewardsOnce(FreeCoinsTypes type, int coins, string reached)
 		{
 			Load("MenuScene");
-			GameObject screen = Get<ScreenModel>().getFreeCoinsScreen;
-			GetFreeCoinsPanelView panel = screen.AddComponent<GetFreeCoinsPanelView>();
-			panel.freeCoinsType = type;
-			panel.getCoinsButton = Child(screen, "getCoins");
-			panel.coinValueLabelText = Child(screen, "value", typeof(UILabel));
-			panel.thankYouText = Child(screen, "thankYou");
+			GetFreeCoinsPanelView panel = SceneView<GetFreeCoinsPanelView>(p => p.freeCoinsType == type);
 			Messenger.Broadcast("GET_FREE_COINS_SCREEN");
 			Step();
 
@@ -304,7 +281,7 @@ namespace Game.Tests
 		{
 			Load("GameScene");
 			GameObject screen = Get<ScreenModel>().rateAppScreen;
-			RateAppScreenView view = View<RateAppScreenView>(screen);
+			RateAppScreenView view = screen.GetComponent<RateAppScreenView>();
 
 			Messenger.Broadcast("GAME_OVER_SCREEN");
 			Step(2);

@@ -56,7 +56,7 @@ namespace Game.Tests
 		public void Splat_TheScreenIsSplatteredInTheColourLastThrown()
 		{
 			StartRun();
-			SplatScreenView splat = View<SplatScreenView>(Get<ScreenModel>().splatScreen);
+			SplatScreenView splat = Get<ScreenModel>().splatScreen.GetComponent<SplatScreenView>();
 
 			// What a tapped boom fruit sends, then a rebound shot reaching the player, the splat still up.
 			Messenger.Broadcast("SPLAT_SCREEN_ORANGE");

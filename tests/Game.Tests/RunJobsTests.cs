@@ -146,9 +146,8 @@ namespace Game.Tests
 			Load("GameScene");
 			Get<IPermanentDataService>().playerCoins = 3000;
 			ScreenModel screens = Get<ScreenModel>();
-			PowerupPromptScreenView prompt = View<PowerupPromptScreenView>(screens.powerUpPromptScreen);
-			BuyPowerUpScreenView buy = View<BuyPowerUpScreenView>(screens.buyPowerUpScreen);
-			Step();
+			PowerupPromptScreenView prompt = screens.powerUpPromptScreen.GetComponent<PowerupPromptScreenView>();
+			BuyPowerUpScreenView buy = screens.buyPowerUpScreen.GetComponent<BuyPowerUpScreenView>();
 			Tap(prompt.bonusButton);
 			Tap(buy.buyButton);
 			Tap(buy.backButton);

@@ -114,13 +114,10 @@ namespace Game.Tests
 			Step();
 		}
 
-		/// <summary>
-		/// A view on its holder as the scene file holds it: every object field a child of the holder,
-		/// carrying a label.
-		/// </summary>
-		protected static T View<T>(GameObject holder) where T : MonoBehaviour
+		/// <summary>The view of that kind that the scene holds (the first that fits), shown or hidden.</summary>
+		protected static T SceneView<T>(Func<T, bool> fits = null) where T : Component
 		{
-			return Host.Scenes.View<T>(holder);
+			return EngineHost.sceneObjects.SelectMany(go => go.GetComponents<T>()).First(view => fits == null || fits(view));
 		}
 
 		/// <summary>
@@ -138,9 +135,7 @@ namespace Game.Tests
 			Step();
 			ScreenModel screens = Get<ScreenModel>();
 			Assert.Same(screens.powerUpPromptScreen, screens.currentScreen);
-			PowerupPromptScreenView prompt = View<PowerupPromptScreenView>(screens.powerUpPromptScreen);
-			Step();
-			Tap(prompt.playButton);
+			Tap(screens.powerUpPromptScreen.GetComponent<PowerupPromptScreenView>().playButton);
 		}
 
 		/// <summary>A finger put down on what the camera shows of the object, then lifted.</summary>

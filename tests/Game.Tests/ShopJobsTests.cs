@@ -63,11 +63,8 @@ namespace Game.Tests
 		{
 			Menu(coins: 10000);
 			Get<GameStateModel>().gameSessionsSinceUpdate = 2;
-			PlayerCharacterPromotionalPopUpView popUp = View<PlayerCharacterPromotionalPopUpView>(Get<ScreenModel>().playerCharacterPromotionalPopUp);
-			popUp.type = PlayerCharacterType.alice;
-
-			// The power-up screen's detail panel asks for the pop-up as it first shows.
-			View<PowerUpDetailPanel>(Get<ScreenModel>().powerUpScreen);
+			// The scene's pop-up sells Alice; the power-up screen's detail panel asks for the pop-up as it first shows.
+			PlayerCharacterPromotionalPopUpView popUp = Get<ScreenModel>().playerCharacterPromotionalPopUp.GetComponent<PlayerCharacterPromotionalPopUpView>();
 			Tap(MenuView.playButton);
 			Step(2);
 			Assert.Equal("10000", popUp.costText.GetComponent<UILabel>().text);
@@ -86,8 +83,7 @@ namespace Game.Tests
 		public void Job9_BuyingACutlassWithRubiesOwnsEquipsAndSavesIt()
 		{
 			Menu(rubies: 15);
-			CutlassSelectScreenView view = View<CutlassSelectScreenView>(Get<ScreenModel>().cutlassSelectScreen);
-			SelectScreenParts(view.grid, view.selectButton, view.selectLabel, view.nameLabel, view.descriptionLabel, view.specialAbilityLabel);
+			CutlassSelectScreenView view = Get<ScreenModel>().cutlassSelectScreen.GetComponent<CutlassSelectScreenView>();
 			Tap(MenuView.cutlassSelectButton);
 
 			Tap(Tile(view.grid, "SWO_09"));
@@ -129,12 +125,8 @@ namespace Game.Tests
 		public void Job10_UpgradingAndBuyingPowerUpsSpendsCoinsAndSavesThem()
 		{
 			Menu(coins: 3500);
-			GameObject screen = Get<ScreenModel>().upgradesScreen;
-			UpgradePanelView upgrade = UpgradePanel(screen, PowerUp.CoinMagnet);
-			PurchasePanelView purchase = View<PurchasePanelView>(Child(screen, "scoreBonusPanel"));
-			purchase.powerUpSingleUse = PowerUpSingleUse.ScoreBonus;
-			purchase.currencyCost.AddComponent<UILabel>();
-			purchase.singleUseAmount.AddComponent<UILabel>();
+			UpgradePanelView upgrade = SceneView<UpgradePanelView>(panel => panel.powerUp == PowerUp.CoinMagnet);
+			PurchasePanelView purchase = SceneView<PurchasePanelView>(panel => panel.powerUpSingleUse == PowerUpSingleUse.ScoreBonus);
 			Tap(MenuView.upgradesButton);
 			UILabel upgradeCost = upgrade.currencyCost.GetComponent<UILabel>();
 			Assert.Equal("500", upgradeCost.text);
@@ -157,9 +149,8 @@ namespace Game.Tests
 		public void Job10_BuyingOnThePowerUpScreenThenPlayLoadsTheGameLoadingScene()
 		{
 			Menu(rubies: 1);
-			GameObject screen = Get<ScreenModel>().powerUpScreen;
-			PowerUpScreenView view = View<PowerUpScreenView>(screen);
-			PowerUpDetailPanel detail = View<PowerUpDetailPanel>(Child(screen, "detailPanel"));
+			PowerUpScreenView view = Get<ScreenModel>().powerUpScreen.GetComponent<PowerUpScreenView>();
+			PowerUpDetailPanel detail = SceneView<PowerUpDetailPanel>();
 			Tap(MenuView.playButton);
 			Assert.Equal("upgradesClearArea", detail.nameText.GetComponent<UILabel>().text);
 			Assert.Equal("1", detail.costText.GetComponent<UILabel>().text);
@@ -181,7 +172,7 @@ namespace Game.Tests
 		{
 			Menu(coins: 50000);
 			Get<IPermanentDataService>().SetPowerUpUpgrade(PowerUp.Multiplier, PowerUpUpgrade.Grade5);
-			UpgradePanelView panel = UpgradePanel(Get<ScreenModel>().upgradesScreen, PowerUp.Multiplier);
+			UpgradePanelView panel = SceneView<UpgradePanelView>(p => p.powerUp == PowerUp.Multiplier);
 			Tap(MenuView.upgradesButton);
 
 			Tap(panel.currencyButton);
@@ -198,7 +189,7 @@ namespace Game.Tests
 		{
 			Menu(coins: 50000);
 			Get<IPermanentDataService>().SetPowerUpUpgrade(PowerUp.Multiplier, PowerUpUpgrade.Grade6);
-			UpgradePanelView panel = UpgradePanel(Get<ScreenModel>().upgradesScreen, PowerUp.Multiplier);
+			UpgradePanelView panel = SceneView<UpgradePanelView>(p => p.powerUp == PowerUp.Multiplier);
 			Tap(MenuView.upgradesButton);
 
 			Assert.False(panel.currencyButton.activeSelf);
@@ -223,7 +214,7 @@ namespace Game.Tests
 		{
 			IPermanentDataService data = Menu(coins: 40, rubies: 40);
 			data.SetUnlockTokens(UnlockToken.BambooToken, 40);
-			GameObject confirmation = Confirmation();
+			GameObject confirmation = SceneView<PurchaseConfirmScreenView>().purchaseConfirmHolder;
 			InternalPaymentDetails paid = null;
 			Messenger.AddListener<InternalPaymentDetails>("PAID", details => paid = details);
 
@@ -294,11 +285,8 @@ namespace Game.Tests
 		{
 			Menu(coins: 500);
 			ScreenModel screens = Get<ScreenModel>();
-			BuyMysteryBoxScreenView buy = View<BuyMysteryBoxScreenView>(screens.buyMysteryBox);
-			buy.currencyCost.AddComponent<UILabel>();
-			MysteryBoxScreenView box = View<MysteryBoxScreenView>(screens.mysteryBoxScreen);
-			box.prizeText.AddComponent<UILabel>();
-			box.particles.AddComponent<ParticleSystem>();
+			BuyMysteryBoxScreenView buy = screens.buyMysteryBox.GetComponent<BuyMysteryBoxScreenView>();
+			MysteryBoxScreenView box = screens.mysteryBoxScreen.GetComponent<MysteryBoxScreenView>();
 			Draw(8000);
 			Tap(MenuView.mysteryBoxButton);
 			Assert.Equal("500", buy.currencyCost.GetComponent<UILabel>().text);
@@ -325,10 +313,9 @@ namespace Game.Tests
 		{
 			Menu();
 			GameObject screen = Get<ScreenModel>().treasureScreen;
-			TreasureScreenView view = View<TreasureScreenView>(screen);
-			TreasurePanelView coffee = View<TreasurePanelView>(Child(screen, "Coffee"));
-			TreasurePanelView surfBoard = View<TreasurePanelView>(Child(screen, "SurfBoard"));
-			surfBoard.treasure = UltimateMysteryBoxTreasure.SurfBoard;
+			TreasureScreenView view = screen.GetComponent<TreasureScreenView>();
+			TreasurePanelView coffee = SceneView<TreasurePanelView>(panel => panel.treasure == UltimateMysteryBoxTreasure.Coffee);
+			TreasurePanelView surfBoard = SceneView<TreasurePanelView>(panel => panel.treasure == UltimateMysteryBoxTreasure.SurfBoard);
 			DrawUltimate(9275);
 
 			Messenger.Broadcast("AWARD_ULTIMATE_MYSTERY_BOX_PRIZE");
@@ -412,27 +399,9 @@ namespace Game.Tests
 			Step(2);
 		}
 
-		static GameObject Child(GameObject parent, string name)
-		{
-			GameObject child = new GameObject(name);
-			child.transform.parent = parent.transform;
-			return child;
-		}
-
-		static void SelectScreenParts(GameObject grid, GameObject selectButton, params GameObject[] labels)
-		{
-			grid.AddComponent<UIGrid>();
-			selectButton.AddComponent<UISprite>();
-			foreach (GameObject label in labels)
-			{
-				label.AddComponent<UILabel>();
-			}
-		}
-
 		CharacterSelectScreenView CharacterSelect()
 		{
-			CharacterSelectScreenView view = View<CharacterSelectScreenView>(Get<ScreenModel>().characterSelectScreen);
-			SelectScreenParts(view.grid, view.selectButton, view.selectLabel, view.nameLabel, view.descriptionLabel, view.specialAbilityLabel);
+			CharacterSelectScreenView view = Get<ScreenModel>().characterSelectScreen.GetComponent<CharacterSelectScreenView>();
 			Tap(MenuView.characterSelectButton);
 			return view;
 		}
@@ -448,25 +417,6 @@ namespace Game.Tests
 				}
 			}
 			throw new InvalidOperationException("No tile shows " + picture);
-		}
-
-		static UpgradePanelView UpgradePanel(GameObject screen, PowerUp powerUp)
-		{
-			UpgradePanelView panel = View<UpgradePanelView>(Child(screen, powerUp + "Panel"));
-			panel.powerUp = powerUp;
-			panel.currencyCost.AddComponent<UILabel>();
-			panel.upgradeLevelFull.AddComponent<UISprite>();
-			panel.upgradeLevelFull.SetActive(false);
-			return panel;
-		}
-
-		// The purchase-confirmed pop-up, as PurchaseConfirmScreenView hands it over.
-		GameObject Confirmation()
-		{
-			PurchaseConfirmScreenView view = View<PurchaseConfirmScreenView>(new GameObject("PurchaseConfirm"));
-			view.purchaseConfirmHolder.SetActive(false);
-			Step();
-			return view.purchaseConfirmHolder;
 		}
 
 		static void Pay(InternalPaymentType type, int amount)
