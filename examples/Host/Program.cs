@@ -91,11 +91,9 @@ namespace Host
 				EngineHost.Step(FrameTime);
 				frame++;
 			}
-			// As the engine does before it stops, the live objects hear OnApplicationQuit.
-			if (EngineHost.quitRequested)
-			{
-				EngineHost.SendApplicationQuit();
-			}
+			// The app closes, by Application.Quit or at the end of the frames: as the engine does before it stops, the live
+			// objects hear OnApplicationQuit (the scene's root saves the player's data then).
+			EngineHost.SendApplicationQuit();
 
 			Console.WriteLine("stopped after " + frame + " frames in " + Scenes.currentScene + (EngineHost.quitRequested ? " (Application.Quit)" : ""));
 			for (; word < words.Count; word++)
