@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using UnityEngine;
 
 namespace Host
@@ -63,7 +64,7 @@ namespace Host
 					}
 					else
 					{
-						GameObject button = FirstActive(next);
+						GameObject button = Active(next).FirstOrDefault();
 						if (button != null)
 						{
 							Console.WriteLine("tap: " + next);
@@ -112,17 +113,16 @@ namespace Host
 			return 0;
 		}
 
-		// The first active object of that name: a name such as backButton stands on many screens, most of them hidden.
-		static GameObject FirstActive(string name)
+		// The active objects of that name: a name such as backButton stands on many screens, most of them hidden.
+		static IEnumerable<GameObject> Active(string name)
 		{
 			foreach (GameObject go in EngineHost.sceneObjects)
 			{
 				if (go.name == name && go.activeInHierarchy)
 				{
-					return go;
+					yield return go;
 				}
 			}
-			return null;
 		}
 
 		// For each name, the body of the first active object of that name that has one and is not taken yet by an
@@ -137,9 +137,9 @@ namespace Host
 			foreach (string name in names)
 			{
 				BoxCollider found = null;
-				foreach (GameObject go in EngineHost.sceneObjects)
+				foreach (GameObject go in Active(name))
 				{
-					BoxCollider body = go.name == name && go.activeInHierarchy ? go.GetComponent<BoxCollider>() : null;
+					BoxCollider body = go.GetComponent<BoxCollider>();
 					if (body != null && !bodies.Contains(body))
 					{
 						found = body;
@@ -155,8 +155,8 @@ namespace Host
 			return bodies;
 		}
 
-		// Where the game camera shows the middle of the body, as the touch's ray is cast against it.
-		static Vector2 OnScreen(BoxCollider body)
+		/// <summary>Where the game camera shows the middle of the body, as the touch's ray is cast against it.</summary>
+		public static Vector2 OnScreen(BoxCollider body)
 		{
 			Transform t = body.transform;
 			Vector3 screen = Camera.main.WorldToScreenPoint(t.position + Vector3.Scale(body.center, t.lossyScale));

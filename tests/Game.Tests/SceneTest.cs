@@ -155,8 +155,7 @@ namespace Game.Tests
 		/// <summary>Where the camera shows the middle of the object's body.</summary>
 		protected static Vector2 OnScreen(GameObject touched)
 		{
-			BoxCollider body = touched.GetComponent<BoxCollider>();
-			return OnScreen(body.transform.position + body.center);
+			return Host.Program.OnScreen(touched.GetComponent<BoxCollider>());
 		}
 
 		protected static Vector2 OnScreen(Vector3 point)
