@@ -9,9 +9,11 @@ namespace Host
 	/// <summary>
 	/// Starts the game from its first scene and runs frames: dotnet run --project examples/Host [-- --frames N] [words...]
 	/// The words are done in turn, each as soon as what it names is active in the scene:
-	/// NAME taps the button NAME; touch:NAME puts a finger down and lifts it where the game camera shows the object
-	/// NAME (one with a BoxCollider); touch:NAME:NAME2[:NAME3...] swipes from the first over each next one to the last
-	/// (a repeated name is another object of that name); wait:SECONDS lets that much game time pass.
+	/// NAME taps the button NAME (HOLDER/NAME: the one inside the object HOLDER); touch:NAME puts a finger down and
+	/// lifts it where the game camera shows the object NAME (one with a BoxCollider); touch:NAME:NAME2[:NAME3...] swipes
+	/// from the first over each next one to the last (a repeated name is another object of that name); wait:SECONDS
+	/// lets that much game time pass; back presses the device's back key; alert:BUTTON presses that button of the native
+	/// alert on screen. Each native alert and interstitial is printed as it shows.
 	/// </summary>
 	public static class Program
 	{
@@ -33,6 +35,8 @@ namespace Host
 				}
 			}
 
+			ChartboostAndroidManager.didShowInterstitialEvent += location => Console.WriteLine("interstitial: " + location);
+			EtceteraAndroid.Alert shownAlert = null;
 			Scenes.Start();
 			int frame = 0;
 			int word = 0;
@@ -51,6 +55,23 @@ namespace Host
 						Console.WriteLine("wait: " + next.Substring("wait:".Length));
 						waitUntil = frame + (int)Math.Ceiling(seconds / FrameTime);
 						word++;
+					}
+					else if (next == "back")
+					{
+						// The device's back key, down for one frame.
+						Console.WriteLine("back");
+						EngineHost.SetKeyDown(KeyCode.Escape);
+						word++;
+					}
+					else if (next.StartsWith("alert:", StringComparison.Ordinal))
+					{
+						string button = next.Substring("alert:".Length);
+						if (EtceteraAndroid.alert != null && Array.IndexOf(EtceteraAndroid.alert.buttons, button) >= 0)
+						{
+							Console.WriteLine("alert pressed: " + button);
+							EtceteraAndroid.pressAlertButton(button);
+							word++;
+						}
 					}
 					else if (next.StartsWith("touch:", StringComparison.Ordinal))
 					{
@@ -91,6 +112,11 @@ namespace Host
 				}
 				EngineHost.Step(FrameTime);
 				frame++;
+				if (EtceteraAndroid.alert != null && EtceteraAndroid.alert != shownAlert)
+				{
+					Console.WriteLine("alert: " + EtceteraAndroid.alert.title + " / " + EtceteraAndroid.alert.message + " [" + string.Join("|", EtceteraAndroid.alert.buttons) + "]");
+				}
+				shownAlert = EtceteraAndroid.alert;
 			}
 			// The app closes, by Application.Quit or at the end of the frames: as the engine does before it stops, the live
 			// objects hear OnApplicationQuit (the scene's root saves the player's data then).
@@ -114,15 +140,29 @@ namespace Host
 		}
 
 		// The active objects of that name: a name such as backButton stands on many screens, most of them hidden.
+		// HOLDER/NAME: those inside an object named HOLDER (a screen or a panel), where panels repeat a name.
 		static IEnumerable<GameObject> Active(string name)
 		{
+			string[] parts = name.Split('/');
 			foreach (GameObject go in EngineHost.sceneObjects)
 			{
-				if (go.name == name && go.activeInHierarchy)
+				if (go.name == parts[parts.Length - 1] && go.activeInHierarchy && (parts.Length == 1 || Inside(go.transform, parts[0])))
 				{
 					yield return go;
 				}
 			}
+		}
+
+		static bool Inside(Transform t, string holder)
+		{
+			for (Transform up = t.parent; up != null; up = up.parent)
+			{
+				if (up.name == holder)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		// For each name, the body of the first active object of that name that has one and is not taken yet by an

@@ -1,5 +1,5 @@
-// Stand-in for Prime31's Chartboost Android plugin: no interstitial is shown unless a test sets
-// interstitialAvailableForTests; a shown one closes on the back key.
+// Stand-in for Prime31's Chartboost Android plugin (an ad service, not rebuilt): the interstitial asked for is put on
+// screen (nothing is drawn) and its show is raised, as the SDK does once it has one; a shown one closes on the back key.
 using System;
 
 public static class ChartboostAndroidManager
@@ -18,7 +18,6 @@ public static class ChartboostAndroidManager
 
 public static class ChartboostAndroid
 {
-	public static bool interstitialAvailableForTests;
 	// The location of the interstitial on screen, null when none is.
 	public static string interstitialShowing;
 
@@ -32,10 +31,6 @@ public static class ChartboostAndroid
 
 	public static void showInterstitial(string location)
 	{
-		if (!interstitialAvailableForTests)
-		{
-			return;
-		}
 		interstitialShowing = location;
 		ChartboostAndroidManager.RaiseShow(location);
 	}

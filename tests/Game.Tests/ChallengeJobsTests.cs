@@ -259,11 +259,18 @@ namespace Game.Tests
 		[Fact]
 		public void WeeklyChallenge_RemainingTimeFromServerAndTheLastTokenCompletesTheWeek()
 		{
-			Backend(true);
+			Backend(false);
 			Saved("PlayerPremiumCurrency", 10);
 			Load("MenuScene");
 			WeeklyChallengeModel model = Get<WeeklyChallengeModel>();
+			WeeklyChallengeScreenView view = Get<ScreenModel>().weeklyChallengeScreen.GetComponent<WeeklyChallengeScreenView>();
+			// The screen, opened before the server's answer is in, shows the time left once it is.
+			Tap(MenuView.weeklyChallengeButton);
+			backend.Start();
+			Assert.Equal(-1, model.milSecondsRemaining);
 			WaitFor(model.GotDataFromBackend);
+			Wait(1f);
+			Assert.NotEqual("noConnectionTitle", Label(view.timeRemainingText));
 			long expected = Servers.GameBackendServer.MillisecondsToEndOfWeek(DateTimeOffset.UtcNow);
 			Assert.InRange(model.milSecondsRemaining, expected - 5000, expected + 1000);
 			DateTime today = DateTime.UtcNow.Date;
@@ -275,7 +282,7 @@ namespace Game.Tests
 			{
 				Messenger.Broadcast("WEEKLY_CHALLENGE_TOKEN_COLLECTED");
 			}
-			WeeklyChallengeScreenView view = Get<ScreenModel>().weeklyChallengeScreen.GetComponent<WeeklyChallengeScreenView>();
+			Tap(view.backButton);
 			Tap(MenuView.weeklyChallengeButton);
 			AppGoesAway();
 

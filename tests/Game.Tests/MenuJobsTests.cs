@@ -142,7 +142,6 @@ namespace Game.Tests
 		public void BackClosesAShownAdvertFirstAndNothingElse()
 		{
 			LoadMenu();
-			ChartboostAndroid.interstitialAvailableForTests = true;
 			Get<TutorialModel>().playTutorial = false;
 			Tap(MenuView.treasureButton);
 			Messenger.Broadcast("MENU_SCREEN");

@@ -225,7 +225,6 @@ namespace Game.Tests
 			Load("MenuScene");
 			Get<IPermanentDataService>().playTutorial = false;
 			Get<MenuScreenModel>().SetNewInUpdateViewed();
-			ChartboostAndroid.interstitialAvailableForTests = true;
 
 			Messenger.Broadcast("INTERSTITAL");
 			Messenger.Broadcast("DISPLAY_BANNER_AD");

@@ -1,3 +1,4 @@
+using System.Collections;
 using IoC;
 using UnityEngine;
 
@@ -34,6 +35,7 @@ namespace View.WeeklyChallenge
 
 		public override void OnEnable()
 		{
+			StartCoroutine(TimeLeft());
 			// On first enable presentation is not injected yet; Start fills the screen then.
 			if (presentation != null)
 			{
@@ -44,8 +46,7 @@ namespace View.WeeklyChallenge
 
 		private void SetUp()
 		{
-			timeRemainingText.GetComponent<UILabel>().text = presentation.GetReadableTimeRemaining();
-			nextChallengeText.GetComponent<UILabel>().text = presentation.GetNextChallenge();
+			SetUpTime();
 			remainingTokensText.GetComponent<UILabel>().text = presentation.GetRemainingTokens();
 			rewardAmountText.GetComponent<UILabel>().text = presentation.GetRewardAmount().ToString();
 			weeksCompletedText.GetComponent<UILabel>().text = presentation.GetWeeksCompleted().ToString();
@@ -54,6 +55,26 @@ namespace View.WeeklyChallenge
 			Vector3 scale = tokensBar.transform.localScale;
 			scale.x = tokensBarWidth * presentation.GetCollectedTokens() / presentation.GetMaxTokens();
 			tokensBar.transform.localScale = scale;
+		}
+
+		private void SetUpTime()
+		{
+			timeRemainingText.GetComponent<UILabel>().text = presentation.GetReadableTimeRemaining();
+			nextChallengeText.GetComponent<UILabel>().text = presentation.GetNextChallenge();
+		}
+
+		/// <summary>
+		/// Every second while the screen is shown, the time left and the next challenge follow the backend's answer
+		/// and its count down.
+		/// </summary>
+		IEnumerator TimeLeft()
+		{
+			if (presentation != null)
+			{
+				SetUpTime();
+			}
+			yield return new WaitForSeconds(1f);
+			StartCoroutine(TimeLeft());
 		}
 
 		protected override void OnClick(GameObject hit)
