@@ -127,14 +127,15 @@ public class AudioController : IInitialize, ITickable
 		}
 		else
 		{
+			playAudioCommand.playFromObject = null;
 			playAudioCommand.audioType = audioType;
 			playAudioCommand.Execute ();
 		}
 	}
 
 	/// <summary>
-	/// playFromObject is set on the shared command and never cleared here, so a later plain
-	/// PlayAudio call runs with the object from the last stoppable call still set.
+	/// playFromObject is set on the shared command; a later plain PlayAudio call clears it
+	/// before running.
 	/// </summary>
 	private void PlayStoppableAudio(AudioType audioType, GameObject playFromObject)
 	{
