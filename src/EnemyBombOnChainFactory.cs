@@ -23,9 +23,8 @@ public class EnemyBombOnChainFactory : IActorFactory {
 
         GameObject blockGo = ObjectPoolModel.instance.GetObjectForType(blockObjectPoolName, false);
         blockGo.transform.parent = actorData.parent;
-        // Uses the world position of orbitTransform as a local position, which lines up only if
-        // actorData.parent sits at the origin.
-        blockGo.transform.localPosition = actorData.bombData.orbitTransform.position;
+        // Uses the local position of orbitTransform, the same centre the bomb orbits.
+        blockGo.transform.localPosition = actorData.bombData.orbitTransform.localPosition;
 
         EnemyBombOnChain enemyBombOnChain = bombGo.GetComponent<EnemyBombOnChain>();
         enemyBombOnChain.actorType = actorData.actorType;
