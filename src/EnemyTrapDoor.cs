@@ -134,7 +134,7 @@ public class EnemyTrapDoor : EnemyProjectile
     #region ActorDestroyed
     void ActorDestroyed(GameObject actorObject)
     {
-        if (trapDoorActor.GameObject == actorObject)
+        if (trapDoorActor != null && trapDoorActor.GameObject == actorObject)
         {
             Messenger.RemoveListener<GameObject>("ACTOR_OBJECT_DESTROYED", ActorDestroyed);
         }
@@ -306,7 +306,7 @@ public class EnemyTrapDoor : EnemyProjectile
         {
             CreateRandomEnemy();
         }
-        else if (!siegeArea && visible)
+        else if (!siegeArea && visible && trapDoorActor == null)
         {
             CreateActor(ActorType.Baboon, transform.parent, startPosition);
         }
@@ -374,6 +374,7 @@ public class EnemyTrapDoor : EnemyProjectile
             if (!visible)
             {
                 trapDoorActor.DestroyActor();
+                trapDoorActor = null;
             }
         }
     }
