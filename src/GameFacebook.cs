@@ -369,7 +369,7 @@ public class GameFacebook
 			return;
 		}
 		// loadLeaderBoard blocks a second request until SetLeaderBoardLoaded runs after every
-		// avatar finishes.
+		// avatar finishes, or the request fails.
 		if(loadLeaderBoard == true)
 		{
 			loadLeaderBoard = false;
@@ -388,15 +388,16 @@ public class GameFacebook
 		if(!string.IsNullOrEmpty(error))
 		{
 			dataNotLoaded.fire();
+			loadLeaderBoard = true;
+			return;
 		}
 		Dictionary<string, object> dict = result as Dictionary<string, object>;
 		if(result != null)
 		{
 			var data = dict["data"] as List<object>;
 
-			// leaderboardTotal counts every row, but avatars start only for rows with a "user"
-			// entry, so skipped rows keep the count from reaching the total.
-			leaderboardTotal = data.Count;
+			// leaderboardTotal counts only rows with a "user" entry, one per avatar started.
+			leaderboardTotal = 0;
 			leaderboardCount = 0;
 
 			userData.Clear();
@@ -433,12 +434,12 @@ public class GameFacebook
 						}
 						userData.Add(leaderBoardData);
 
-						// Passes the response index i as the userData index; this only lines up
-						// while no row was skipped.
-						Coroutiner.StartCoroutine(LoadAvatar(i,url));
+						// Passes the index of the row just added to userData.
+						leaderboardTotal++;
+						Coroutiner.StartCoroutine(LoadAvatar(userData.Count - 1,url));
 					}
 				}
-				if(data.Count == 0)
+				if(leaderboardTotal == 0)
 				{
 					SetLeaderBoardLoaded();
 				}
