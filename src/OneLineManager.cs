@@ -67,6 +67,9 @@ public class OneLineManager : ITickable
 			line.SetVertexCount(0);
 			GameObject.Destroy(line.gameObject);
 		}
+		LineRenderer holderLine = lineHolder.GetComponent<LineRenderer>();
+		GameObject.Destroy(holderLine.sharedMaterial);
+		GameObject.Destroy(lineHolder);
 		SetDefaultValues();
 	}
 	

@@ -54,6 +54,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void Touch_TouchesThatTargetNoEnemyLeaveNoLinesBehind()
+		{
+			StartRun();
+			ToNextArea();
+			int lines = EngineHost.sceneObjects.Count(go => go.GetComponent<LineRenderer>() != null);
+
+			for (int i = 0; i < 3; i++)
+			{
+				Touch(Vector2.one, TouchPhase.Began);
+				Touch(Vector2.one, TouchPhase.Ended);
+			}
+			Step();
+
+			Assert.Equal(lines, EngineHost.sceneObjects.Count(go => go.GetComponent<LineRenderer>() != null));
+			NoErrors();
+		}
+
+		[Fact]
 		public void Areas_ClearingAreasGoesThroughNormalAndSiegeAreasThenAWarpAndTheSiegeRaisesTheDifficulty()
 		{
 			StartRun();
