@@ -73,7 +73,7 @@ public abstract class ProjectileBase : MonoBehaviour
     {
         if (this.throwProjectile)
         {
-            // The path is a lerp about a centre 1 unit below the midpoint, so the shot bends
+            // The path is a slerp about a centre 1 unit below the midpoint, so the shot bends
             // relative to a straight line.
             Vector3 b = (this.startPosition + this.endPosition) * 0.5f;
             b -= new Vector3(0f, 1f, 0f);
@@ -81,7 +81,7 @@ public abstract class ProjectileBase : MonoBehaviour
             Vector3 p1 = this.endPosition - b;
             float num = Time.time - this.startTime;
             float t = num / this.journeyLength;
-            this._transform.position = Vector3.Lerp(p0, p1, t);
+            this._transform.position = Vector3.Slerp(p0, p1, t);
             this._transform.position += b;
             this.smokeTrailTransform.position = this._transform.position;
             if (this.smokeTrail.particleSystem.simulationSpace == ParticleSystemSimulationSpace.Local)

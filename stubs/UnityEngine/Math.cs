@@ -57,6 +57,27 @@ namespace UnityEngine
 			t = Mathf.Clamp01(t);
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
 		}
+		// Turns a towards b about the origin, its length going from a's to b's.
+		public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
+		{
+			t = Mathf.Clamp01(t);
+			float ma = a.magnitude;
+			float mb = b.magnitude;
+			if (ma == 0f || mb == 0f)
+			{
+				return Lerp(a, b, t);
+			}
+			Vector3 na = a / ma;
+			Vector3 nb = b / mb;
+			double angle = Math.Acos(Mathf.Clamp(na.x * nb.x + na.y * nb.y + na.z * nb.z, -1f, 1f));
+			double sin = Math.Sin(angle);
+			if (sin < 1E-05)
+			{
+				return Lerp(a, b, t);
+			}
+			Vector3 direction = na * (float)(Math.Sin((1.0 - t) * angle) / sin) + nb * (float)(Math.Sin(t * angle) / sin);
+			return direction * (ma + (mb - ma) * t);
+		}
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
