@@ -89,6 +89,9 @@ public class TileGridModel {
 	}
 
 	public void AddItemToRandomPosition(GameObject gameObject){
+		if(!HasFreeTile()){
+			return;
+		}
 		// The upper bounds of the integer Random.Range are exclusive, so these cover x from -4 to
 		// 4 and z from -3 to 2, which matches the grid.
 		var x = Random.Range(-4, 5);
@@ -97,8 +100,8 @@ public class TileGridModel {
 		float floatZ = z;
 
 		if(tileGrid[floatX][floatZ].inUse){
-			// Retries by recursion with no limit, so a completely full grid never returns and the
-			// retries can overflow the stack.
+			// Retries by recursion until a free tile is found; a completely full grid returns
+			// early above.
 			AddItemToRandomPosition(gameObject); // keep going until we find an unoccupied spot
 		}else{
 			var y = gameObject.transform.localPosition.y;
@@ -217,6 +220,17 @@ public class TileGridModel {
 		return false;
 	}
 	
+	
+	private bool HasFreeTile(){
+		for (float i = startX; i <= endX; i++) {
+			for (float j = startZ; j <= endZ; j++) {
+				if(!tileGrid[i][j].inUse){
+					return true;
+				}
+			}
+		}
+		return false;
+	}
 	
 	// DEBUG
 	private void LogGrid(){
