@@ -44,8 +44,8 @@ public class TutorialStepElevenCommand : TutorialStepBaseCommand
 	{
 		int num = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
 		// Both orders reach here: a destroy then the banana, or the banana then a destroy, with
-		// num exactly 1.
-		if (num == 1 && this.bananaHit)
+		// num at least 1.
+		if (num >= 1 && this.bananaHit)
 		{
 			this.Complete();
 		}
