@@ -66,6 +66,7 @@ namespace View.ContinueScreen
             if(Input.touchCount > 0) {
                 allowTouch = false;
             } else {
+                allowTouch = true;
                 SetUpClick();
             }
             this.SetContinueCost();
