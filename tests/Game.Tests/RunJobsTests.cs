@@ -311,6 +311,27 @@ namespace Game.Tests
 			NoErrors();
 		}
 
+		[Fact]
+		public void ScoreMultiplier_TheHudsMultiplierPulsesNoBiggerThanOneAndAHalfTimesItsSizeWhateverUpdatesItMidPulse()
+		{
+			StartRun();
+			Transform label = SceneView<View.GameScreen.GameScreenView>().multiplier.transform;
+			float largest = 0f;
+			for (int frame = 0; frame < 90; frame++)
+			{
+				if (frame % 10 == 5)
+				{
+					Messenger.Broadcast(frame < 40 ? "MULTIPLIER_UPDATE" : "POWER_UP_SINGLE_USE_SCORE_BONUS");
+				}
+				Step();
+				largest = Math.Max(largest, label.localScale.x);
+			}
+
+			// The host makes the label at its resting size, 1.
+			Assert.InRange(largest, 1.4f, 1.5001f);
+			NoErrors();
+		}
+
 		// The enemy shots in flight.
 		static EnemyProjectileBase[] Shots()
 		{

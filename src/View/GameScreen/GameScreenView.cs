@@ -42,6 +42,7 @@ namespace View.GameScreen
 		private UILabel multiplierLabel;
 		private UILabel areaCounterLabel;
 		private bool canScaleCoinSprite = true;
+		private Vector3 multiplierRestScale;
 
 		public void Start()
 		{
@@ -76,6 +77,7 @@ namespace View.GameScreen
 			highScoreLabel = highScore.GetComponent<UILabel>();
 			BestScoreUpdate(scoreModel.bestScore);
 			multiplierLabel = multiplier.GetComponent<UILabel>();
+			multiplierRestScale = multiplier.transform.localScale;
 			MultiplierUpdate();
 			areaCounterLabel = areaCounterText.GetComponent<UILabel>();
 		}
@@ -190,9 +192,7 @@ namespace View.GameScreen
 				int currentValue = oldValue + 1;
 
 				float scaleTo = 1.5f;
-				// The scale is read when the pulse starts, so a pulse begun while another tween is
-				// mid-way returns to that enlarged scale rather than the resting one.
-				Vector3 originalScale = multiplier.transform.localScale;
+				Vector3 originalScale = multiplierRestScale;
 				Vector3 newScale = new Vector3(originalScale.x * scaleTo, originalScale.y * scaleTo, originalScale.z);
 				string multiplierValue = "x" + currentValue;
 				multiplierLabel.text = multiplierValue;
@@ -213,7 +213,7 @@ namespace View.GameScreen
 			if (powerUpModel.multiplier == PowerUpInUse.NotInUse)
 			{
 				float scaleTo = 1.5f;
-				Vector3 originalScale = multiplier.transform.localScale;
+				Vector3 originalScale = multiplierRestScale;
 				Vector3 newScale = new Vector3(originalScale.x * scaleTo, originalScale.y * scaleTo, originalScale.z);
 
 				float time = .300f;
