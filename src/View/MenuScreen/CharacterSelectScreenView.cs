@@ -254,6 +254,8 @@ namespace View.MenuScreen
 				GridPirateSelected(closest, speed, snap);
 				previousClosestItem = closest;
 				Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.SelectTick);
+			} else if(snap) {
+				PositionGridSetDefaultPirate(closest, speed, snap);
 			}
 		}
 

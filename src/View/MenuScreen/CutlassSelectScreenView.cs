@@ -235,6 +235,8 @@ namespace View.MenuScreen
 				GridCutlassSelected(closest, speed, snap);
 				previousClosestItem = closest;
 				Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.SelectTick);
+			} else if(snap) {
+				PositionGridSetDefaultCutlass(closest, speed, snap);
 			}
 		}
 		
