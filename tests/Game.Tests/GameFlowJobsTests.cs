@@ -17,7 +17,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>Jobs before and after the run (issue 18): power-up prompt, tutorial, pause, continue, game over, quit.</summary>
+	/// <summary>Jobs before and after the run: power-up prompt, tutorial, pause, continue, game over, quit.</summary>
 	public class GameFlowJobsTests : SceneTest
 	{
 		PowerupPromptScreenView prompt;

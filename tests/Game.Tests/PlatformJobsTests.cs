@@ -20,7 +20,7 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// Jobs 19-25 (leaderboards, achievements, in-app purchase, adverts, share and rate, push, analytics) and the
-	/// backend messages of issue 9, from the scene's root to the SDK and server stand-ins.
+	/// backend messages, from the scene's root to the SDK and server stand-ins.
 	/// </summary>
 	public class PlatformJobsTests : SceneTest
 	{
@@ -82,7 +82,7 @@ namespace Game.Tests
 			return PlayerPrefs.GetInt(key);
 		}
 
-		// Job 19: not signed in, the friends' leaderboard says so and offers to connect; connecting fails and gives nothing.
+		// Not signed in, the friends' leaderboard says so and offers to connect; connecting fails and gives nothing.
 		[Fact]
 		public void LeaderboardNotSignedInOffersToConnect()
 		{
@@ -108,7 +108,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 19: the play-with-friends prompt comes with the power-up screen at most once a week; OK tries the login.
+		// The play-with-friends prompt comes with the power-up screen at most once a week; OK tries the login.
 		[Fact]
 		public void PlayWithFriendsPromptOnceAWeek()
 		{
@@ -132,7 +132,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 19: at game over a score that equals or beats the best is sent to the Play Games leaderboard.
+		// At game over a score that equals or beats the best is sent to the Play Games leaderboard.
 		[Fact]
 		public void GameOverScoreSentToLeaderboard()
 		{
@@ -145,7 +145,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 20: coins reaching 1000 report the achievement to Play Games, once.
+		// Coins reaching 1000 report the achievement to Play Games, once.
 		[Fact]
 		public void CoinAchievementReportedOnce()
 		{
@@ -159,7 +159,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 21: the items are asked for at menu start; a purchase the store leaves unpaid, or whose receipt the check
+		// The items are asked for at menu start; a purchase the store leaves unpaid, or whose receipt the check
 		// refuses, fails and adds nothing.
 		[Theory]
 		[InlineData(false)]
@@ -181,7 +181,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 21 and issue 9: paid, with the receipt accepted, the rubies are added, logged and saved.
+		// Paid, with the receipt accepted, the rubies are added, logged and saved.
 		[Fact]
 		public void PaidPurchaseWithAcceptedReceiptAddsRubies()
 		{
@@ -204,7 +204,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 21: double coins the store reports owned are restored silently at menu start.
+		// Double coins the store reports owned are restored silently at menu start.
 		[Fact]
 		public void OwnedDoubleCoinsRestoredAtMenuStart()
 		{
@@ -218,7 +218,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 22: the interstitial goes through Chartboost; the banner commands do nothing on Android.
+		// The interstitial goes through Chartboost; the banner commands do nothing on Android.
 		[Fact]
 		public void InterstitialShownThroughChartboost()
 		{
@@ -235,7 +235,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 22: the menu's free-ruby video: none available gives an alert, a watched one gives a ruby, saved.
+		// The menu's free-ruby video: none available gives an alert, a watched one gives a ruby, saved.
 		[Theory]
 		[InlineData(false, 0)]
 		[InlineData(true, 1)]
@@ -251,7 +251,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 23: a free-coins panel's button reaches its share service call and pays its coins once, saved.
+		// A free-coins panel's button reaches its share service call and pays its coins once, saved.
 		[Theory]
 		[InlineData(FreeCoinsTypes.EmailFriends, 250, "email composer")]
 		[InlineData(FreeCoinsTypes.RateTheApp, 1000, "market://details?id=com.teldetixstudios.tikimonkeys")]
@@ -274,7 +274,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 23: at game over the rate-app prompt shows; "never" turns it off for good.
+		// At game over the rate-app prompt shows; "never" turns it off for good.
 		[Fact]
 		public void RateAppShownAtGameOverUntilNever()
 		{
@@ -293,7 +293,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 24 and issue 9: the Google registration reaches the backend and the device id is kept; a later start with
+		// The Google registration reaches the backend and the device id is kept; a later start with
 		// the same id sends nothing.
 		[Fact]
 		public void PushRegistrationReachesBackendOnce()
@@ -312,7 +312,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 24: the daily-challenge reminder is scheduled at menu start and replaced when the clock is checked again.
+		// The daily-challenge reminder is scheduled at menu start and replaced when the clock is checked again.
 		[Fact]
 		public void DailyChallengeNotificationRescheduled()
 		{
@@ -328,7 +328,7 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// Job 25: a screen shown logs its event with Flurry.
+		// A screen shown logs its event with Flurry.
 		[Fact]
 		public void ScreenEventReachesFlurry()
 		{

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>The run's hazards (issue 17): enemy shots that reach the player and lava bombs, from the game scene's root.</summary>
+	/// <summary>The run's hazards: enemy shots that reach the player and lava bombs, from the game scene's root.</summary>
 	public class RunHazardsTests : SceneTest
 	{
 		GameOverReason? over;

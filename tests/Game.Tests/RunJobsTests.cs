@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>The run itself (issue 17), from the game scene's root as the host makes the scene.</summary>
+	/// <summary>The run itself, from the game scene's root as the host makes the scene.</summary>
 	public class RunJobsTests : SceneTest
 	{
 		[Fact]

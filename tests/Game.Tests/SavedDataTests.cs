@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Issue 7: what one scene's root saves through its data service, a fresh start of the app reads.
+	/// What one scene's root saves through its data service, a fresh start of the app reads.
 	/// </summary>
 	public class SavedDataTests : SceneTest
 	{

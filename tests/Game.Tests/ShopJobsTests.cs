@@ -17,10 +17,10 @@ namespace Game.Tests
 	/// </summary>
 	public class ShopJobsTests : SceneTest
 	{
-		// ---- job 8: character select and unlock ----
+		// ---- character select and unlock ----
 
 		[Fact]
-		public void Job8_BuyingAPirateWithCoinsOwnsSelectsAndSavesIt()
+		public void CharacterSelect_BuyingAPirateWithCoinsOwnsSelectsAndSavesIt()
 		{
 			Menu(coins: 10000);
 			CharacterSelectScreenView view = CharacterSelect();
@@ -42,7 +42,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Job8_AnOwnedPirateIsSelectedNotBoughtAgain()
+		public void CharacterSelect_AnOwnedPirateIsSelectedNotBoughtAgain()
 		{
 			Menu(coins: 10000);
 			Get<PlayerCharactersModel>().OwnCharacter(PlayerCharacterType.alice);
@@ -59,7 +59,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Job8_TheSecondSessionsPopUpSellsItsPirate()
+		public void CharacterSelect_TheSecondSessionsPopUpSellsItsPirate()
 		{
 			Menu(coins: 10000);
 			Get<GameStateModel>().gameSessionsSinceUpdate = 2;
@@ -77,10 +77,10 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// ---- job 9: cutlass select and unlock ----
+		// ---- cutlass select and unlock ----
 
 		[Fact]
-		public void Job9_BuyingACutlassWithRubiesOwnsEquipsAndSavesIt()
+		public void CutlassSelect_BuyingACutlassWithRubiesOwnsEquipsAndSavesIt()
 		{
 			Menu(rubies: 15);
 			CutlassSelectScreenView view = Get<ScreenModel>().cutlassSelectScreen.GetComponent<CutlassSelectScreenView>();
@@ -104,7 +104,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Job9_UpdatePlayerCutlassSwapsToTheHammerTheEquippedOneOrANewOne()
+		public void CutlassSelect_UpdatePlayerCutlassSwapsToTheHammerTheEquippedOneOrANewOne()
 		{
 			Menu();
 			PlayerModel player = Get<PlayerModel>();
@@ -119,10 +119,10 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// ---- job 10: upgrades and power-up shop ----
+		// ---- upgrades and power-up shop ----
 
 		[Fact]
-		public void Job10_UpgradingAndBuyingPowerUpsSpendsCoinsAndSavesThem()
+		public void PowerUpShop_UpgradingAndBuyingPowerUpsSpendsCoinsAndSavesThem()
 		{
 			Menu(coins: 3500);
 			UpgradePanelView upgrade = SceneView<UpgradePanelView>(panel => panel.powerUp == PowerUp.CoinMagnet);
@@ -146,7 +146,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Job10_BuyingOnThePowerUpScreenThenPlayLoadsTheGameLoadingScene()
+		public void PowerUpShop_BuyingOnThePowerUpScreenThenPlayLoadsTheGameLoadingScene()
 		{
 			Menu(rubies: 1);
 			PowerUpScreenView view = Get<ScreenModel>().powerUpScreen.GetComponent<PowerUpScreenView>();
@@ -168,7 +168,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Job10_TheLastUpgradeCostsItsPriceAndReachesTheTopGrade()
+		public void PowerUpShop_TheLastUpgradeCostsItsPriceAndReachesTheTopGrade()
 		{
 			Menu(coins: 50000);
 			Get<IPermanentDataService>().SetPowerUpUpgrade(PowerUp.Multiplier, PowerUpUpgrade.Grade5);
@@ -185,7 +185,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Job10_AFullyUpgradedPowerUpCannotBeBoughtAgain()
+		public void PowerUpShop_AFullyUpgradedPowerUpCannotBeBoughtAgain()
 		{
 			Menu(coins: 50000);
 			Get<IPermanentDataService>().SetPowerUpUpgrade(PowerUp.Multiplier, PowerUpUpgrade.Grade6);
@@ -204,13 +204,13 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// ---- job 12: internal payment ----
+		// ---- internal payment ----
 
 		[Theory]
 		[InlineData(InternalPaymentType.SoftCurrency)]
 		[InlineData(InternalPaymentType.PremiumCurrency)]
 		[InlineData(InternalPaymentType.UnlockToken)]
-		public void Job12_APaymentOfTheWholeBalanceTakesItSendsTheCallbackAndShowsTheConfirmation(InternalPaymentType type)
+		public void InternalPayment_APaymentOfTheWholeBalanceTakesItSendsTheCallbackAndShowsTheConfirmation(InternalPaymentType type)
 		{
 			IPermanentDataService data = Menu(coins: 40, rubies: 40);
 			data.SetUnlockTokens(UnlockToken.BambooToken, 40);
@@ -234,7 +234,7 @@ namespace Game.Tests
 		[InlineData(InternalPaymentType.PremiumCurrency, "notEnoughCurrencyPremium", "notEnoughCurrencyCancel")]
 		[InlineData(InternalPaymentType.UnlockToken, "notEnoughCharacterTokens", "ok")]
 		[InlineData(InternalPaymentType.PremiumCurrencyUpSell, null, null)]
-		public void Job12_TooLittleTakesNothingAndOffersMore(InternalPaymentType type, string alert, string cancel)
+		public void InternalPayment_TooLittleTakesNothingAndOffersMore(InternalPaymentType type, string alert, string cancel)
 		{
 			IPermanentDataService data = Menu(coins: 39, rubies: 39);
 			data.SetUnlockTokens(UnlockToken.BambooToken, 39);
@@ -263,7 +263,7 @@ namespace Game.Tests
 		[InlineData(InternalPaymentType.SoftCurrency, 33250, ExternalStoreItemID.ChaliceOfCoins)]
 		[InlineData(InternalPaymentType.PremiumCurrency, 5, ExternalStoreItemID.PileOfRubies)]
 		[InlineData(InternalPaymentType.PremiumCurrency, 6, ExternalStoreItemID.CrownOfRubies)]
-		public void Job12_BuyOnTheAlertAsksForTheSmallestPackAboveTheShortfall(InternalPaymentType type, int shortfall, ExternalStoreItemID pack)
+		public void InternalPayment_BuyOnTheAlertAsksForTheSmallestPackAboveTheShortfall(InternalPaymentType type, int shortfall, ExternalStoreItemID pack)
 		{
 			Menu(coins: 1, rubies: 1);
 			ExternalStoreItemID asked = ExternalStoreItemID.Null;
@@ -278,10 +278,10 @@ namespace Game.Tests
 			NoErrors();
 		}
 
-		// ---- job 13: mystery box and ultimate mystery box ----
+		// ---- mystery box and ultimate mystery box ----
 
 		[Fact]
-		public void Job13_BuyingAndOpeningAMysteryBoxAwardsShowsAndSavesThePrize()
+		public void MysteryBox_BuyingAndOpeningAMysteryBoxAwardsShowsAndSavesThePrize()
 		{
 			Menu(coins: 500);
 			ScreenModel screens = Get<ScreenModel>();
@@ -309,7 +309,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Job13_AnUltimateBoxTreasureIsSavedAndShownOnTheTreasureScreen()
+		public void MysteryBox_AnUltimateBoxTreasureIsSavedAndShownOnTheTreasureScreen()
 		{
 			Menu();
 			GameObject screen = Get<ScreenModel>().treasureScreen;
@@ -337,7 +337,7 @@ namespace Game.Tests
 		[InlineData(9294, "regular Coins1500", "coins 1500")]
 		[InlineData(9295, "premium ScoreBonusPowerUp", "ScoreBonus 1")]
 		[InlineData(9999, "premium Ruby", "rubies 1")]
-		public void Job13_AMysteryBoxDrawFallsInItsPrizesBandAndAwardsIt(int draw, string prize, string awarded)
+		public void MysteryBox_AMysteryBoxDrawFallsInItsPrizesBandAndAwardsIt(int draw, string prize, string awarded)
 		{
 			Menu();
 			MysteryBoxModel model = Get<MysteryBoxModel>();
@@ -363,7 +363,7 @@ namespace Game.Tests
 		[InlineData(9974, false, UltimateMysteryBoxPrize.Treasure_8, "SunGlasses")]
 		[InlineData(9999, false, UltimateMysteryBoxPrize.Ruby_3, "rubies 3")]
 		[InlineData(9275, true, UltimateMysteryBoxPrize.AreaSkip_3, "AreaSkip 3, Coffee")]
-		public void Job13_AnUltimateBoxDrawFallsInItsPrizesBandAndAnOwnedTreasureBecomesAreaSkips(int draw, bool ownsCoffee, UltimateMysteryBoxPrize prize, string awarded)
+		public void MysteryBox_AnUltimateBoxDrawFallsInItsPrizesBandAndAnOwnedTreasureBecomesAreaSkips(int draw, bool ownsCoffee, UltimateMysteryBoxPrize prize, string awarded)
 		{
 			Menu();
 			if (ownsCoffee)
