@@ -15,7 +15,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 14-18 from MenuMain: daily reward, daily challenge, weekly challenge, missions and goals, level up.
+	/// From MenuMain: daily reward, daily challenge, weekly challenge, missions and goals, level up.
 	/// </summary>
 	public class ChallengeJobsTests : SceneTest
 	{

@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 2-7 and 27: title, screen navigation, back button, language, settings and about us, audio, encyclopedia,
+	/// Title, screen navigation, back button, language, settings and about us, audio, encyclopedia,
 	/// new in update and the quit screen.
 	/// </summary>
 	public class MenuJobsTests : SceneTest

@@ -19,7 +19,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 19-25 (leaderboards, achievements, in-app purchase, adverts, share and rate, push, analytics) and the
+	/// Leaderboards, achievements, in-app purchase, adverts, share and rate, push, analytics and the
 	/// backend messages, from the scene's root to the SDK and server stand-ins.
 	/// </summary>
 	public class PlatformJobsTests : SceneTest

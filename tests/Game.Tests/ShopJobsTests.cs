@@ -13,7 +13,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Jobs 8, 9, 10, 12 and 13: the menu's shops, from MenuMain as MenuSceneContext builds it.
+	/// The menu's shops, from MenuMain as MenuSceneContext builds it.
 	/// </summary>
 	public class ShopJobsTests : SceneTest
 	{
