@@ -220,7 +220,7 @@ public class CannonBossProjectile : EnemyProjectileBase
     protected override void UpdateDistance()
     {
         // Reaching the player counts as both a player hit and a boss miss.
-        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, 1.5f);
+        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
         if (flag)
         {
             Messenger.Broadcast<GameObject>("ENEMY_PROJECTILE_HIT_PLAYER", base.gameObject);
@@ -230,7 +230,7 @@ public class CannonBossProjectile : EnemyProjectileBase
         // A returning shot strikes the boss within 1.5 units of startPosition.
         if (this.touched)
         {
-            flag = Distance.IsWithinDistance(this._transform.localPosition, this.startPosition, 1.5f);
+            flag = Distance.IsWithinDistance(this._transform.localPosition, this.startPosition, DISTANCE);
             if (flag)
             {
                 this.HitBoss();

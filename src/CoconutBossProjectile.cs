@@ -68,7 +68,7 @@ public class CoconutBossProjectile : EnemyProjectileBase
     protected override void UpdateDistance()
     {
         // The shot hits the player within 1.5 units of its lane target.
-        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, 1.5f);
+        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
         if (flag)
         {
             Messenger.Broadcast<GameObject>("ENEMY_PROJECTILE_HIT_PLAYER", base.gameObject);

@@ -119,8 +119,8 @@ public class CountDownCommand : ICommand
 		{
 			// Each number grows from 30 to 45 / pixel size in 0.1 s, holds for `speed` seconds,
 			// then shrinks back in 0.1 s before the next one.
-			float endTextScale = 45 / atlasModel.GetPixelSize();
-			Vector3 startScale = new Vector3(30, 30, 30);
+			float endTextScale = END_SCALE / atlasModel.GetPixelSize();
+			Vector3 startScale = new Vector3(START_SCALE, START_SCALE, START_SCALE);
 			Vector3 endScale = new Vector3(endTextScale, endTextScale, endTextScale);
 
 			// height must be set before Execute; it is the label's y position.

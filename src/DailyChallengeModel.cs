@@ -50,12 +50,12 @@ public class DailyChallengeModel
     {
 		
         // The upper bound is exclusive, so this gives 0–8.
-        int index = Random.Range(0, 9);
+        int index = Random.Range(0, MAX_MAP_PIECES);
 		
 		//If we have used a piece already chose a different one. 
 		while(dailyChallengePieces[index].inUse)
 		{
-			index = Random.Range(0, 9);
+			index = Random.Range(0, MAX_MAP_PIECES);
 		}
 		
 		DailyChallengePiece piece = dailyChallengePieces[index];

@@ -65,7 +65,7 @@ public class EnemyCurvingProjectile : EnemyProjectileBase
 
     protected override void UpdateDistance()
     {
-        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, 1.5f);
+        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
         // The hit radius is 1.5 units. In the tutorial, reaching the player just destroys the shot
         // instead of counting a hit.
         if (flag && !this.tutorialModel.playTutorial)

@@ -53,7 +53,7 @@ public class EnemyReboundProjectile : EnemyProjectileBase
         float num = Vector3.Distance(this._transform.localPosition, this.endPosition);
         // The lock-on window is between 2 and 20 units from the player. Outside that range any
         // shown target is hidden.
-        if ((num < 20f) && (num > 2f))
+        if ((num < TARGET_DISTANCE) && (num > 2f))
         {
             if (!this.touched && !this.showTarget)
             {
@@ -99,7 +99,7 @@ public class EnemyReboundProjectile : EnemyProjectileBase
     {
         // hit counts the player's returns so far. Below 2, the boss bats the shot back toward the
         // player and the rally continues.
-        if (this.hit < 2)
+        if (this.hit < HITS_NEEDED)
         {
             base.PlayEffect(EffectType.EnemyHit, this._transform.position);
             Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.CactusHit);
@@ -132,7 +132,7 @@ public class EnemyReboundProjectile : EnemyProjectileBase
             this.speed = 4f;
             this.hit++;
             this.PlayReboundAudio();
-            if (this.hit < 2)
+            if (this.hit < HITS_NEEDED)
             {
                 Messenger.Broadcast<CannonBossAnimation>("CANNON_BOSS_PLAY_ANIMATION", CannonBossAnimation.BossReflect);
             }
@@ -227,7 +227,7 @@ public class EnemyReboundProjectile : EnemyProjectileBase
     protected override void UpdateDistance()
     {
         // Reaching the player counts as both a player hit and a boss miss.
-        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, 1.5f);
+        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
         if (flag)
         {
             Messenger.Broadcast<GameObject>("ENEMY_PROJECTILE_HIT_PLAYER", base.gameObject);
@@ -238,7 +238,7 @@ public class EnemyReboundProjectile : EnemyProjectileBase
         // boss.
         if (this.touched)
         {
-            flag = Distance.IsWithinDistance(this._transform.localPosition, this.startPosition, 1.5f);
+            flag = Distance.IsWithinDistance(this._transform.localPosition, this.startPosition, DISTANCE);
             if (flag)
             {
                 this.HitBoss();

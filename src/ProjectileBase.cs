@@ -95,7 +95,7 @@ public abstract class ProjectileBase : MonoBehaviour
     private void EndThrowProjectile()
     {
         // Impact happens within 0.2 units. A frame step larger than that could skip it.
-        bool flag = Distance.IsWithinDistance(this._transform.position, this.endPosition, 0.2f);
+        bool flag = Distance.IsWithinDistance(this._transform.position, this.endPosition, DISTANCE);
         if (flag)
         {
             this.ProjectileHit();

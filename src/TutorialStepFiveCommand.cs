@@ -78,9 +78,9 @@ public class TutorialStepFiveCommand : TutorialStepBaseCommand
 
 	private void TouchEnded()
 	{
-		// The 6 matches the number of actors CreateActors places, i.e. END_AMOUNT. Once the step
-		// is completed, touches no longer respawn anything.
-		if (!this.completed && this.comboCount != 6)
+		// END_AMOUNT is the number of actors CreateActors places. Once the step is completed,
+		// touches no longer respawn anything.
+		if (!this.completed && this.comboCount != END_AMOUNT)
 		{
 			this.CreateActors();
 			this.comboCount = 0;

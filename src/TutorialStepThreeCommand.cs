@@ -62,7 +62,7 @@ public class TutorialStepThreeCommand : TutorialStepBaseCommand {
 
 	private void TouchEnded () {
 
-		if (!completed && comboCount != 3) {
+		if (!completed && comboCount != END_AMOUNT) {
 
 			CreateActors();
 
