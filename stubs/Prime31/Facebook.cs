@@ -103,7 +103,7 @@ namespace Prime31
 		// Without a session there is no access token, so the Graph API refuses every request.
 		public void graphRequest(string path, HTTPVerb verb, Dictionary<string, object> parameters, Action<string, object> completionHandler)
 		{
-			completionHandler("An active access token must be used to query information about the current user.", null);
+			completionHandler("Not signed in to Facebook", null);
 		}
 	}
 }
