@@ -199,14 +199,14 @@ public class EnemyMineCart : EnemyBase
         if (createdActorData == actorData)
         {
             Messenger.RemoveListener<IActor, ActorData>("ACTOR_ADDED", MineCartActorCreated);
-            SetUpTrapDoorActor(createdActor);
+            SetUpMineCartActor(createdActor);
         }
     }
 
     /// <summary>
-    /// Sets up the trap door actor, the actor that spawns from the mine cart.
+    /// Sets up the mine cart actor, the actor that spawns from the mine cart.
     /// </summary>
-    private void SetUpTrapDoorActor(IActor createdActor)
+    private void SetUpMineCartActor(IActor createdActor)
     {
         mineCartActor = createdActor;
         mineCartActorTransform = mineCartActor.GameObject.transform;

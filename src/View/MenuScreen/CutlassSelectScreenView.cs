@@ -190,7 +190,7 @@ namespace View.MenuScreen
 			Vector3 scaleFocusVector3 = new Vector3(zScale, zScale, zScale);
 			
 			// loop through all of the cutlass pics and get the selected ones
-			int selectedIndexPirate = 0;
+			int selectedIndexCutlass = 0;
 			int cutlassCount = 0;
 			foreach(KeyValuePair<PlayerCutlass,GameObject> cutlass in gridCutlasses) {
 				
@@ -203,7 +203,7 @@ namespace View.MenuScreen
 					// get current obj, set grow effect and record index
 					obj.transform.localScale = scaleFocusVector3;
 					playerCutlass = cutlass.Key;
-					selectedIndexPirate = cutlassCount;
+					selectedIndexCutlass = cutlassCount;
 				}
 			}
 			
@@ -214,7 +214,7 @@ namespace View.MenuScreen
 				float gridCell = uiGrid.cellWidth;
 				
 				// get location to spring to
-				float offset = gridCell - (gridCell * selectedIndexPirate);
+				float offset = gridCell - (gridCell * selectedIndexCutlass);
 				Vector3 offsetVector3 = new Vector3(offset, 0, 0);
 				
 				// animate to selected configuration
