@@ -7,8 +7,8 @@ public class ActorExit : ActorBase
 {
 	public override void Init()
 	{
-		Messenger.AddListener("EXIT_PHASE", new Callback(this.ExitPhase));
-		Messenger.AddListener("EXIT_END", new Callback(this.DestroyActor));
+		Messenger.AddListener("EXIT_PHASE", this.ExitPhase);
+		Messenger.AddListener("EXIT_END", this.DestroyActor);
 		base.Init();
 	}
 
@@ -40,11 +40,11 @@ public class ActorExit : ActorBase
 		// Checked first because the event-table entry may already be gone.
 		if (Messenger.eventTable.ContainsKey("EXIT_PHASE"))
 		{
-			Messenger.RemoveListener("EXIT_PHASE", new Callback(this.ExitPhase));
+			Messenger.RemoveListener("EXIT_PHASE", this.ExitPhase);
 		}
 		if (Messenger.eventTable.ContainsKey("EXIT_END"))
 		{
-			Messenger.RemoveListener("EXIT_END", new Callback(this.DestroyActor));
+			Messenger.RemoveListener("EXIT_END", this.DestroyActor);
 		}
 		base.DestroyActor();
 	}

@@ -12,7 +12,7 @@ public class ActorExplodingBarrel : ActorBase
 		// The target starts hidden until the cannon event turns it on.
 		base.Init();
 		this.SetTargetsActive(false);
-		Messenger.AddListener<bool>("SET_CANNON_TARGETS_ACTIVE", new Callback<bool>(this.SetTargetsActive));
+		Messenger.AddListener<bool>("SET_CANNON_TARGETS_ACTIVE", this.SetTargetsActive);
 	}
 
 	private void SetTargetsActive(bool value)
@@ -33,7 +33,7 @@ public class ActorExplodingBarrel : ActorBase
 		// The destroy check keeps the listener removal and the effect from running twice.
 		if (!this.destroy)
 		{
-			Messenger.RemoveListener<bool>("SET_CANNON_TARGETS_ACTIVE", new Callback<bool>(this.SetTargetsActive));
+			Messenger.RemoveListener<bool>("SET_CANNON_TARGETS_ACTIVE", this.SetTargetsActive);
 			this.SetTargetsActive(false);
 			Vector3 position = new Vector3(base.transform.position.x, base.transform.position.y + 0.1f, base.transform.position.z);
 			this.PlayEffect(EffectType.ExplodingBarrel, position);

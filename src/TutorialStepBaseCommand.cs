@@ -22,8 +22,8 @@ public class TutorialStepBaseCommand : Command.ICommand
 		// Both flags are reset so a reused command starts fresh.
 		this.tutorialStepStart = false;
 		this.completed = false;
-		Messenger.AddListener("END_AREA_MOVEMENT", new Callback(this.DisplayFirstMessage));
-		Messenger.AddListener("MOVE_TO_NEW_AREA", new Callback(this.HideMessage));
+		Messenger.AddListener("END_AREA_MOVEMENT", this.DisplayFirstMessage);
+		Messenger.AddListener("MOVE_TO_NEW_AREA", this.HideMessage);
 	}
 
 	protected virtual void DisplayFirstMessage()
@@ -63,7 +63,7 @@ public class TutorialStepBaseCommand : Command.ICommand
 
 	protected virtual void CleanUp()
 	{
-		Messenger.RemoveListener("END_AREA_MOVEMENT", new Callback(this.DisplayFirstMessage));
-		Messenger.RemoveListener("MOVE_TO_NEW_AREA", new Callback(this.HideMessage));
+		Messenger.RemoveListener("END_AREA_MOVEMENT", this.DisplayFirstMessage);
+		Messenger.RemoveListener("MOVE_TO_NEW_AREA", this.HideMessage);
 	}
 }

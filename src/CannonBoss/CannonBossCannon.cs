@@ -25,9 +25,9 @@ namespace CannonBoss
         {
             // The states are only created once area movement has ended, so a state-change or miss
             // message that arrives before that finds no state object.
-            Messenger.AddListener("END_AREA_MOVEMENT", new Callback(this.Enabled));
-            Messenger.AddListener("CANNON_BOSS_STATE_CHANGE", new Callback(this.StateChange));
-            Messenger.AddListener("CANNON_BOSS_PROJECTILE_MISS", new Callback(this.CannonBossProjectileMiss));
+            Messenger.AddListener("END_AREA_MOVEMENT", this.Enabled);
+            Messenger.AddListener("CANNON_BOSS_STATE_CHANGE", this.StateChange);
+            Messenger.AddListener("CANNON_BOSS_PROJECTILE_MISS", this.CannonBossProjectileMiss);
             // The cannon is placed by the boss fight itself rather than through the tile grid.
             this.addToTileGrid = false;
             base.Init();
@@ -45,10 +45,10 @@ namespace CannonBoss
             this.cannonBossState = null;
             // Enable is never added in Init, so removing it here does nothing. Enabled is the
             // handler that was actually registered.
-            Messenger.RemoveListener("END_AREA_MOVEMENT", new Callback(this.Enable));
-            Messenger.RemoveListener("END_AREA_MOVEMENT", new Callback(this.Enabled));
-            Messenger.RemoveListener("CANNON_BOSS_STATE_CHANGE", new Callback(this.StateChange));
-            Messenger.RemoveListener("CANNON_BOSS_PROJECTILE_MISS", new Callback(this.CannonBossProjectileMiss));
+            Messenger.RemoveListener("END_AREA_MOVEMENT", this.Enable);
+            Messenger.RemoveListener("END_AREA_MOVEMENT", this.Enabled);
+            Messenger.RemoveListener("CANNON_BOSS_STATE_CHANGE", this.StateChange);
+            Messenger.RemoveListener("CANNON_BOSS_PROJECTILE_MISS", this.CannonBossProjectileMiss);
         }
 
         public override void DestroyActor()
