@@ -54,7 +54,7 @@ public class TutorialCompletePopUpCommand : ICommand
 
     		// Takes the first pooled label out of the pool, so the pool must hold at least one
     		// label here; LoopOrDestroy puts it back after each word.
-    		inGamePopUpLabel = (InGamePopUpLabel)popUpModel.RemovePopUpLabelAt(0);
+    		inGamePopUpLabel = popUpModel.RemovePopUpLabelAt(0);
     		inGamePopUpLabel.SetPosition(position, 0.0f, false);
     		inGamePopUpLabel.SetFont(languageModel.defaultFont);
     		inGamePopUpLabel.SetScale(0.1f, pixelSize);
@@ -132,13 +132,13 @@ public class TutorialCompletePopUpCommand : ICommand
 	/// </summary>
 	private void HideAllOtherPopupText()
 	{
-		System.Array array = System.Enum.GetValues(typeof(PopUpTextType));
-		foreach(PopUpTextType type in array)
+		System.Array popUpTextTypes = System.Enum.GetValues(typeof(PopUpTextType));
+		foreach(PopUpTextType type in popUpTextTypes)
 		{
 			List<InGamePopUpLabel> labelList = popUpModel.GetPopUpTextTypes(type);
-			for(int a = 0; a < labelList.Count; a++)
+			for(int i = 0; i < labelList.Count; i++)
 			{
-				labelList[a].SetActive(false);
+				labelList[i].SetActive(false);
 			}
 		}
 	}

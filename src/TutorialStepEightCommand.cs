@@ -19,7 +19,7 @@ public class TutorialStepEightCommand : TutorialStepBaseCommand
 	{
 		// The session total at start is the baseline for this step's count.
 		this.actorsDestroyedInSession = this.actorModel.totalActorDestroyCountInSession;
-		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		base.Execute();
 	}
 
@@ -32,9 +32,9 @@ public class TutorialStepEightCommand : TutorialStepBaseCommand
 
 	private void ActorsDestroyed(ActorType actorType)
 	{
-		int num = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
+		int destroyedSinceStart = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
 		// Fires exactly when the fifth destroy since Execute arrives.
-		if (num == 5)
+		if (destroyedSinceStart == 5)
 		{
 			this.Complete();
 		}
@@ -42,7 +42,7 @@ public class TutorialStepEightCommand : TutorialStepBaseCommand
 
 	protected override void CleanUp()
 	{
-		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		base.CleanUp();
 	}
 }

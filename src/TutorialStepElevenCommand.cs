@@ -21,10 +21,10 @@ public class TutorialStepElevenCommand : TutorialStepBaseCommand
 	{
 		this.bananaHit = false;
 		this.actorsDestroyedInSession = this.actorModel.totalActorDestroyCountInSession;
-		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		// The event names say step nine, but this step subscribes to them.
-		Messenger.AddListener("TUTORIAL_STEP_NINE_BANANA", new Callback(this.BananaHit));
-		Messenger.AddListener("TUTORIAL_STEP_NINE_BANANA_HIT_PLAYER", new Callback(this.BananHitPlayer));
+		Messenger.AddListener("TUTORIAL_STEP_NINE_BANANA", this.BananaHit);
+		Messenger.AddListener("TUTORIAL_STEP_NINE_BANANA_HIT_PLAYER", this.BananHitPlayer);
 		base.Execute();
 	}
 
@@ -42,10 +42,10 @@ public class TutorialStepElevenCommand : TutorialStepBaseCommand
 
 	private void ActorsDestroyed()
 	{
-		int num = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
+		int destroyedSinceStart = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
 		// Both orders reach here: a destroy then the banana, or the banana then a destroy, with
-		// num at least 1.
-		if (num >= 1 && this.bananaHit)
+		// destroyedSinceStart at least 1.
+		if (destroyedSinceStart >= 1 && this.bananaHit)
 		{
 			this.Complete();
 		}
@@ -71,15 +71,15 @@ public class TutorialStepElevenCommand : TutorialStepBaseCommand
 		// Guarded because the listener may already be gone, by BananaHit or by an earlier CleanUp.
 		if (Messenger.eventTable.ContainsKey("TUTORIAL_STEP_NINE_BANANA"))
 		{
-			Messenger.RemoveListener("TUTORIAL_STEP_NINE_BANANA", new Callback(this.BananaHit));
+			Messenger.RemoveListener("TUTORIAL_STEP_NINE_BANANA", this.BananaHit);
 		}
 	}
 
 	protected override void CleanUp()
 	{
 		this.RemoveBananaHitListener();
-		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
-		Messenger.RemoveListener("TUTORIAL_STEP_NINE_BANANA_HIT_PLAYER", new Callback(this.BananHitPlayer));
+		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
+		Messenger.RemoveListener("TUTORIAL_STEP_NINE_BANANA_HIT_PLAYER", this.BananHitPlayer);
 		base.CleanUp();
 	}
 }

@@ -25,9 +25,9 @@ public class TutorialStepFiveCommand : TutorialStepBaseCommand
 		// comboCount starts at zero each time the step runs, so a COMBO_COUNT left over from an
 		// earlier step can't count toward this one.
 		this.comboCount = 0;
-		Messenger.AddListener<int>("COMBO_COUNT", new Callback<int>(this.Combo));
-		Messenger.AddListener("TOUCH_ENDED", new Callback(this.TouchEnded));
-		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.CheckIfComplete));
+		Messenger.AddListener<int>("COMBO_COUNT", this.Combo);
+		Messenger.AddListener("TOUCH_ENDED", this.TouchEnded);
+		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", this.CheckIfComplete);
 		this.CreateActors();
 		base.Execute();
 	}
@@ -51,14 +51,14 @@ public class TutorialStepFiveCommand : TutorialStepBaseCommand
 	{
 		// The swipe hint runs from the left end through the front centre to the right end of the
 		// arc.
-		Vector3 pos = new Vector3(-4f, 0f, 0f);
-		Vector3 pos2 = new Vector3(0f, 0f, -4f);
-		Vector3 pos3 = new Vector3(4f, 0f, 0f);
+		Vector3 leftEnd = new Vector3(-4f, 0f, 0f);
+		Vector3 frontCentre = new Vector3(0f, 0f, -4f);
+		Vector3 rightEnd = new Vector3(4f, 0f, 0f);
 		Vector3[] positions = new Vector3[]
 		{
-			pos,
-			pos2,
-			pos3
+			leftEnd,
+			frontCentre,
+			rightEnd
 		};
 		Messenger.Broadcast<Vector3[], float>("FINGER_POINTER_SWIPE", positions, 1f);
 	}
@@ -103,9 +103,9 @@ public class TutorialStepFiveCommand : TutorialStepBaseCommand
 	{
 		// Each RemoveListener here must use the same method and event type as its AddListener in
 		// Execute, or the removal won't match.
-		Messenger.RemoveListener<int>("COMBO_COUNT", new Callback<int>(this.Combo));
-		Messenger.RemoveListener("TOUCH_ENDED", new Callback(this.TouchEnded));
-		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.CheckIfComplete));
+		Messenger.RemoveListener<int>("COMBO_COUNT", this.Combo);
+		Messenger.RemoveListener("TOUCH_ENDED", this.TouchEnded);
+		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", this.CheckIfComplete);
 		base.CleanUp();
 	}
 }

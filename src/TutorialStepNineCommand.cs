@@ -21,7 +21,7 @@ public class TutorialStepNineCommand : TutorialStepBaseCommand
 	{
 		this.actorsDestroyedInSession = this.actorModel.totalActorDestroyCountInSession;
 		this.wrongTypeCounter = 0;
-		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		base.Execute();
 	}
 
@@ -35,13 +35,13 @@ public class TutorialStepNineCommand : TutorialStepBaseCommand
 	private void ActorsDestroyed(ActorType actorType)
 	{
 		// Splat and ShakingCactus destroys still raise the session total, so each one also raises
-		// the target. Example: two of them plus three others gives num 5 against a target of 3 +
-		// 2.
+		// the target. Example: two of them plus three others gives destroyedSinceStart 5 against a
+		// target of 3 + 2.
 		if (actorType != ActorType.Splat && actorType != ActorType.ShakingCactus)
 		{
-			int num = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
-			int num2 = 3 + this.wrongTypeCounter;
-			if (num == num2)
+			int destroyedSinceStart = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
+			int destroysNeeded = 3 + this.wrongTypeCounter;
+			if (destroyedSinceStart == destroysNeeded)
 			{
 				this.Complete();
 			}
@@ -56,7 +56,7 @@ public class TutorialStepNineCommand : TutorialStepBaseCommand
 
 	protected override void CleanUp()
 	{
-		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		base.CleanUp();
 	}
 }

@@ -19,7 +19,7 @@ public class TutorialStepSevenCommand : TutorialStepBaseCommand
 	{
 		// Baseline taken at start; later destroys are measured against it.
 		this.actorsDestroyedInSession = this.actorModel.totalActorDestroyCountInSession;
-		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		base.Execute();
 	}
 
@@ -32,9 +32,9 @@ public class TutorialStepSevenCommand : TutorialStepBaseCommand
 
 	private void ActorsDestroyed(ActorType actorType)
 	{
-		int num = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
+		int destroyedSinceStart = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
 		// Equality test, so Complete fires only on the second destroy, not on any later one.
-		if (num == 2)
+		if (destroyedSinceStart == 2)
 		{
 			this.Complete();
 		}
@@ -42,7 +42,7 @@ public class TutorialStepSevenCommand : TutorialStepBaseCommand
 
 	protected override void CleanUp()
 	{
-		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		base.CleanUp();
 	}
 }

@@ -19,7 +19,7 @@ public class TutorialStepSixCommand : TutorialStepBaseCommand
 	{
 		// Snapshot of the session total, so only destroys after this point are counted.
 		this.actorsDestroyedInSession = this.actorModel.totalActorDestroyCountInSession;
-		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		base.Execute();
 	}
 
@@ -32,9 +32,9 @@ public class TutorialStepSixCommand : TutorialStepBaseCommand
 
 	private void ActorsDestroyed(ActorType actorType)
 	{
-		int num = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
+		int destroyedSinceStart = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
 		// Equality test: Complete fires once, when the difference first reaches 3.
-		if (num == 3)
+		if (destroyedSinceStart == 3)
 		{
 			this.Complete();
 		}
@@ -42,7 +42,7 @@ public class TutorialStepSixCommand : TutorialStepBaseCommand
 
 	protected override void CleanUp()
 	{
-		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		base.CleanUp();
 	}
 }

@@ -26,7 +26,7 @@ public class TutorialStepTenCommand : TutorialStepBaseCommand
 	public override void Execute()
 	{
 		this.actorsDestroyedInSession = this.actorModel.totalActorDestroyCountInSession;
-		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		// The power-up is made at the origin and registered with the current area's GameObject.
 		IActor actor = this.powerUpFactory.Create(InGamePowerUpType.Mulitplier, Vector3.zero);
 		GameObject gameObject = this.generateAreaModel.currentArea.gameObject;
@@ -48,10 +48,10 @@ public class TutorialStepTenCommand : TutorialStepBaseCommand
 
 	private void ActorsDestroyed()
 	{
-		int num = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
+		int destroyedSinceStart = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
 		// Equality test, so the step completes exactly when the fourth destroy since Execute
 		// arrives.
-		if (num == 4)
+		if (destroyedSinceStart == 4)
 		{
 			this.Complete();
 		}
@@ -67,7 +67,7 @@ public class TutorialStepTenCommand : TutorialStepBaseCommand
 
 	protected override void CleanUp()
 	{
-		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		base.CleanUp();
 	}
 }

@@ -19,9 +19,9 @@ public class TutorialStepTwelveCommand : TutorialStepBaseCommand
 	public override void Execute()
 	{
 		this.actorsDestroyedInSession = this.actorModel.totalActorDestroyCountInSession;
-		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.AddListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		// The event name says step ten, but this step listens to it.
-		Messenger.AddListener("TUTORIAL_STEP_TEN_LAVA_BOMB", new Callback(this.BombHit));
+		Messenger.AddListener("TUTORIAL_STEP_TEN_LAVA_BOMB", this.BombHit);
 		base.Execute();
 	}
 
@@ -39,9 +39,9 @@ public class TutorialStepTwelveCommand : TutorialStepBaseCommand
 
 	private void ActorsDestroyed()
 	{
-		int num = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
+		int destroyedSinceStart = this.actorModel.totalActorDestroyCountInSession - this.actorsDestroyedInSession;
 		// Fires exactly on the third destroy since Execute.
-		if (num == 3)
+		if (destroyedSinceStart == 3)
 		{
 			this.Complete();
 		}
@@ -55,9 +55,9 @@ public class TutorialStepTwelveCommand : TutorialStepBaseCommand
 
 	protected override void CleanUp()
 	{
-		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", new Callback<ActorType>(this.ActorsDestroyed));
+		Messenger.RemoveListener<ActorType>("ACTOR_TYPE_DESTROYED", this.ActorsDestroyed);
 		// Both listeners added in Execute are removed before the base listeners.
-		Messenger.RemoveListener("TUTORIAL_STEP_TEN_LAVA_BOMB", new Callback(this.BombHit));
+		Messenger.RemoveListener("TUTORIAL_STEP_TEN_LAVA_BOMB", this.BombHit);
 		base.CleanUp();
 	}
 }

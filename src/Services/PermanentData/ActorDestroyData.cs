@@ -50,9 +50,9 @@ namespace Services.PermanentData
 		    	return actorTypeDestroyedCount[actorType];
 			}
 
-			int num = storeDataService.GetInt(actorType.ToString());
-			actorTypeDestroyedCount[actorType] = num;
-			return num;
+			int storedCount = storeDataService.GetInt(actorType.ToString());
+			actorTypeDestroyedCount[actorType] = storedCount;
+			return storedCount;
 		}
         
         void EnumerateActorDestroyedInMissionCount(ActorType actorType)
@@ -78,9 +78,9 @@ namespace Services.PermanentData
 			}
 
             string actorName = actorType.ToString() + "_Mission";
-			int num = storeDataService.GetInt(actorName);
-			actorTypeDestroyedInMissionCount[actorType] = num;
-			return num;
+			int storedCount = storeDataService.GetInt(actorName);
+			actorTypeDestroyedInMissionCount[actorType] = storedCount;
+			return storedCount;
 		}
         
 		public void ClearMissionData()

@@ -122,9 +122,9 @@ namespace Services.PermanentData
 		    	return powerUpCollected[powerUp];
 			}
 
-			int num = storeDataService.GetInt(powerUpName);
-			powerUpCollected[powerUp] = num;
-			return num;
+			int storedCount = storeDataService.GetInt(powerUpName);
+			powerUpCollected[powerUp] = storedCount;
+			return storedCount;
 		}
         
         void EnumeratePowerUpCollectedInMission(InGamePowerUpType powerUp)
@@ -148,9 +148,9 @@ namespace Services.PermanentData
 			}
 
             string powerUpName = POWER_UP_COLLECTED_IN_MISSION + powerUp.ToString();
-			int num = storeDataService.GetInt(powerUpName);
-			powerUpCollectedInMission[powerUp] = num;
-			return num;
+			int storedCount = storeDataService.GetInt(powerUpName);
+			powerUpCollectedInMission[powerUp] = storedCount;
+			return storedCount;
 		}
         
 		public void ClearMissionData()

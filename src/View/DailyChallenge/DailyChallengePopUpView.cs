@@ -85,11 +85,11 @@ namespace View.DailyChallenge {
         /// Method <c>AmountOfPiecesChanged</c> Gets the amount of pieces left to find and updates the number next to the holder.
         /// </summary>
         private void AmountOfPiecesChanged() {
-            var num = presentation.AmountOfPiecesLeft();
+            var piecesLeft = presentation.AmountOfPiecesLeft();
 
             // No pieces left means the collecting view switches to the area view and the puzzle
             // audio plays. This runs on every property update that reports zero.
-            if (num == 0) {
+            if (piecesLeft == 0) {
                 presentation.UseChallengePuzzleAudio();
 
                 dailyChallengeArea.SetActive(true);
@@ -99,7 +99,7 @@ namespace View.DailyChallenge {
                 dailyChallengeCollecting.SetActive(true);
                 dailyChallengeArea.SetActive(false);
                 dailyChallengeComplete.SetActive(false);
-                collectNumberLabel.text = num.ToString();
+                collectNumberLabel.text = piecesLeft.ToString();
             }
         }
 
