@@ -16,10 +16,9 @@ public abstract class AbstractCannonProjectileFactory
     {
         // Moves 0.4 units toward -z. For example, an enemy at z = 5 gives an end point at z = 4.6,
         // which is where the flight starts.
-        Vector3 vector = position;
-        float y = vector.y;
-        float z = vector.z - 0.4f;
-        return new Vector3(vector.x, y, z);
+        float y = position.y;
+        float z = position.z - 0.4f;
+        return new Vector3(position.x, y, z);
     }
 
     private void ProjectileDelay(EnemyProjectileBase coconutProjectile, Vector3 position)
@@ -36,16 +35,16 @@ public abstract class AbstractCannonProjectileFactory
 
     protected void SetUpProjectile(EnemyProjectileBase enemyProjectile, GameObject projectile, string objectPoolName, EnemyProjectileType enemyProjectileType, Vector3 enemyPosition)
     {
-        Vector3 vector = this.StartPositionProjectile(enemyPosition);
-        Vector3 vector2 = this.EndPositionProjectile(enemyPosition);
-        projectile.transform.localPosition = vector;
+        Vector3 spawnPosition = this.StartPositionProjectile(enemyPosition);
+        Vector3 launchPosition = this.EndPositionProjectile(enemyPosition);
+        projectile.transform.localPosition = spawnPosition;
         enemyProjectile.rotateX = true;
         // The end of the exit tween becomes the projectile's startPosition. The rebound
         // projectiles fly back to this point.
-        enemyProjectile.startPosition = vector2;
+        enemyProjectile.startPosition = launchPosition;
         enemyProjectile.objectPoolName = objectPoolName;
         enemyProjectile.destroyed = false;
-        TweenParms parms = new TweenParms().Prop("localPosition", vector2).OnComplete(delegate () {
+        TweenParms parms = new TweenParms().Prop("localPosition", launchPosition).OnComplete(delegate () {
             ProjectileDelay(enemyProjectile, projectile.transform.position);
         });
         HOTween.To(projectile.transform, 0.2f, parms);
@@ -55,9 +54,8 @@ public abstract class AbstractCannonProjectileFactory
     {
         // By default this returns the enemy position unchanged. Subclasses override it to offset
         // the spawn point.
-        Vector3 vector = position;
-        float y = vector.y;
-        float z = vector.z;
-        return new Vector3(vector.x, y, z);
+        float y = position.y;
+        float z = position.z;
+        return new Vector3(position.x, y, z);
     }
 }

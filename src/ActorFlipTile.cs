@@ -12,25 +12,25 @@ public class ActorFlipTile : EnemyBase
 		if (!this.touched)
 		{
 			this.touched = true;
-			float num = 90f;
+			float targetRotationX = 90f;
 			float x = base.transform.position.x;
 			// Raised 0.1 when flipping one way and lowered 0.1 when flipping back, so the height
 			// returns to where it started.
-			float num2 = base.transform.position.y + 0.1f;
+			float y = base.transform.position.y + 0.1f;
 			float z = base.transform.position.z;
 			if (this.rotated)
 			{
 				this.rotated = false;
-				num = -90f;
-				num2 = base.transform.position.y - 0.1f;
+				targetRotationX = -90f;
+				y = base.transform.position.y - 0.1f;
 			}
 			else
 			{
 				this.rotated = true;
 			}
-			base.transform.position = new Vector3(x, num2, z);
-			Holoville.HOTween.TweenParms val = new Holoville.HOTween.TweenParms().Prop("rotation", new Vector3(num, 90f, 0f)).OnComplete(new Holoville.HOTween.Core.TweenDelegate.TweenCallback(this.EndRotation));
-			Holoville.HOTween.HOTween.To(base.transform, 1f, val);
+			base.transform.position = new Vector3(x, y, z);
+			Holoville.HOTween.TweenParms tweenParms = new Holoville.HOTween.TweenParms().Prop("rotation", new Vector3(targetRotationX, 90f, 0f)).OnComplete(new Holoville.HOTween.Core.TweenDelegate.TweenCallback(this.EndRotation));
+			Holoville.HOTween.HOTween.To(base.transform, 1f, tweenParms);
 		}
 	}
 

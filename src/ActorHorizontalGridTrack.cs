@@ -15,15 +15,15 @@ public class ActorHorizontalGridTrack : ActorBase
 	{
 		this.addToTileGrid = false;
 		Vector3 localPosition = base.transform.localPosition;
-		Vector3[] array = new Vector3[this.xpos.Length];
+		Vector3[] gridPositions = new Vector3[this.xpos.Length];
 		for (int i = 0; i < this.xpos.Length; i++)
 		{
 			// Offsets are relative to the track. Example: x 1 with offsets {0,2} reserves x 1 and
 			// 3.
-			float num = localPosition.x + this.xpos[i];
-			array[i] = new Vector3(num, localPosition.y, localPosition.z);
+			float x = localPosition.x + this.xpos[i];
+			gridPositions[i] = new Vector3(x, localPosition.y, localPosition.z);
 		}
-		Messenger.Broadcast<Vector3[]>("SET_GRID_POSITIONS_IN_USE", array);
+		Messenger.Broadcast<Vector3[]>("SET_GRID_POSITIONS_IN_USE", gridPositions);
 		base.Init();
 	}
 

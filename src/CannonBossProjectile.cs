@@ -48,16 +48,16 @@ public class CannonBossProjectile : EnemyProjectileBase
 
     private void DistanceBetweenPlayerAndBoss()
     {
-        float num = Vector3.Distance(this._transform.localPosition, this.endPosition);
+        float distanceToPlayer = Vector3.Distance(this._transform.localPosition, this.endPosition);
         // The outer edge of the lock-on window comes from the model. The inner edge stays fixed at
         // 2 units.
-        if ((num < this.cannonBossModel.CannonBossProjectileTargetDistance()) && (num > 2f))
+        if ((distanceToPlayer < this.cannonBossModel.CannonBossProjectileTargetDistance()) && (distanceToPlayer > 2f))
         {
             if (!this.touched && !this.showTarget)
             {
                 this.showTarget = true;
                 Messenger.Broadcast("DISPLAY_TAP_BANNER");
-                ActorTargeted type = new ActorTargeted {
+                ActorTargeted actorTargeted = new ActorTargeted {
                     actor = base.gameObject,
                     position = this._transform.position,
                     dropCoin = false
@@ -133,7 +133,7 @@ public class CannonBossProjectile : EnemyProjectileBase
             {
                 Messenger.Broadcast<CannonBossAnimation>("CANNON_BOSS_PLAY_ANIMATION", CannonBossAnimation.BossReflect);
             }
-            this.towardBossTween = base.MoveProjectile(this.startPosition, (float) (this.speed / 2));
+            this.towardBossTween = base.MoveProjectile(this.startPosition, this.speed / 2);
         }
     }
 
@@ -166,7 +166,7 @@ public class CannonBossProjectile : EnemyProjectileBase
     {
         this.touched = false;
         this.start = true;
-        this.towardPlayerTween = base.MoveProjectile(this.endPosition, (float) (this.speed / 2));
+        this.towardPlayerTween = base.MoveProjectile(this.endPosition, this.speed / 2);
     }
 
     private void PlayDestroyedEffects()
@@ -220,8 +220,8 @@ public class CannonBossProjectile : EnemyProjectileBase
     protected override void UpdateDistance()
     {
         // Reaching the player counts as both a player hit and a boss miss.
-        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
-        if (flag)
+        bool reachedTarget = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
+        if (reachedTarget)
         {
             Messenger.Broadcast<GameObject>("ENEMY_PROJECTILE_HIT_PLAYER", base.gameObject);
             Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.CannonBossLaugh);
@@ -230,8 +230,8 @@ public class CannonBossProjectile : EnemyProjectileBase
         // A returning shot strikes the boss within 1.5 units of startPosition.
         if (this.touched)
         {
-            flag = Distance.IsWithinDistance(this._transform.localPosition, this.startPosition, DISTANCE);
-            if (flag)
+            reachedTarget = Distance.IsWithinDistance(this._transform.localPosition, this.startPosition, DISTANCE);
+            if (reachedTarget)
             {
                 this.HitBoss();
             }

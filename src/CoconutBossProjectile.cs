@@ -54,7 +54,7 @@ public class CoconutBossProjectile : EnemyProjectileBase
         this.speed = this.cannonBossModel.ProjectileSpeed();
         this._transform.localPosition = this.startPosition;
         this.EndPosition();
-        this.tween = base.MoveProjectile(this.endPosition, (float) (this.speed / 2));
+        this.tween = base.MoveProjectile(this.endPosition, this.speed / 2);
     }
 
     private void PlayDestroyedEffects()
@@ -68,8 +68,8 @@ public class CoconutBossProjectile : EnemyProjectileBase
     protected override void UpdateDistance()
     {
         // The shot hits the player within 1.5 units of its lane target.
-        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
-        if (flag)
+        bool reachedPlayer = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
+        if (reachedPlayer)
         {
             Messenger.Broadcast<GameObject>("ENEMY_PROJECTILE_HIT_PLAYER", base.gameObject);
             // Clearing start stops further distance checks, so the hit is only sent once.

@@ -65,15 +65,15 @@ public class EnemyCurvingProjectile : EnemyProjectileBase
 
     protected override void UpdateDistance()
     {
-        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
+        bool reachedPlayer = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
         // The hit radius is 1.5 units. In the tutorial, reaching the player just destroys the shot
         // instead of counting a hit.
-        if (flag && !this.tutorialModel.playTutorial)
+        if (reachedPlayer && !this.tutorialModel.playTutorial)
         {
             Messenger.Broadcast<GameObject>("ENEMY_PROJECTILE_HIT_PLAYER", base.gameObject);
             this.start = false;
         }
-        else if (flag && this.tutorialModel.playTutorial)
+        else if (reachedPlayer && this.tutorialModel.playTutorial)
         {
             this.DestroyObject();
             Messenger.Broadcast("TUTORIAL_STEP_NINE_BANANA_HIT_PLAYER");

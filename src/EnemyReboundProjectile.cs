@@ -50,17 +50,17 @@ public class EnemyReboundProjectile : EnemyProjectileBase
 
     private void DistanceBetweenPlayerAndBoss()
     {
-        float num = Vector3.Distance(this._transform.localPosition, this.endPosition);
+        float distanceToPlayer = Vector3.Distance(this._transform.localPosition, this.endPosition);
         // The lock-on window is between 2 and 20 units from the player. Outside that range any
         // shown target is hidden.
-        if ((num < TARGET_DISTANCE) && (num > 2f))
+        if ((distanceToPlayer < TARGET_DISTANCE) && (distanceToPlayer > 2f))
         {
             if (!this.touched && !this.showTarget)
             {
                 this.showTarget = true;
                 Messenger.Broadcast("DISPLAY_TAP_BANNER");
                 // This ActorTargeted value is built but never sent or stored.
-                ActorTargeted type = new ActorTargeted {
+                ActorTargeted actorTargeted = new ActorTargeted {
                     actor = base.gameObject,
                     position = this._transform.position,
                     dropCoin = false
@@ -227,8 +227,8 @@ public class EnemyReboundProjectile : EnemyProjectileBase
     protected override void UpdateDistance()
     {
         // Reaching the player counts as both a player hit and a boss miss.
-        bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
-        if (flag)
+        bool reachedTarget = Distance.IsWithinDistance(this._transform.localPosition, this.endPosition, DISTANCE);
+        if (reachedTarget)
         {
             Messenger.Broadcast<GameObject>("ENEMY_PROJECTILE_HIT_PLAYER", base.gameObject);
             Messenger.Broadcast<AudioType>("PLAY_AUDIO", AudioType.CannonBossLaugh);
@@ -238,8 +238,8 @@ public class EnemyReboundProjectile : EnemyProjectileBase
         // boss.
         if (this.touched)
         {
-            flag = Distance.IsWithinDistance(this._transform.localPosition, this.startPosition, DISTANCE);
-            if (flag)
+            reachedTarget = Distance.IsWithinDistance(this._transform.localPosition, this.startPosition, DISTANCE);
+            if (reachedTarget)
             {
                 this.HitBoss();
             }

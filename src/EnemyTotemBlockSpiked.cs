@@ -52,8 +52,8 @@ public class EnemyTotemBlockSpiked : EnemyBase
             // Vector3.up orbits one way and Vector3.down the other; speed is degrees per second.
             _transform.RotateAround(orbitTransform.position, direction, speed * Time.deltaTime);
             var rotateXAmount = rotationSpeed*Time.deltaTime;
-            var vector3 = new Vector3(rotateXAmount, 0, 0);
-            _transform.Rotate(vector3);
+            var xRotation = new Vector3(rotateXAmount, 0, 0);
+            _transform.Rotate(xRotation);
         }
     }
     #endregion

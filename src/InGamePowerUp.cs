@@ -64,7 +64,7 @@ public class InGamePowerUp : ActorBase
 
 	private void RotateAround()
 	{
-		Vector3 endVal = new Vector3(this.powerUpRotXpos, (float)this.rotateAroundValue, 0f);
+		Vector3 endVal = new Vector3(this.powerUpRotXpos, this.rotateAroundValue, 0f);
 		TweenParms parms = new TweenParms().Prop("localRotation", endVal).Ease(EaseType.Linear).OnComplete(new Holoville.HOTween.Core.TweenDelegate.TweenCallback(this.RotateAround));
 		HOTween.To(this._transform, 2f, parms);
 		// Each half-turn targets the next 180 step, so the spin never reverses.
@@ -113,18 +113,18 @@ public class InGamePowerUp : ActorBase
 		if (this.touched)
 		{
 			// Midpoint lowered by 1 is the pivot; lerping relative to it makes a curved path.
-			Vector3 pos = (this._transform.localPosition + this.endPos) * 0.5f;
-			pos -= new Vector3(0f, 1f, 0f);
-			Vector3 a = this._transform.localPosition - pos;
-			Vector3 b = this.endPos - pos;
+			Vector3 arcCentre = (this._transform.localPosition + this.endPos) * 0.5f;
+			arcCentre -= new Vector3(0f, 1f, 0f);
+			Vector3 startFromCentre = this._transform.localPosition - arcCentre;
+			Vector3 endFromCentre = this.endPos - arcCentre;
 			// t reaches 1 after 100/300 of a second, about 0.33s; Lerp clamps beyond that.
 			float t = (Time.time - this.startTime) / 100f * this.speed;
-			this._transform.localPosition = Vector3.Lerp(a, b, t);
-			this._transform.localPosition += pos;
+			this._transform.localPosition = Vector3.Lerp(startFromCentre, endFromCentre, t);
+			this._transform.localPosition += arcCentre;
 			// Once within 0.2 of endPos, PlayerDestroyedActor is called. This check runs every
 			// frame while touched.
-			bool flag = Distance.IsWithinDistance(this._transform.localPosition, this.endPos, DISTANCE);
-			if (flag)
+			bool reachedEnd = Distance.IsWithinDistance(this._transform.localPosition, this.endPos, DISTANCE);
+			if (reachedEnd)
 			{
 				this.PlayerDestroyedActor();
 			}

@@ -25,11 +25,11 @@ public class PlayerOneHitProjectile : ProjectileBase
         // _transform is null until Init has run, and Update can be called before then.
         if (this._transform != null)
         {
-            float num = this.rotationSpeed * Time.deltaTime;
-            Vector3 vector = new Vector3 {
-                z = -num
+            float spinAngle = this.rotationSpeed * Time.deltaTime;
+            Vector3 spin = new Vector3 {
+                z = -spinAngle
             };
-            this._transform.Rotate(vector);
+            this._transform.Rotate(spin);
         }
     }
 

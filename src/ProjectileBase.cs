@@ -75,14 +75,14 @@ public abstract class ProjectileBase : MonoBehaviour
         {
             // The path is a slerp about a centre 1 unit below the midpoint, so the shot bends
             // relative to a straight line.
-            Vector3 b = (this.startPosition + this.endPosition) * 0.5f;
-            b -= new Vector3(0f, 1f, 0f);
-            Vector3 p0 = this.startPosition - b;
-            Vector3 p1 = this.endPosition - b;
-            float num = Time.time - this.startTime;
-            float t = num / this.journeyLength;
-            this._transform.position = Vector3.Slerp(p0, p1, t);
-            this._transform.position += b;
+            Vector3 arcCentre = (this.startPosition + this.endPosition) * 0.5f;
+            arcCentre -= new Vector3(0f, 1f, 0f);
+            Vector3 startFromCentre = this.startPosition - arcCentre;
+            Vector3 endFromCentre = this.endPosition - arcCentre;
+            float elapsedTime = Time.time - this.startTime;
+            float t = elapsedTime / this.journeyLength;
+            this._transform.position = Vector3.Slerp(startFromCentre, endFromCentre, t);
+            this._transform.position += arcCentre;
             this.smokeTrailTransform.position = this._transform.position;
             if (this.smokeTrail.particleSystem.simulationSpace == ParticleSystemSimulationSpace.Local)
             {
@@ -95,8 +95,8 @@ public abstract class ProjectileBase : MonoBehaviour
     private void EndThrowProjectile()
     {
         // Impact happens within 0.2 units. A frame step larger than that could skip it.
-        bool flag = Distance.IsWithinDistance(this._transform.position, this.endPosition, DISTANCE);
-        if (flag)
+        bool reachedTarget = Distance.IsWithinDistance(this._transform.position, this.endPosition, DISTANCE);
+        if (reachedTarget)
         {
             this.ProjectileHit();
         }
