@@ -157,9 +157,9 @@ public class CountDownCommand : ICommand
 		DisplayPopUp();
 	}
 
-	private string CountDownText(int num)
+	private string CountDownText(int count)
 	{
-		switch(num)
+		switch(count)
 		{
 			case 4:	return Localization.instance.Get("countDownThree");
 			case 3:	return Localization.instance.Get("countDownTwo");

@@ -74,12 +74,12 @@ public class CursorManager : IoC.IInitialize
 		UpdateParticleLife( 0.5f );
 	}
 	
-	private void UpdateParticleLife( float num )
+	private void UpdateParticleLife( float lifetime )
 	{
-		cursor.particleSystem.startLifetime = num;
+		cursor.particleSystem.startLifetime = lifetime;
 		foreach( ParticleSystem particleSystem in particles )
 		{
-			particleSystem.startLifetime = num;
+			particleSystem.startLifetime = lifetime;
 		}
 	}
 }

@@ -112,9 +112,9 @@ public class TutorialCompletePopUpCommand : ICommand
         DisplayPopUp();
 	}
 	
-	private string CountDownText(int num)
+	private string CountDownText(int count)
 	{
-		switch(num)
+		switch(count)
 		{
 			case 3:
 			    return Localization.instance.Get("tutorialEndCountDownReady");
