@@ -44,11 +44,11 @@ public class ActorChest : ActorBase
 			{
 				this.displayCoin = true;
 			}
-			AudioType message = this.displayCoin ? AudioType.TreasureChestOpenPositive : AudioType.TreasureChestOpenNegative;
-			Messenger.Broadcast<AudioType>("PLAY_AUDIO", message);
-			Vector3 val = new Vector3(90f, 0f, 0f);
+			AudioType openSound = this.displayCoin ? AudioType.TreasureChestOpenPositive : AudioType.TreasureChestOpenNegative;
+			Messenger.Broadcast<AudioType>("PLAY_AUDIO", openSound);
+			Vector3 lidOpen = new Vector3(90f, 0f, 0f);
 			// tween is one TweenParms per chest, so each hit adds to the same object.
-			tween.Prop("localRotation", val).OnComplete(new Holoville.HOTween.Core.TweenDelegate.TweenCallback(this.CompleteChest));
+			tween.Prop("localRotation", lidOpen).OnComplete(new Holoville.HOTween.Core.TweenDelegate.TweenCallback(this.CompleteChest));
 			tweener = Holoville.HOTween.HOTween.To(lid.transform, 0.2f, tween);
 		}
 	}
