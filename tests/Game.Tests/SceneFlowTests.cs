@@ -21,5 +21,16 @@ namespace Game.Tests
 			Assert.NotNull(Get<MenuScreenPresentation>());
 			NoErrors();
 		}
+
+		[Fact]
+		public void TheMenuLoadingScreenSetForTheTitleGoesThereAfterItsWait()
+		{
+			Host.Scenes.Build("MenuLoadingScene");
+			SceneView<View.LoadingScreen.MenuLoadingScreenView>().sceneToLoad = MenuSceneToLoad.TitleScene;
+			Wait(2.5f);
+
+			Assert.Equal("TitleScene", Host.Scenes.currentScene);
+			NoErrors();
+		}
 	}
 }

@@ -28,8 +28,7 @@ namespace View.LoadingScreen
 
         IEnumerator StartLoading()
         {
-            // Only the title-scene case waits 2 seconds. TitleScene matches no case below, so it
-            // broadcasts nothing.
+            // Only the title-scene case waits 2 seconds.
             if(sceneToLoad == MenuSceneToLoad.TitleScene)
             {
                 yield return new WaitForSeconds(2f);
@@ -37,6 +36,11 @@ namespace View.LoadingScreen
 
             switch (sceneToLoad)
             {
+                case MenuSceneToLoad.TitleScene:
+                {
+                    Messenger.Broadcast("GO_TO_TITLE_SCENE");
+                    break;
+                }
                 case MenuSceneToLoad.GameScene:
                 {
                     Messenger.Broadcast("GO_TO_GAME_SCENE");
